@@ -1,0 +1,1478 @@
+using System.Runtime.CompilerServices;
+
+    internal partial class Module1
+    {
+        /// <summary>
+        /// Placement form: it allocates nothing and returns _Where unchanged. The caller supplies
+        /// storage of at least _Size bytes.
+        /// </summary>
+        internal static unsafe void* @new(ulong _Size, void* _Where)
+        {
+            return _Where;
+        }
+
+        internal static unsafe long GetMaxLong()
+        {
+            return 9223372036854775807L;
+        }
+
+        internal static unsafe void DestroyExceptionPointer(std.exception_ptr* self)
+        {
+            Module1.__ExceptionPtrDestroy(self);
+        }
+
+        /// <summary>
+        /// Copies through __ExceptionPtrCopy, so the source keeps its own reference. Both pointers
+        /// must later be destroyed.
+        /// </summary>
+        [SpecialName]
+        internal static unsafe std.exception_ptr* MoveExceptionPointer(std.exception_ptr* self, std.exception_ptr* _Rhs)
+        {
+            Module1.__ExceptionPtrCopy(self, _Rhs);
+            return self;
+        }
+
+        internal static unsafe void CopyByte(sbyte* _Left, sbyte* _Right)
+        {
+            *_Left = *_Right;
+        }
+
+        internal static unsafe void DisposeEmptyContainer(std._Container_base0* self)
+        {
+        }
+
+        /// <summary>
+        /// Clears the first 8 bytes of self and never reads other. Any link held in self is dropped
+        /// without being released.
+        /// </summary>
+        [SpecialName]
+        internal static unsafe std._Container_base12* ResetContainerBase(std._Container_base12* self, std._Container_base12* other)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// A null parent leaves self untouched. Otherwise the first 8 bytes of the parent are
+        /// copied into self.
+        /// </summary>
+        internal static unsafe void InitIteratorFromContainer(std._Iterator_base12* self, std._Container_base12* _Parent)
+        {
+            if (_Parent == null)
+                return;
+            *(long*)self = (long)*(ulong*)_Parent;
+        }
+
+        /// <summary>
+        /// The element size is 1 byte, so the count is already the byte count and no overflow check
+        /// is needed.
+        /// </summary>
+        internal static unsafe ulong CountToBytes(ulong _Count)
+        {
+            return _Count;
+        }
+
+        internal static unsafe void* AllocateBytes(ulong _Bytes)
+        {
+            return Module1.AllocateMemory(_Bytes);
+        }
+
+        [SpecialName]
+        internal static unsafe std.ValueHolder* AssignValueHolder(std.ValueHolder* self, std.ValueHolder* other)
+        {
+            return self;
+        }
+
+        /// <summary>
+        /// Zeroes the first 8 bytes of the seed and returns the same pointer so calls can be
+        /// chained.
+        /// </summary>
+        internal static unsafe LORLAFEN.SeedSequenceNumberC* ResetSeedSequence(LORLAFEN.SeedSequenceNumberC* seed)
+        {
+            *(long*)seed = 0L;
+            return seed;
+        }
+
+        /// <summary>
+        /// Adds a fixed offset to the enum value to get the code page number. For example, a value
+        /// of 1 gives 28591 and a value of 15 gives 28605. New enum members must keep this
+        /// one-to-one offset or they will map to the wrong code page.
+        /// </summary>
+        internal static unsafe uint IsoTypeToCode(ISO_TextBaseC.ISO_TypeE iValue)
+        {
+            return (uint) iValue + 28590U;
+        }
+
+        /// <summary>
+        /// The type tag is the first 4 bytes of the text object. ReadIsoType and WriteIsoType must
+        /// keep that layout.
+        /// </summary>
+        internal static unsafe ISO_TextBaseC.ISO_TypeE ReadIsoType(APP.ISO_TextC* text)
+        {
+            return (ISO_TextBaseC.ISO_TypeE) *(int*)text;
+        }
+
+        internal static unsafe void WriteIsoType(APP.ISO_TextC* text, ISO_TextBaseC.ISO_TypeE iValue)
+        {
+            *(uint*)text = (uint) iValue;
+        }
+
+        /// <summary>
+        /// Tries each reader in a fixed order and returns the first non-null result, so a type
+        /// claimed by an earlier reader is never seen by a later one. Reordering these calls can
+        /// change which datagram class is built for a given type.
+        /// </summary>
+        internal static unsafe APPCIL.Datagram ReadDatagram(DatagramType type, LORLAFEN.SerializerBufferReaderIFC* buffer)
+        {
+            APPCIL.Datagram dtg = Module1.bry(buffer, type);
+            if (dtg != null)
+                return dtg;
+            APPCIL.Datagram oPCConfigItemDtg = Module1.brz(buffer, type);
+            if (oPCConfigItemDtg != null)
+                return oPCConfigItemDtg;
+            APPCIL.Datagram configCheckSumDtg = Module1.bsa(buffer, type);
+            if (configCheckSumDtg != null)
+                return configCheckSumDtg;
+            APPCIL.Datagram configCheckSumReplyDtg = Module1.bsb(buffer, type);
+            if (configCheckSumReplyDtg != null)
+                return configCheckSumReplyDtg;
+            APPCIL.Datagram configRequestDtg = Module1.bsc(buffer, type);
+            if (configRequestDtg != null)
+                return configRequestDtg;
+            APPCIL.Datagram versionIDRequestDtg = Module1.bsd(buffer, type);
+            if (versionIDRequestDtg != null)
+                return versionIDRequestDtg;
+            APPCIL.Datagram versionIDDtg = Module1.bse(buffer, type);
+            if (versionIDDtg != null)
+                return versionIDDtg;
+            APPCIL.Datagram networkConfigDtg = Module1.bsf(buffer, type);
+            if (networkConfigDtg != null)
+                return networkConfigDtg;
+            APPCIL.Datagram nameAddrRequestDtg = Module1.bsg(buffer, type);
+            if (nameAddrRequestDtg != null)
+                return nameAddrRequestDtg;
+            APPCIL.Datagram userConfigDtg = Module1.bsh(buffer, type);
+            if (userConfigDtg != null)
+                return userConfigDtg;
+            // NetworkConfigID is checked only after every reader has returned null. It builds an
+            // empty datagram and reads nothing from the buffer.
+            if (type == DatagramType.NetworkConfigID)
+                return new APPCIL.NetworkConfigIDDtg();
+            // Any type that no reader claims ends here. Callers get null rather than an exception,
+            // so they must check the result.
+            return (APPCIL.Datagram) null;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateDtgC* GetFsiItemStateDtg(std.FsiItemStateDtgHandle* self)
+        {
+            return *(APP.APP_FSIItemStateDtgC**)self;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateDtgC* GetFsiItemStateDtgRef(std.FsiItemStateDtgHandle* self)
+        {
+            return *(APP.APP_FSIItemStateDtgC**)self;
+        }
+
+        /// <summary>
+        /// Returns true when the two stored 8-byte values differ and false when they match.
+        /// </summary>
+        internal static unsafe bool IsFsiItemStateCollectionEqual(std.FsiItemStateCollection* self, std.FsiItemStateCollection* _Right)
+        {
+            return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateC** GetFsiItemStateList(std.FsiItemStateListHandle* self)
+        {
+            return *(APP.APP_FSIItemStateC***)self;
+        }
+
+        /// <summary>
+        /// Writes 0 to the first 8 bytes, so the stored pointer becomes null without freeing what
+        /// it pointed to.
+        /// </summary>
+        internal static unsafe std.FsiItemStateListHandle* ResetFsiItemStateList(std.FsiItemStateListHandle* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        internal static unsafe APP.APP_MonitoringDtgC* GetMonitoringDtg(std.MonitoringDtgHandle* self)
+        {
+            return *(APP.APP_MonitoringDtgC**)self;
+        }
+
+        internal static unsafe APP.APP_MonitoringDtgC* GetMonitoringDtgRef(std.MonitoringDtgHandle* self)
+        {
+            return *(APP.APP_MonitoringDtgC**)self;
+        }
+
+        internal static unsafe APP.TimeDtgC* GetTimeDtg(std.TimeDtgHandle* self)
+        {
+            return *(APP.TimeDtgC**)self;
+        }
+
+        internal static unsafe APP.TimeDtgC* GetTimeDtgRef(std.TimeDtgHandle* self)
+        {
+            return *(APP.TimeDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCCommandC* GetOpcCommand(std.OpcCommandHandle* self)
+        {
+            return *(APP.OPCCommandC**)self;
+        }
+
+        /// <summary>
+        /// A null handle is a no-op. Otherwise the command is torn down with cng and then its 72
+        /// bytes are freed. The handle itself is not cleared, so it must not be released twice.
+        /// </summary>
+        internal static unsafe void ReleaseOpcCommandHandle(std.OpcCommandHandle* self)
+        {
+            APP.OPCCommandC* ptr = *(APP.OPCCommandC**)self;
+            if (ptr == null)
+                return;
+            Module1.cng(ptr);
+            Module1.delete((void*) ptr, 72UL);
+        }
+
+        internal static unsafe APP.OPCCommandDtgC* GetOpcCommandDtg(std.OpcCommandDtgHandle* self)
+        {
+            return *(APP.OPCCommandDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCCommandDtgC* GetOpcCommandDtgRef(std.OpcCommandDtgHandle* self)
+        {
+            return *(APP.OPCCommandDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCCfgChecksumDtgC* GetOpcCfgChecksumDtg(std.OpcCfgChecksumHandle* self)
+        {
+            return *(APP.OPCCfgChecksumDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCCfgChecksumDtgC* GetOpcCfgChecksumDtgRef(std.OpcCfgChecksumHandle* self)
+        {
+            return *(APP.OPCCfgChecksumDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCControlDtgC* GetOpcControlDtg(std.OpcControlDtgHandle* self)
+        {
+            return *(APP.OPCControlDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCControlDtgC* GetOpcControlDtgRef(std.OpcControlDtgHandle* self)
+        {
+            return *(APP.OPCControlDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCItemTypeDtgC* GetOpcItemTypeDtg(std.OpcItemTypeDtgHandle* self)
+        {
+            return *(APP.OPCItemTypeDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCItemTypeDtgC* GetOpcItemTypeDtgRef(std.OpcItemTypeDtgHandle* self)
+        {
+            return *(APP.OPCItemTypeDtgC**)self;
+        }
+
+        /// <summary>
+        /// Returns true when the stored 8-byte values differ.
+        /// </summary>
+        internal static unsafe bool OpcItemTypeCollectionDiffers(std.eg* self, std.eg* _Right)
+        {
+            return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
+        }
+
+        internal static unsafe APP.OPCItemTypeC** GetOpcItemTypeList(std.eh* self)
+        {
+            return *(APP.OPCItemTypeC***)self;
+        }
+
+        internal static unsafe std.eh* ResetOpcItemTypeList(std.eh* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        internal static unsafe APP.OPCItemDtgC* GetOpcItemDtg(std.OpcItemDtgHandle* self)
+        {
+            return *(APP.OPCItemDtgC**)self;
+        }
+
+        internal static unsafe APP.OPCItemDtgC* GetOpcItemDtgRef(std.OpcItemDtgHandle* self)
+        {
+            return *(APP.OPCItemDtgC**)self;
+        }
+
+        /// <summary>
+        /// Returns true when the stored 8-byte values differ.
+        /// </summary>
+        internal static unsafe bool OpcItemCollectionDiffers(std.ej* self, std.ej* _Right)
+        {
+            return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
+        }
+
+        internal static unsafe APP.OPCItemC** GetOpcItemList(std.ek* self)
+        {
+            return *(APP.OPCItemC***)self;
+        }
+
+        internal static unsafe std.ek* ResetOpcItemList(std.ek* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        internal static unsafe APP.RemoteCounterDtgC* GetRemoteCounterDtg(std.RemoteCounterDtgHandle* self)
+        {
+            return *(APP.RemoteCounterDtgC**)self;
+        }
+
+        internal static unsafe APP.RemoteCounterDtgC* GetRemoteCounterDtgRef(std.RemoteCounterDtgHandle* self)
+        {
+            return *(APP.RemoteCounterDtgC**)self;
+        }
+
+        /// <summary>
+        /// Returns true when the stored 8-byte values differ.
+        /// </summary>
+        internal static unsafe bool StateDataCollectionDiffers(std.em* self, std.em* _Right)
+        {
+            return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
+        }
+
+        internal static unsafe APP.StateDataC** GetStateDataList(std.en* self)
+        {
+            return *(APP.StateDataC***)self;
+        }
+
+        internal static unsafe std.en* ResetStateDataList(std.en* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// Returns true when the stored 8-byte values differ.
+        /// </summary>
+        internal static unsafe bool CounterDataCollectionDiffers(std.eo* self, std.eo* _Right)
+        {
+            return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
+        }
+
+        internal static unsafe APP.CounterDataC** GetCounterDataList(std.ep* self)
+        {
+            return *(APP.CounterDataC***)self;
+        }
+
+        internal static unsafe std.ep* ResetCounterDataList(std.ep* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        internal static unsafe APP.RemoteReportDtgC* GetRemoteReportDtg(std.RemoteReportDtgHandle* self)
+        {
+            return *(APP.RemoteReportDtgC**)self;
+        }
+
+        internal static unsafe APP.RemoteReportDtgC* GetRemoteReportDtgRef(std.RemoteReportDtgHandle* self)
+        {
+            return *(APP.RemoteReportDtgC**)self;
+        }
+
+        /// <summary>
+        /// Returns true when the stored 8-byte values differ.
+        /// </summary>
+        internal static unsafe bool ReportDataCollectionDiffers(std.er* self, std.er* _Right)
+        {
+            return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
+        }
+
+        internal static unsafe APP.ReportDataC** GetReportDataList(std.es* self)
+        {
+            return *(APP.ReportDataC***)self;
+        }
+
+        internal static unsafe std.es* ResetReportDataList(std.es* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        internal static unsafe APP.DatagramBaseC* GetDatagramBase(std.DatagramBaseHandle* self)
+        {
+            return *(APP.DatagramBaseC**)self;
+        }
+
+        internal static unsafe void DisposeString(std.fi* self)
+        {
+        }
+
+        internal static unsafe void DisposeSecondString(std.fm* self)
+        {
+        }
+
+        internal static unsafe void DisposeStringValue(std.fq* self)
+        {
+        }
+
+        internal static unsafe APP.DatagramHeaderC* GetDatagramHeader(std.fr* self)
+        {
+            return (APP.DatagramHeaderC*) self;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStatePairValue(std.fs* self)
+        {
+            return (APP.APP_FSIItemStateDtgC**) self;
+        }
+
+        internal static unsafe std.ft* GetFsiItemStatePairDeleter(std.fs* self)
+        {
+            return (std.ft*) self;
+        }
+
+        /// <summary>
+        /// Compares only the first 8 bytes of each collection, which is the stored pointer. It does
+        /// not compare the elements.
+        /// </summary>
+        internal static unsafe bool FsiItemStateCollectionEquals(std.FsiItemStateCollection* self, std.FsiItemStateCollection* _Right)
+        {
+            return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateC** GetFsiItemStateCollectionPointer(std.FsiItemStateCollection* self)
+        {
+            return *(APP.APP_FSIItemStateC***)self;
+        }
+
+        internal static unsafe std.FsiItemStateCollection* ResetFsiItemStateCollection(std.FsiItemStateCollection* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// Adds 8 bytes, which is one pointer on a 64-bit process, so the position moves to the
+        /// next element. No bounds check is made, so the caller must stop at the end.
+        /// </summary>
+        internal static unsafe std.FsiItemStateListHandle* AdvanceFsiItemStateList(std.FsiItemStateListHandle* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringPairValue(std.fu* self)
+        {
+            return (APP.APP_MonitoringDtgC**) self;
+        }
+
+        internal static unsafe std.fv* GetMonitoringPairDeleter(std.fu* self)
+        {
+            return (std.fv*) self;
+        }
+
+        internal static unsafe APP.TimeDtgC** GetTimePairValue(std.fw* self)
+        {
+            return (APP.TimeDtgC**) self;
+        }
+
+        internal static unsafe std.fx* GetTimePairDeleter(std.fw* self)
+        {
+            return (std.fx*) self;
+        }
+
+        internal static unsafe std.fz* GetOpcCommandPairDeleter(std.fy* self)
+        {
+            return (std.fz*) self;
+        }
+
+        internal static unsafe APP.OPCCommandC* GetOpcCommandRef(std.OpcCommandHandle* self)
+        {
+            return *(APP.OPCCommandC**)self;
+        }
+
+        /// <summary>
+        /// Applies the same teardown as ReleaseOpcCommandHandle to a raw pointer. A null pointer is
+        /// ignored.
+        /// </summary>
+        internal static unsafe void DeleteOpcCommandPointer(std.fz* self, APP.OPCCommandC* _Ptr)
+        {
+            if (_Ptr == null)
+                return;
+            Module1.cng(_Ptr);
+            Module1.delete((void*) _Ptr, 72UL);
+        }
+
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgPairValue(std.ga* self)
+        {
+            return (APP.OPCCommandDtgC**) self;
+        }
+
+        internal static unsafe std.gb* GetOpcCommandDtgPairDeleter(std.ga* self)
+        {
+            return (std.gb*) self;
+        }
+
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumPairValue(std.gc* self)
+        {
+            return (APP.OPCCfgChecksumDtgC**) self;
+        }
+
+        internal static unsafe std.gd* GetOpcCfgChecksumPairDeleter(std.gc* self)
+        {
+            return (std.gd*) self;
+        }
+
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlPairValue(std.ge* self)
+        {
+            return (APP.OPCControlDtgC**) self;
+        }
+
+        internal static unsafe std.gf* GetOpcControlPairDeleter(std.ge* self)
+        {
+            return (std.gf*) self;
+        }
+
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypePairValue(std.gg* self)
+        {
+            return (APP.OPCItemTypeDtgC**) self;
+        }
+
+        internal static unsafe std.gh* GetOpcItemTypePairDeleter(std.gg* self)
+        {
+            return (std.gh*) self;
+        }
+
+        /// <summary>
+        /// Compares only the stored pointers, not the elements.
+        /// </summary>
+        internal static unsafe bool OpcItemTypeCollectionEquals(std.eg* self, std.eg* _Right)
+        {
+            return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
+        }
+
+        internal static unsafe APP.OPCItemTypeC** GetOpcItemTypeCollectionPointer(std.eg* self)
+        {
+            return *(APP.OPCItemTypeC***)self;
+        }
+
+        internal static unsafe std.eg* ResetOpcItemTypeCollection(std.eg* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.eh* AdvanceOpcItemTypeList(std.eh* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemPairValue(std.gj* self)
+        {
+            return (APP.OPCItemDtgC**) self;
+        }
+
+        internal static unsafe std.gk* GetOpcItemPairDeleter(std.gj* self)
+        {
+            return (std.gk*) self;
+        }
+
+        /// <summary>
+        /// Compares only the stored pointers, not the elements.
+        /// </summary>
+        internal static unsafe bool OpcItemCollectionEquals(std.ej* self, std.ej* _Right)
+        {
+            return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
+        }
+
+        internal static unsafe APP.OPCItemC** GetOpcItemCollectionPointer(std.ej* self)
+        {
+            return *(APP.OPCItemC***)self;
+        }
+
+        internal static unsafe std.ej* ResetOpcItemCollection(std.ej* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.ek* AdvanceOpcItemList(std.ek* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterPairValue(std.gl* self)
+        {
+            return (APP.RemoteCounterDtgC**) self;
+        }
+
+        internal static unsafe std.gm* GetRemoteCounterPairDeleter(std.gl* self)
+        {
+            return (std.gm*) self;
+        }
+
+        /// <summary>
+        /// Compares only the stored pointers, not the elements.
+        /// </summary>
+        internal static unsafe bool StateDataCollectionEquals(std.em* self, std.em* _Right)
+        {
+            return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
+        }
+
+        internal static unsafe APP.StateDataC** GetStateDataCollectionPointer(std.em* self)
+        {
+            return *(APP.StateDataC***)self;
+        }
+
+        internal static unsafe std.em* ResetStateDataCollection(std.em* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.en* AdvanceStateDataList(std.en* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        /// <summary>
+        /// Compares only the stored pointers, not the elements.
+        /// </summary>
+        internal static unsafe bool CounterDataCollectionEquals(std.eo* self, std.eo* _Right)
+        {
+            return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
+        }
+
+        internal static unsafe APP.CounterDataC** GetCounterDataCollectionPointer(std.eo* self)
+        {
+            return *(APP.CounterDataC***)self;
+        }
+
+        internal static unsafe std.eo* ResetCounterDataCollection(std.eo* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.ep* AdvanceCounterDataList(std.ep* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportPairValue(std.gn* self)
+        {
+            return (APP.RemoteReportDtgC**) self;
+        }
+
+        internal static unsafe std.go* GetRemoteReportPairDeleter(std.gn* self)
+        {
+            return (std.go*) self;
+        }
+
+        internal static unsafe std.gq* GetDatagramBasePairDeleter(std.gp* self)
+        {
+            return (std.gq*) self;
+        }
+
+        /// <summary>
+        /// Compares only the stored pointers, not the elements.
+        /// </summary>
+        internal static unsafe bool ReportDataCollectionEquals(std.er* self, std.er* _Right)
+        {
+            return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
+        }
+
+        internal static unsafe APP.ReportDataC** GetReportDataCollectionPointer(std.er* self)
+        {
+            return *(APP.ReportDataC***)self;
+        }
+
+        internal static unsafe std.er* ResetReportDataCollection(std.er* self)
+        {
+            *(long*)self = 0L;
+            return self;
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.es* AdvanceReportDataList(std.es* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe void DisposeStringBuffer(std.fq._Bxty* self)
+        {
+        }
+
+        internal static unsafe std.gs* CopyCharAllocator(std.gs* self, std.gs* _Al)
+        {
+            return self;
+        }
+
+        internal static unsafe std.fq* GetStringValue(std.fi* self)
+        {
+            return (std.fq*) self;
+        }
+
+        internal static unsafe std.fq* GetStringValueConst(std.fi* self)
+        {
+            return (std.fq*) self;
+        }
+
+        internal static unsafe std.gs* GetStringAllocator(std.fi* self)
+        {
+            return (std.gs*) self;
+        }
+
+        internal static unsafe std.gs* GetStringAllocatorConst(std.fi* self)
+        {
+            return (std.gs*) self;
+        }
+
+        internal static unsafe void FreeStringProxy(std.fi* self)
+        {
+        }
+
+        /// <summary>
+        /// The limit is the largest signed 64-bit value, not ulong.MaxValue. GetMaxAllocCount
+        /// returns the full unsigned range.
+        /// </summary>
+        internal static unsafe ulong GetMaxSize(std.cy* self)
+        {
+            return 9223372036854775807UL;
+        }
+
+        /// <summary>
+        /// Returns the pointer to the larger of the two values. When both values are equal it
+        /// returns _Left. Callers receive a pointer, not a copy, so later writes through it change
+        /// the original.
+        /// </summary>
+        internal static unsafe ulong* MinUlongPtr(ulong* _Left, ulong* _Right)
+        {
+            return (ulong) *_Left < (ulong) *_Right ? _Right : _Left;
+        }
+
+        internal static unsafe APP.DatagramBaseC* GetDatagramBaseRef(std.DatagramBaseHandle* self)
+        {
+            return *(APP.DatagramBaseC**)self;
+        }
+
+        /// <summary>
+        /// Requests of 4096 bytes or more go through buu. Smaller requests go to AllocateMemory. A
+        /// count of zero allocates nothing and returns null, so callers must not dereference the
+        /// result for an empty request.
+        /// </summary>
+        internal static unsafe sbyte* AllocateCharBuffer(std.gs* self, ulong _Count)
+        {
+            if (_Count >= 4096UL)
+            {
+                return (sbyte*) Module1.buu(_Count);
+            }
+
+            if (_Count != 0UL)
+            {
+                return (sbyte*) Module1.AllocateMemory(_Count);
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Always runs cng on the command. Bit 0 of flags decides whether the 72-byte block is also
+        /// freed. With flags 0 the object is only torn down, so its storage can be reused or freed
+        /// by its owner. With flags 1 the pointer must not be used after return.
+        /// </summary>
+        internal static unsafe void* DeleteOpcCommand(APP.OPCCommandC* command, uint flags)
+        {
+            Module1.cng(command);
+            if (((int) flags & 1) != 0)
+                Module1.delete((void*) command, 72UL);
+            return (void*) command;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStateStorageValue(std.gv* self)
+        {
+            return (APP.APP_FSIItemStateDtgC**) self;
+        }
+
+        internal static unsafe std.ft* GetFsiItemStateStorageDeleter(std.gv* self)
+        {
+            return (std.ft*) self;
+        }
+
+        internal static unsafe void CheckFsiItemStateCollectionCompat(std.FsiItemStateCollection* self, std.FsiItemStateCollection* _Right)
+        {
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.FsiItemStateCollection* AdvanceFsiItemStateCollection(std.FsiItemStateCollection* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringStorageValue(std.gw* self)
+        {
+            return (APP.APP_MonitoringDtgC**) self;
+        }
+
+        internal static unsafe std.fv* GetMonitoringStorageDeleter(std.gw* self)
+        {
+            return (std.fv*) self;
+        }
+
+        internal static unsafe APP.TimeDtgC** GetTimeStorageValue(std.gx* self)
+        {
+            return (APP.TimeDtgC**) self;
+        }
+
+        internal static unsafe std.fx* GetTimeStorageDeleter(std.gx* self)
+        {
+            return (std.fx*) self;
+        }
+
+        internal static unsafe std.fz* GetOpcCommandStorageDeleter(std.gy* self)
+        {
+            return (std.fz*) self;
+        }
+
+        internal static unsafe APP.OPCCommandC** GetOpcCommandPairValue(std.fy* self)
+        {
+            return (APP.OPCCommandC**) self;
+        }
+
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgStorageValue(std.gz* self)
+        {
+            return (APP.OPCCommandDtgC**) self;
+        }
+
+        internal static unsafe std.gb* GetOpcCommandDtgStorageDeleter(std.gz* self)
+        {
+            return (std.gb*) self;
+        }
+
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumStorageValue(std.ha* self)
+        {
+            return (APP.OPCCfgChecksumDtgC**) self;
+        }
+
+        internal static unsafe std.gd* GetOpcCfgChecksumStorageDeleter(std.ha* self)
+        {
+            return (std.gd*) self;
+        }
+
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlStorageValue(std.hb* self)
+        {
+            return (APP.OPCControlDtgC**) self;
+        }
+
+        internal static unsafe std.gf* GetOpcControlStorageDeleter(std.hb* self)
+        {
+            return (std.gf*) self;
+        }
+
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypeStorageValue(std.hc* self)
+        {
+            return (APP.OPCItemTypeDtgC**) self;
+        }
+
+        internal static unsafe std.gh* GetOpcItemTypeStorageDeleter(std.hc* self)
+        {
+            return (std.gh*) self;
+        }
+
+        internal static unsafe void CheckOpcItemTypeCollectionCompat(std.eg* self, std.eg* _Right)
+        {
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.eg* AdvanceOpcItemTypeCollection(std.eg* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemStorageValue(std.hg* self)
+        {
+            return (APP.OPCItemDtgC**) self;
+        }
+
+        internal static unsafe std.gk* GetOpcItemStorageDeleter(std.hg* self)
+        {
+            return (std.gk*) self;
+        }
+
+        internal static unsafe void CheckOpcItemCollectionCompat(std.ej* self, std.ej* _Right)
+        {
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.ej* AdvanceOpcItemCollection(std.ej* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterStorageValue(std.hh* self)
+        {
+            return (APP.RemoteCounterDtgC**) self;
+        }
+
+        internal static unsafe std.gm* GetRemoteCounterStorageDeleter(std.hh* self)
+        {
+            return (std.gm*) self;
+        }
+
+        internal static unsafe void CheckStateDataCollectionCompat(std.em* self, std.em* _Right)
+        {
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.em* AdvanceStateDataCollection(std.em* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe void CheckCounterDataCollectionCompat(std.eo* self, std.eo* _Right)
+        {
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.eo* AdvanceCounterDataCollection(std.eo* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportStorageValue(std.hi* self)
+        {
+            return (APP.RemoteReportDtgC**) self;
+        }
+
+        internal static unsafe std.go* GetRemoteReportStorageDeleter(std.hi* self)
+        {
+            return (std.go*) self;
+        }
+
+        internal static unsafe std.gq* GetDatagramBaseStorageDeleter(std.hj* self)
+        {
+            return (std.gq*) self;
+        }
+
+        internal static unsafe APP.DatagramBaseC** GetDatagramBasePairValue(std.gp* self)
+        {
+            return (APP.DatagramBaseC**) self;
+        }
+
+        internal static unsafe void CheckReportDataCollectionCompat(std.er* self, std.er* _Right)
+        {
+        }
+
+        /// <summary>
+        /// Moves one 8-byte slot forward with no bounds check.
+        /// </summary>
+        internal static unsafe std.er* AdvanceReportDataCollection(std.er* self)
+        {
+            *(long*)self += 8L;
+            return self;
+        }
+
+        internal static unsafe std.fq* GetSecondStringValue(std.fm* self)
+        {
+            return (std.fq*) self;
+        }
+
+        internal static unsafe std.fq* GetSecondStringValueConst(std.fm* self)
+        {
+            return (std.fq*) self;
+        }
+
+        internal static unsafe std.gs* GetSecondStringAllocator(std.fm* self)
+        {
+            return (std.gs*) self;
+        }
+
+        internal static unsafe std.gs* GetSecondStringAllocatorConst(std.fm* self)
+        {
+            return (std.gs*) self;
+        }
+
+        internal static unsafe ulong GetMaxAllocCount(std.gs* allocator)
+        {
+            return ulong.MaxValue;
+        }
+
+        internal static unsafe APP.OPCCommandC** GetOpcCommandStorageValue(std.gy* self)
+        {
+            return (APP.OPCCommandC**) self;
+        }
+
+        internal static unsafe APP.DatagramBaseC** GetDatagramBaseStorageValue(std.hj* self)
+        {
+            return (APP.DatagramBaseC**) self;
+        }
+
+        /// <summary>
+        /// Reads the source pointer, nulls the source and then stores the pointer in the target.
+        /// Afterwards only the target owns the datagram, so destroying the source handle cannot
+        /// free it. Any pointer the target held before is overwritten without being freed.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveRemoteReportDtgIntoHandle(std.DatagramBaseHandle* self, std.RemoteReportDtgHandle* _Right)
+        {
+            APP.RemoteReportDtgC* ptr = *(APP.RemoteReportDtgC**)_Right;
+            *(APP.RemoteReportDtgC**)_Right = (APP.RemoteReportDtgC*) null;
+            *(APP.RemoteReportDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership the same way as MoveRemoteReportDtgIntoHandle. The source is left
+        /// null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveRemoteCounterDtgIntoHandle(std.DatagramBaseHandle* self, std.RemoteCounterDtgHandle* _Right)
+        {
+            APP.RemoteCounterDtgC* ptr = *(APP.RemoteCounterDtgC**)_Right;
+            *(APP.RemoteCounterDtgC**)_Right = (APP.RemoteCounterDtgC*) null;
+            *(APP.RemoteCounterDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null. Any pointer the target held before is
+        /// overwritten without being freed.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveOpcItemDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcItemDtgHandle* _Right)
+        {
+            APP.OPCItemDtgC* ptr = *(APP.OPCItemDtgC**)_Right;
+            *(APP.OPCItemDtgC**)_Right = (APP.OPCItemDtgC*) null;
+            *(APP.OPCItemDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Returns the pointer to the smaller of the two values. When both values are equal it
+        /// returns _Left.
+        /// </summary>
+        internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right)
+        {
+            return (ulong) *_Right < (ulong) *_Left ? _Right : _Left;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveOpcItemTypeDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcItemTypeDtgHandle* _Right)
+        {
+            APP.OPCItemTypeDtgC* ptr = *(APP.OPCItemTypeDtgC**)_Right;
+            *(APP.OPCItemTypeDtgC**)_Right = (APP.OPCItemTypeDtgC*) null;
+            *(APP.OPCItemTypeDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveOpcControlDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcControlDtgHandle* _Right)
+        {
+            APP.OPCControlDtgC* ptr = *(APP.OPCControlDtgC**)_Right;
+            *(APP.OPCControlDtgC**)_Right = (APP.OPCControlDtgC*) null;
+            *(APP.OPCControlDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveOpcCfgChecksumDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcCfgChecksumHandle* _Right)
+        {
+            APP.OPCCfgChecksumDtgC* ptr = *(APP.OPCCfgChecksumDtgC**)_Right;
+            *(APP.OPCCfgChecksumDtgC**)_Right = (APP.OPCCfgChecksumDtgC*) null;
+            *(APP.OPCCfgChecksumDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Stores the pointer without freeing any previous one. Calling this on a handle that
+        /// already owns a command leaks that command.
+        /// </summary>
+        internal static unsafe std.OpcCommandHandle* SetOpcCommandHandle(std.OpcCommandHandle* self, APP.OPCCommandC* _Ptr)
+        {
+            *(APP.OPCCommandC**)self = _Ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveOpcCommandDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcCommandDtgHandle* _Right)
+        {
+            APP.OPCCommandDtgC* ptr = *(APP.OPCCommandDtgC**)_Right;
+            *(APP.OPCCommandDtgC**)_Right = (APP.OPCCommandDtgC*) null;
+            *(APP.OPCCommandDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveTimeDtgIntoHandle(std.DatagramBaseHandle* self, std.TimeDtgHandle* _Right)
+        {
+            APP.TimeDtgC* ptr = *(APP.TimeDtgC**)_Right;
+            *(APP.TimeDtgC**)_Right = (APP.TimeDtgC*) null;
+            *(APP.TimeDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveMonitoringDtgIntoHandle(std.DatagramBaseHandle* self, std.MonitoringDtgHandle* _Right)
+        {
+            APP.APP_MonitoringDtgC* ptr = *(APP.APP_MonitoringDtgC**)_Right;
+            *(APP.APP_MonitoringDtgC**)_Right = (APP.APP_MonitoringDtgC*) null;
+            *(APP.APP_MonitoringDtgC**)self = ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Transfers ownership and leaves the source null.
+        /// </summary>
+        internal static unsafe std.DatagramBaseHandle* MoveFsiItemStateDtgIntoHandle(std.DatagramBaseHandle* self, std.FsiItemStateDtgHandle* _Right)
+        {
+            APP.APP_FSIItemStateDtgC* ptr = *(APP.APP_FSIItemStateDtgC**)_Right;
+            *(APP.APP_FSIItemStateDtgC**)_Right = (APP.APP_FSIItemStateDtgC*) null;
+            *(APP.APP_FSIItemStateDtgC**)self = ptr;
+            return self;
+        }
+
+        internal static unsafe sbyte* ToSbytePtr(sbyte* _Ptr)
+        {
+            return _Ptr;
+        }
+
+        internal static unsafe sbyte** ToSbytePtrPtr(sbyte** _Val)
+        {
+            return _Val;
+        }
+
+        internal static unsafe void DestroyCharPointer(std.gs* allocator, sbyte** _Ptr)
+        {
+        }
+
+        /// <summary>
+        /// Copies the pointer value only, never the characters it points to.
+        /// </summary>
+        internal static unsafe void ConstructCharPointer(std.gs* allocator, sbyte** _Ptr, sbyte** value)
+        {
+            *_Ptr = *value;
+        }
+
+        /// <summary>
+        /// Uses the same 4096-byte split as AllocateCharBuffer. Memory from the two paths must be
+        /// freed by the matching routine.
+        /// </summary>
+        internal static unsafe void* AllocateAligned(ulong _Bytes)
+        {
+            if (_Bytes >= 4096UL)
+            {
+                return Module1.buu(_Bytes);
+            }
+
+            return _Bytes != 0UL ? Module1.AllocateMemory(_Bytes) : (void*) null;
+        }
+
+        /// <summary>
+        /// Detaches the pointer from the handle and leaves the handle null. The caller now owns the
+        /// datagram and must free it.
+        /// </summary>
+        internal static unsafe APP.APP_FSIItemStateDtgC* TakeFsiItemStateDtg(std.FsiItemStateDtgHandle* self)
+        {
+            APP.APP_FSIItemStateDtgC* ptr = *(APP.APP_FSIItemStateDtgC**)self;
+            *(APP.APP_FSIItemStateDtgC**)self = (APP.APP_FSIItemStateDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.APP_MonitoringDtgC* TakeMonitoringDtg(std.MonitoringDtgHandle* self)
+        {
+            APP.APP_MonitoringDtgC* ptr = *(APP.APP_MonitoringDtgC**)self;
+            *(APP.APP_MonitoringDtgC**)self = (APP.APP_MonitoringDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.TimeDtgC* TakeTimeDtg(std.TimeDtgHandle* self)
+        {
+            APP.TimeDtgC* ptr = *(APP.TimeDtgC**)self;
+            *(APP.TimeDtgC**)self = (APP.TimeDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.OPCCommandDtgC* TakeOpcCommandDtg(std.OpcCommandDtgHandle* self)
+        {
+            APP.OPCCommandDtgC* ptr = *(APP.OPCCommandDtgC**)self;
+            *(APP.OPCCommandDtgC**)self = (APP.OPCCommandDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.OPCCfgChecksumDtgC* TakeOpcCfgChecksumDtg(std.OpcCfgChecksumHandle* self)
+        {
+            APP.OPCCfgChecksumDtgC* ptr = *(APP.OPCCfgChecksumDtgC**)self;
+            *(APP.OPCCfgChecksumDtgC**)self = (APP.OPCCfgChecksumDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.OPCControlDtgC* TakeOpcControlDtg(std.OpcControlDtgHandle* self)
+        {
+            APP.OPCControlDtgC* ptr = *(APP.OPCControlDtgC**)self;
+            *(APP.OPCControlDtgC**)self = (APP.OPCControlDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.OPCItemTypeDtgC* TakeOpcItemTypeDtg(std.OpcItemTypeDtgHandle* self)
+        {
+            APP.OPCItemTypeDtgC* ptr = *(APP.OPCItemTypeDtgC**)self;
+            *(APP.OPCItemTypeDtgC**)self = (APP.OPCItemTypeDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.OPCItemDtgC* TakeOpcItemDtg(std.OpcItemDtgHandle* self)
+        {
+            APP.OPCItemDtgC* ptr = *(APP.OPCItemDtgC**)self;
+            *(APP.OPCItemDtgC**)self = (APP.OPCItemDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.RemoteCounterDtgC* TakeRemoteCounterDtg(std.RemoteCounterDtgHandle* self)
+        {
+            APP.RemoteCounterDtgC* ptr = *(APP.RemoteCounterDtgC**)self;
+            *(APP.RemoteCounterDtgC**)self = (APP.RemoteCounterDtgC*) null;
+            return ptr;
+        }
+
+        /// <summary>
+        /// Detaches the pointer and leaves the handle null. The caller now owns the result.
+        /// </summary>
+        internal static unsafe APP.RemoteReportDtgC* TakeRemoteReportDtg(std.RemoteReportDtgHandle* self)
+        {
+            APP.RemoteReportDtgC* ptr = *(APP.RemoteReportDtgC**)self;
+            *(APP.RemoteReportDtgC**)self = (APP.RemoteReportDtgC*) null;
+            return ptr;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStatePairValueConst(std.fs* self)
+        {
+            return (APP.APP_FSIItemStateDtgC**) self;
+        }
+
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringPairValueConst(std.fu* self)
+        {
+            return (APP.APP_MonitoringDtgC**) self;
+        }
+
+        internal static unsafe APP.TimeDtgC** GetTimePairValueConst(std.fw* self)
+        {
+            return (APP.TimeDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgPairValueConst(std.ga* self)
+        {
+            return (APP.OPCCommandDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumPairValueConst(std.gc* self)
+        {
+            return (APP.OPCCfgChecksumDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlPairValueConst(std.ge* self)
+        {
+            return (APP.OPCControlDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypePairValueConst(std.gg* self)
+        {
+            return (APP.OPCItemTypeDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemPairValueConst(std.gj* self)
+        {
+            return (APP.OPCItemDtgC**) self;
+        }
+
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterPairValueConst(std.gl* self)
+        {
+            return (APP.RemoteCounterDtgC**) self;
+        }
+
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportPairValueConst(std.gn* self)
+        {
+            return (APP.RemoteReportDtgC**) self;
+        }
+
+        internal static unsafe std.fq._Bxty* GetStringBuffer(std.fq._Bxty* self)
+        {
+            return self;
+        }
+
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStateStorageValueConst(std.gv* self)
+        {
+            return (APP.APP_FSIItemStateDtgC**) self;
+        }
+
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringStorageValueConst(std.gw* self)
+        {
+            return (APP.APP_MonitoringDtgC**) self;
+        }
+
+        internal static unsafe APP.TimeDtgC** GetTimeStorageValueConst(std.gx* self)
+        {
+            return (APP.TimeDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgStorageValueConst(std.gz* self)
+        {
+            return (APP.OPCCommandDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumStorageValueConst(std.ha* self)
+        {
+            return (APP.OPCCfgChecksumDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlStorageValueConst(std.hb* self)
+        {
+            return (APP.OPCControlDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypeStorageValueConst(std.hc* self)
+        {
+            return (APP.OPCItemTypeDtgC**) self;
+        }
+
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemStorageValueConst(std.hg* self)
+        {
+            return (APP.OPCItemDtgC**) self;
+        }
+
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterStorageValueConst(std.hh* self)
+        {
+            return (APP.RemoteCounterDtgC**) self;
+        }
+
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportStorageValueConst(std.hi* self)
+        {
+            return (APP.RemoteReportDtgC**) self;
+        }
+
+        /// <summary>
+        /// Overwrites the stored pointer. Any previous pointer is not released.
+        /// </summary>
+        internal static unsafe std.RemoteReportDtgHandle* SetRemoteReportHandle(std.RemoteReportDtgHandle* self, APP.RemoteReportDtgC* _Ptr)
+        {
+            *(APP.RemoteReportDtgC**)self = _Ptr;
+            return self;
+        }
+
+        internal static unsafe std.go* ReturnRemoteReportData(std.go* _Arg)
+        {
+            return _Arg;
+        }
+
+        /// <summary>
+        /// Stores only the pointer; the deleter argument _Dt is not read.
+        /// </summary>
+        internal static unsafe std.gp* InitDatagramBaseFromRemoteReport(std.gp* self, APP.RemoteReportDtgC* _Ptr, std.go* _Dt)
+        {
+            *(APP.RemoteReportDtgC**)self = _Ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Overwrites the stored pointer. Any previous pointer is not released.
+        /// </summary>
+        internal static unsafe std.RemoteCounterDtgHandle* SetRemoteCounterHandle(std.RemoteCounterDtgHandle* self, APP.RemoteCounterDtgC* _Ptr)
+        {
+            *(APP.RemoteCounterDtgC**)self = _Ptr;
+            return self;
+        }
+
+        internal static unsafe std.gm* ReturnRemoteCounterData(std.gm* _Arg)
+        {
+            return _Arg;
+        }
+
+        /// <summary>
+        /// Stores only the pointer; the deleter argument _Dt is not read.
+        /// </summary>
+        internal static unsafe std.gp* InitDatagramBaseFromRemoteCounter(std.gp* self, APP.RemoteCounterDtgC* _Ptr, std.gm* _Dt)
+        {
+            *(APP.RemoteCounterDtgC**)self = _Ptr;
+            return self;
+        }
+
+        /// <summary>
+        /// Overwrites the stored pointer. Any previous pointer is not released.
+        /// </summary>
+        internal static unsafe std.OpcItemDtgHandle* SetOpcItemHandle(std.OpcItemDtgHandle* self, APP.OPCItemDtgC* _Ptr)
+        {
+            *(APP.OPCItemDtgC**)self = _Ptr;
+            return self;
+        }
+
+        internal static unsafe std.gk* ReturnOpcItemData(std.gk* _Arg)
+        {
+            return _Arg;
+        }
+    }

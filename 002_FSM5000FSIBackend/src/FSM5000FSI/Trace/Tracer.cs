@@ -1,0 +1,39 @@
+using System.Diagnostics;
+using System.Reflection;
+
+namespace FSM5000FSI.Trace
+{
+    /// <summary>
+    /// Trace output for the assembly, named after the assembly and created through TraceFactory.
+    /// </summary>
+    [CoverageExcludeAttribute]
+    internal static class Tracer
+    {
+        private static TraceSource traceSource = TraceFactory.CreateTraceSource(Assembly.GetExecutingAssembly().GetName().Name);
+
+        internal static void TraceDebug(string traceText)
+        {
+            // Verbose level, so this appears only when ActiveTraceLevels includes Verbose.
+            traceSource.TraceData(TraceEventType.Verbose, 0, traceText);
+        }
+
+        internal static void TraceInfo(string traceText)
+        {
+            traceSource.TraceData(TraceEventType.Information, 0, traceText);
+        }
+
+        internal static void TraceError(string traceText)
+        {
+            traceSource.TraceData(TraceEventType.Error, 0, traceText);
+        }
+
+        /// <summary>
+        /// Setting this changes the switch level at runtime for every caller.
+        /// </summary>
+        internal static SourceLevels ActiveTraceLevels
+        {
+            get { return traceSource.Switch.Level; }
+            set { traceSource.Switch.Level = value; }
+        }
+    }
+}

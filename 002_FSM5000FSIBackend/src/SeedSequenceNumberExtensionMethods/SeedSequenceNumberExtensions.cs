@@ -1,0 +1,25 @@
+using APISSN = FSM5000FSIAPI.Version4.SeedSequenceNumber;
+using MPSTDSSN = LORLAFEN.SeedSequenceNumber;
+
+namespace FSM5000FSI.Backend.SeedSequenceNumberExtensionMethods
+{
+    internal static class SeedSequenceNumberExtensions
+    {
+        internal static bool IsValidSize(this APISSN value)
+        {
+            // A null value passes whatever its width; otherwise a 24-bit sequence value is
+            // expected exactly when the LORLAFEN type is 32 bit.
+            return value.IsNullValue || value.IsSequenceValue24Bit == MPSTDSSN.Is32Bit;
+
+        }
+        internal static  MPSTDSSN ToLORLAFEN(this APISSN value)
+        {
+            if (!value.IsValidSize())
+                throw new SeedSequenceNumberSizeException();
+
+            // The cast through uint keeps the low 32 bits and zero-extends them, so no sign bits
+            // spread into the ulong.
+            return LORLAFEN.SeedSequenceNumber.Create(value.SeedValue, (ulong)(uint)value.SequenceValue);
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Xml;
+
+
+namespace VeltaRio.BISOPC
+{
+    /// <summary>
+    /// Reads the modifiable xml cmnpds.xsd 
+    /// translates symbolic function types to decoded numeric ones
+    /// </summary>
+    internal class FuncTypeTranslater
+    {
+        /// <summary>
+        /// read enumeration values for function types
+        /// </summary>
+        /// <param name="schemaFileName">File with path</param>
+        /// <returns></returns>
+        public bool Init(string schemaFileName)
+        {
+            
+            try
+            {
+                // Declare an XmlDocument object and load the schema file:
+                XmlDocument m_doc = new XmlDocument();
+                // No resolver is set, so loading the schema does not fetch external resources.
+                m_doc.XmlResolver = null;
+                m_doc.Load(schemaFileName);
+
+                //Declare an XmlNamespaceManager and initialize it.
+
+                // constant definition of the XPATH expression selecting the enumeration values
+                const string XPATH_ENUMVALUES = "//xs:simpleType[@name='functionTypeType']/xs:restriction/xs:enumeration";
+
+                // Add the appropriate namespace and prefix to the XPATH expression.
+                XmlNamespaceManager mgr = new XmlNamespaceManager(m_doc.NameTable);
+                // The xs prefix in the XPath only resolves once it is bound to the XML Schema
+                // namespace here.
+                mgr.AddNamespace("xs", "http://www.w3.org/2001/XMLSchema");
+
+                // Declare an XmlNodeList object and retrieve all nodes that match
+                // the XPATH expression.
+                XmlNodeList no = m_doc.SelectNodes(XPATH_ENUMVALUES, mgr);
+
+                // translate all enumeration values to functions type numeric values
+				byte j = 0;
+                foreach (object o in no)
+                {
+                    // An enumeration without a value attribute throws here and is reported through
+                    // the catch as a failure.
+                    string ftype = ((XmlNode)o).Attributes["value"].InnerText;
+
+
+                    // Duplicate values throw, which makes Init return false. Calling Init twice
+                    // also fails, because the repository keeps the earlier entries.
+                    repository.Add(ftype, j++);
+                }
+            }
+            catch
+			{
+				Trace.Tracer.TraceError("Function type translator could NOT be read from schema file.");
+				return false;
+			}
+
+            return true;
+        }
+        // mapping stringvalue -> numeric
+        private Dictionary<string, byte> repository = new Dictionary<string, byte>();
+    }
+}

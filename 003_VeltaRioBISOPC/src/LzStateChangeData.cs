@@ -1,0 +1,5 @@
+using VeltaRio.BISOPC;
+
+namespace VeltaRio.BISOPC
+{
+}

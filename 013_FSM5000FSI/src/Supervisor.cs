@@ -1,0 +1,67 @@
+using System;
+using System.Threading;
+using FSM5000FSI.MPNetGate;
+using FSM5000FSI.Backend;
+using FSM5000FSI.Interfaces;
+
+
+namespace FSM5000FSI
+{
+    /// <summary>
+    /// Uses a one-shot timer that is re-armed after each tick, so ticks never overlap. The period
+    /// is TimerTick seconds converted to milliseconds.
+    /// </summary>
+    internal class Supervisor
+    {
+        private static int timPeriod = FSM5000FSI.Interfaces.SupervisorTimer.TimerTick * 1000;
+        private Timer timSupervisor;
+        private MPNetController mpnc;
+        private DeviceMessageHandler dmh;
+
+        internal MPNetController MPNetController
+        {
+            set { mpnc = value; }
+        }
+
+        internal DeviceMessageHandler DeviceMessageHandler
+        {
+            set { dmh = value; }
+        }
+
+        internal Supervisor()
+        {
+            // The timer is created disarmed, with a due time of -1, and only runs after Start.
+            timSupervisor = new Timer(new TimerCallback(timSupervisor_Callback), this, -1, -1);
+        }
+
+        internal void Start()
+        {
+            timSupervisor.Change(timPeriod, -1);
+        }
+
+        private static void timSupervisor_Callback(Object sender)
+        {
+            ((Supervisor)sender).timSupervisor_tick();
+        }
+
+        private void timSupervisor_tick()
+        {
+            mpnc.timer_tick();
+            dmh.timer_tick();
+            // Re-arming after the work means each interval is measured from the end of the
+            // previous tick.
+            timSupervisor.Change(timPeriod, -1);
+        }
+
+        internal void Stop()
+        {
+            // Disarms the timer, then waits up to 60 s for a callback that is already running to
+            // finish.
+            timSupervisor.Change(-1, -1);
+            var waitHandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.ManualReset);
+
+            timSupervisor.Dispose(waitHandle);
+            waitHandle.WaitOne(60000);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using FSM5000FSI.Interfaces;
+using FSM5000FSI.Trace;
+using MPNetCIL;
+
+namespace FSM5000FSI.MPNetGate
+{
+    /// <summary>
+    /// Turns node up/down/busy changes from line supervision into LineSupervisionMessage objects
+    /// for the backend.
+    /// </summary>
+    internal class LineSupervisonReceiver : ILSVNotificationListener
+    {
+        private PassMessageFunction PassMessage;
+
+        internal LineSupervisonReceiver(PassMessageFunction passMsg)
+        {
+            this.PassMessage = passMsg;
+        }
+
+        /// <summary>
+        /// Per-item state changes are deliberately not forwarded; only node-level changes are.
+        /// </summary>
+        public void NotifyChangedState(LSVChangedStateReport[] reports)
+        {
+        }
+
+        public void NotifyChangedNodeState(LSVChangedNodeStateReport[] reports)
+        {
+            foreach(LSVChangedNodeStateReport report in reports) 
+            {
+                Tracer.TraceDebug("LSV: " + report.NodeNr.ToString() + "  "+ report.StateNew.ToString());
+                LineSupervisionMessage msg = new LineSupervisionMessage(LSVNodeStatus(report.StateNew));
+                // The reporting node number is used as the message source PNA.
+                msg.SourcePNA = report.NodeNr;
+                PassMessage(msg);
+            }
+        }
+
+        private LineSupervisionMessage.LSVNodeStatus LSVNodeStatus(LSVNodeState lvsNodeState)
+        {
+            // Any state not listed below is reported as valid.
+            LineSupervisionMessage.LSVNodeStatus result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_VALID;
+            switch (lvsNodeState)
+            {
+                case LSVNodeState.LNS_UP:
+                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_VALID;
+                    break;
+                case LSVNodeState.LNS_DOWN:
+                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_DOWN;
+                    break;
+                case LSVNodeState.LNS_BUSY:
+                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_BUSY;
+                    break;
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,195 @@
+using System;
+using FSM5000FSI.Config;
+using FSM5000FSI.Interfaces;
+using MPNetCIL;
+using FSM5000FSI.Trace;
+using APPCIL.TELRELOR;
+using System.Collections.Generic;
+using System.Net;
+
+namespace FSM5000FSI.MPNetGate
+{
+    /// <summary>
+    /// Process-wide entry point that owns the network library, the sender and the receiver wiring.
+    /// </summary>
+    public class MPNetController
+    {
+
+        private static MPNetController instance;
+        private MPNetConfig mpnetConfig;
+        private IMPNetLibControl netLibControl;
+        private MessageSender msgSender;
+        private PassMessageFunction passMessage;
+
+        private Dictionary<byte, uint> svlevel;
+
+        private VersionInfoMessage versionInfo;
+
+        internal MPNetConfig MPNetConfig
+        {
+            get { return mpnetConfig; }
+        }
+
+        internal IMPNetLibControl MPNetLibControl
+        {
+            get { return this.netLibControl; }
+        }
+
+        public SendMessageFunction SendMessageFunction 
+        {
+            get { return new SendMessageFunction(msgSender.SendMessage); }
+        }
+
+        private MPNetController()
+        {
+            svlevel = new Dictionary<byte, uint>();
+            versionInfo = new VersionInfoMessage(VersionData.VersionInfo);
+        }
+
+        /// <summary>
+        /// Lazy creation without locking; the first call should happen on a single thread.
+        /// </summary>
+        public static MPNetController GetInstance()
+        {
+            if (instance == null)
+            {
+                instance = new MPNetController();
+            }
+
+            return instance;
+        }
+
+        /// <summary>
+        /// Restarts with the configuration stored by a previous successful Startup; returns NOK if
+        /// there was none.
+        /// </summary>
+        public IntResult Startup()
+        {
+            return this.Startup(this.mpnetConfig);
+        }
+
+        public IntResult Startup(MPNetConfig config)
+        {
+            IntResult res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_NOK;
+            if (config != null)
+            {
+                if (config.IsConfigurationValid())
+                {
+                    Tracer.TraceInfo("Startup of (" + config.NetGroupNumber.ToString() + "." + config.NetNodeNumber.ToString() + ") with PNA=" + config.PNA.ToString()
+                        + " IP=" + new IPAddress(config.LocalIPAddress).ToString() + " Multicast IP=" + new IPAddress(config.MulticastAddress) + " UDPPort=" + config.UDPPort.ToString()
+                        + " Use Multicast layer=" + config.UseIPMulticast.ToString()
+                    );
+                    this.netLibControl =MPNetCIL.MPNetCIL.CreateNetLibControl();
+                    this.netLibControl.SystemSettings.SetDefaultSettings();
+                    IMPNetLibConfiguration mplibConfiguration = this.netLibControl.Configuration;
+                    if (mplibConfiguration != null)
+                    {
+                        IPEndPoint destEndpoint;
+                        if (config.IsListeningToAllAddresses())
+                        {
+                            if (config.IsMulticast())
+                                destEndpoint = new IPEndPoint(new IPAddress(config.MulticastAddress), config.UDPPort);
+                            else
+                                destEndpoint = new IPEndPoint(new IPAddress(0L), 0);
+                         }
+                        else
+                        {
+                            destEndpoint = new IPEndPoint(new IPAddress(config.RemoteIPAddress), config.UDPPort);
+                        }
+                        
+                        IPEndPoint sourceEndpoint = new IPEndPoint(new IPAddress(config.LocalIPAddress), config.UDPPort);
+
+                        if (config.IsMulticast())
+                        {
+                            mplibConfiguration.AddIPMulticastInterface("WINUDP", (byte)16, sourceEndpoint, destEndpoint);
+                        }
+                        else
+                        {
+                            mplibConfiguration.AddUDPTunnel("WINUDP", (byte)16, sourceEndpoint, destEndpoint);
+                        }
+
+                        mplibConfiguration.SetInterfaceID((byte)16, (byte)3);
+                        mplibConfiguration.PNA = config.PNA;
+                        this.netLibControl.SetLogOutput(new LogOutput(config.NetstackTraceLevel));
+
+                        if (config.NetstackTraceLevel == System.Diagnostics.SourceLevels.Verbose)
+                            this.netLibControl.SetLogLevel("MPNET.STAT", MPNetCIL.LogLevel.LEV_ALL);
+
+                        // The sender is created after the network starts, so SendMessageFunction
+                        // and timer_tick need a successful Startup first.
+                        this.netLibControl.StartNetwork();
+
+                        this.msgSender = new MessageSender(this.netLibControl.NetCommunication, config.NetGroupNumber,
+                            config.NetNodeNumber, config.PNA, versionInfo.Buffer);
+                        Tracer.TraceDebug("MPNet has successful started.");
+                        res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+
+                    }
+
+                    // Stored once it validates, even if the library configuration was null and NOK
+                    // is returned.
+                    this.mpnetConfig = config;
+                }
+            }
+            else
+            {
+                Tracer.TraceError("Component isn't configured: config is null");
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Gives a receive function that is not registered with the network stack; the caller feeds
+        /// it messages directly.
+        /// </summary>
+        public ReceiveConnectionlessMessageFunction StartupForDemoPanel(PassMessageFunction passMsg, PassMPNetTimeFunction passMPNetTime)
+        {
+            return new ReceiveConnectionlessMessageFunction(new MessageReceiver(this.versionInfo, passMsg, passMPNetTime).OnReceive);
+        }
+
+        public IntResult Shutdown()
+        {
+            if (this.netLibControl != null)
+            {
+                Tracer.TraceDebug("MPNet is shutting down now ...");
+                // The sender keeps its reference to the disposed communication object, so
+                // timer_tick must not run after Shutdown.
+                this.netLibControl.Dispose();
+                this.netLibControl = null;
+            }
+            return global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+        }
+
+        /// <summary>
+        /// Requires Startup to have succeeded; the transfer-result function is set even when
+        /// passMsg is null.
+        /// </summary>
+        public IntResult LinkToBackend(PassMessageFunction passMsg, PassMPNetTimeFunction passMPNetTime, SetTransferResultFunction txResFunction)
+        {
+            IntResult res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_NOK;
+            if (passMsg != null)
+            {
+                this.passMessage = passMsg;
+                this.netLibControl.NodeSupervision.AddNotificationListener(new NodeSupervisonReceiver(this.passMessage));
+                MessageReceiver reciever = new MessageReceiver(versionInfo, passMsg, passMPNetTime);
+                // One receiver serves all listed ports; port 14 is the one on which Config-ID
+                // datagrams are ignored.
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)8, reciever);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)14, reciever);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)17, reciever);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)20, reciever);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)21, reciever);
+                this.netLibControl.NetCommunication.RegisterReceiveListener(VersionData.SWVersionPort, reciever);
+                Tracer.TraceDebug("Communication link successfully established.");
+                res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+            }
+            this.msgSender.SetTransferResultFunction = txResFunction;
+            return res;
+        }
+        public void timer_tick()
+        {
+            this.msgSender.ProcessSending();
+        }
+
+    }
+}

@@ -1,0 +1,65 @@
+using MPNetCIL;
+using FSM5000FSI.Trace;
+using FSM5000FSI.Interfaces;
+
+namespace FSM5000FSI.MPNetGate
+{
+    /// <summary>
+    /// Receives node supervision state changes and forwards each as a NodeSupervisionMessage
+    /// through the delegate given at construction.
+    /// </summary>
+    class NodeSupervisonReceiver: INSVNotificationListener
+    {
+        private PassMessageFunction PassMessage;
+        internal NodeSupervisonReceiver(PassMessageFunction passMsg)
+        {
+            PassMessage = passMsg;
+        }
+
+        #region INSVNotificationListener Members
+
+        /// <summary>
+        /// Reports are handled in array order, one message per accepted report; an empty array
+        /// forwards nothing.
+        /// </summary>
+        public void NotifyChangedState(NSVChangedStateReport[] reports)
+        {
+            foreach (NSVChangedStateReport report in reports)
+            {
+                Tracer.TraceDebug("NSV: " + report.PNA.ToString() + " " + report.StateNew.ToString());
+                // Only reports with PNA 240 or below are forwarded; higher addresses are traced
+                // but dropped.
+                if (report.PNA <= 240)
+                {
+                    NodeSupervisionMessage msg = new NodeSupervisionMessage(NodeStatus(report.StateNew));
+                    msg.SourcePNA = report.PNA;
+                    PassMessage(msg);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Any state other than INAUTHORIZED or TIMEDOUT, including values not listed, maps to
+        /// CONNECTED.
+        /// </summary>
+        private NodeSupervisionMessage.NodeStatus NodeStatus(NSVNodeState nvsNodeState)
+        {
+            NodeSupervisionMessage.NodeStatus status = NodeSupervisionMessage.NodeStatus.CONNECTED;
+            switch (nvsNodeState)
+            {
+                case NSVNodeState.CONNECTED:
+                    status = NodeSupervisionMessage.NodeStatus.CONNECTED;
+                    break;
+                case NSVNodeState.INAUTHORIZED:
+                    status = NodeSupervisionMessage.NodeStatus.INAUTHORIZED;
+                    break;
+                case NSVNodeState.TIMEDOUT:
+                    status = NodeSupervisionMessage.NodeStatus.TIMEDOUT;
+                    break;
+            }
+            return status;
+        }
+
+        #endregion
+    }
+}

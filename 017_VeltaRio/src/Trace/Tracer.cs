@@ -1,0 +1,35 @@
+using System.Diagnostics;
+using System.Reflection;
+
+namespace VeltaRio.Trace
+{
+    [CoverageExcludeAttribute]
+    internal static class Tracer
+    {
+        /// <summary>
+        /// The source is named after this assembly, so the listeners configured for that name
+        /// receive the output.
+        /// </summary>
+        private static TraceSource traceSource = TraceFactory.CreateTraceSource(Assembly.GetExecutingAssembly().GetName().Name);
+        internal static void TraceDebug(string traceText)
+        {
+            traceSource.TraceData(TraceEventType.Verbose, 0, traceText);
+        }
+
+        internal static void TraceInfo(string traceText)
+        {
+            traceSource.TraceData(TraceEventType.Information, 0, traceText);
+        }
+
+        internal static void TraceError(string traceText)
+        {
+            traceSource.TraceData(TraceEventType.Error, 0, traceText);
+        }
+
+        internal static SourceLevels ActiveTraceLevels
+        {
+            get { return traceSource.Switch.Level; }
+            set { traceSource.Switch.Level = value; }
+        }
+    }
+}

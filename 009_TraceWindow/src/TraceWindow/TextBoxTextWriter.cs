@@ -20,6 +20,10 @@ namespace TraceWindow
         #endregion
 
         #region scroll API
+        private enum WM : uint { VSCROLL = 0x0115 }
+
+        private enum SB { BOTTOM = 7 }
+
         [DllImport("User32.dll", CharSet = CharSet.Auto)]
         private static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
         #endregion

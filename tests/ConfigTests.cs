@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using FSM5000FSI.Config;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    public class ConfigTests
+    {
+        [Fact]
+        public void ConfigWritesDefaultsAndKeepsSavedValueForNextLoad()
+        {
+            string registryFolder = Path.Combine(Path.GetTempPath(), "veltario-registry-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryFolder);
+
+            VeltaRio.Config.Config config = VeltaRio.Config.Config.GetConfig();
+            Assert.NotNull(config);
+            RegistryKey backend = Registry.LocalMachine.OpenSubKey(@"Software\Ixdalin\FPA_5000_OPC\Backend");
+            Assert.Equal("25000", backend.GetValue("UDPPort").ToString());
+            Assert.False(config.ConfigModifier.IsValid());
+
+            config.ConfigModifier.PNA = 17;
+            config.ConfigModifier.LocalIPAddress = new byte[] { 127, 0, 0, 1 };
+            config.ConfigModifier.NetGroupNumber = 2;
+            config.ConfigModifier.NetNodeNumber = 3;
+            Assert.True(VeltaRio.Config.Config.Save());
+
+            var nextLoad = new VeltaRio.Config.ConfigUnit();
+            Assert.True(nextLoad.Load());
+            Assert.Equal(17, nextLoad.PNA);
+            Assert.Equal(new byte[] { 127, 0, 0, 1 }, nextLoad.LocalIPAddress);
+            Assert.True(nextLoad.IsValid());
+            Directory.Delete(registryFolder, true);
+        }
+
+        [Fact]
+        public void MPNetConfigValidityAndDefaultPorts()
+        {
+            var mpnet = new MPNetConfig { NetGroupNumber = 1, NetNodeNumber = 2 };
+            Assert.False(mpnet.IsConfigurationValid());
+            mpnet.PNA = 10;
+            Assert.True(mpnet.IsConfigurationValid());
+            mpnet.NetNodeNumber = 0;
+            Assert.False(mpnet.IsConfigurationValid());
+
+            Assert.Equal(25000, mpnet.UDPPort);
+            mpnet.UseIPMulticast = true;
+            Assert.Equal(25001, mpnet.UDPPort);
+            mpnet.UDPPort = 26000;
+            Assert.Equal(26000, mpnet.UDPPort);
+        }
+    }
+}

@@ -1,11 +1,56 @@
 using System;
-using System.Runtime.ExceptionServices;
 
 namespace LORLAFEN
 {
-    public class SeedSequenceNumber : IDisposable
+    /// <summary>
+    /// An 8-bit seed and a 56-bit sequence, eight bytes together. Valid unless both are zero.
+    /// </summary>
+    [Serializable]
+    public class SeedSequenceNumber
     {
-        unsafe SeedSequenceNumberC* unmanaged;
+        private static readonly ulong SequenceMaximum = (1ul << 56) - 1;
+        private byte seed;
+        private ulong sequence;
+
+        public SeedSequenceNumber(SeedSequenceNumber copy)
+        {
+            seed = copy.seed;
+            sequence = copy.sequence;
+        }
+
+        private SeedSequenceNumber(byte seed, ulong sequence)
+        {
+            this.seed = seed;
+            this.sequence = sequence;
+        }
+
+        /// <summary>
+        /// A sequence wider than 56 bits gives the invalid number.
+        /// </summary>
+        public static SeedSequenceNumber Create(byte seed, ulong sequence)
+        {
+            if (sequence > SequenceMaximum)
+            {
+                return CreateInvalidSSN();
+            }
+            return new SeedSequenceNumber(seed, sequence);
+        }
+
+        public static SeedSequenceNumber CreateInvalidSSN()
+        {
+            return new SeedSequenceNumber(0, 0);
+        }
+
+        public byte GetSeedValue()
+        {
+            return seed;
+        }
+
+        public ulong GetSequenceValue()
+        {
+            return sequence;
+        }
+
         /// <summary>
         /// Always false.
         /// </summary>
@@ -17,51 +62,23 @@ namespace LORLAFEN
                 return tempretval;
             }
         }
-        public unsafe bool IsValid
+        public bool IsValid
         {
             get
             {
-                unsafe
-                {
-                    bool tempretval = Module1.gt(unmanaged);
-                    return tempretval;
-                }
-            }
-        }
-        unsafe private void ReleaseUnmanaged()
-        {
-            unsafe
-            {
-                Module1.delete(unmanaged);
-            }
-        }
-        unsafe private void __ExceptionSafeDispose()
-        {
-            unsafe
-            {
-                Module1.delete(unmanaged);
+                return seed != 0 || sequence != 0;
             }
         }
         /// <summary>
-        /// Both operands must be non-null, because each one's native pointer is read directly.
+        /// Both operands must be non-null. The seed orders first, then the sequence.
         /// </summary>
         public static bool operator <(SeedSequenceNumber first, SeedSequenceNumber second)
         {
-            unsafe
-            {
-                SeedSequenceNumberC* local = second.unmanaged;
-                bool tempretval = Module1.go(first.unmanaged, local);
-                return tempretval;
-            }
+            return first.seed < second.seed || (first.seed == second.seed && first.sequence < second.sequence);
         }
         public static bool operator >(SeedSequenceNumber first, SeedSequenceNumber second)
         {
-            unsafe
-            {
-                SeedSequenceNumberC* local = second.unmanaged;
-                bool tempretval = Module1.gp(first.unmanaged, local);
-                return tempretval;
-            }
+            return second < first;
         }
         /// <summary>
         /// Starts as null and stands for the absence of a number.
@@ -69,43 +86,14 @@ namespace LORLAFEN
         public static SeedSequenceNumber invalidSSN = null;
         public override bool Equals(object obj)
         {
-            unsafe
+            bool tempretval = false;
+            // Null or non-SeedSequenceNumber arguments give false.
+            SeedSequenceNumber asType = obj as SeedSequenceNumber;
+            if (asType != null)
             {
-                bool tempretval = false;
-                // Null or non-SeedSequenceNumber arguments give false without touching native
-                // memory.
-                SeedSequenceNumber asType = obj as SeedSequenceNumber;
-                if (asType != null)
-                {
-                    SeedSequenceNumberC* local1 = asType.unmanaged;
-                    tempretval = Module1.gq(unmanaged, local1);
-                }
-                return tempretval;
+                tempretval = seed == asType.seed && sequence == asType.sequence;
             }
+            return tempretval;
         }
-        /// <summary>
-        /// The pointer stays owned by this object and is freed when it is disposed, so callers must
-        /// not use it after that.
-        /// </summary>
-        public unsafe SeedSequenceNumberC* GetUnmanaged()
-        {
-            return unmanaged;
-        }
-        [HandleProcessCorruptedStateExceptions]
-        protected virtual unsafe void Dispose(bool A_0)
-        {
-            if (A_0)
-            {
-                Module1.delete(unmanaged);
-                return;
-            }
-            __ExceptionSafeDispose();
-        }
-	public void Dispose()
-	{
-	    Dispose(true);
-	    // Native memory was already freed by Dispose(true), so the finalizer must not run.
-	    GC.SuppressFinalize(this);
-	}
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 
 namespace FSM5000FSIAPI.Version4
 {
@@ -18,6 +19,7 @@ namespace FSM5000FSIAPI.Version4
       private byte[] localIPAddress   = null;
       private string repositoryLocation = null;
       private AdvancedFSIConfig advancedFSIConfig = null;
+      private SourceLevels traceLevel;
 
       /// <summary>
       /// MP2 network group number
@@ -43,6 +45,11 @@ namespace FSM5000FSIAPI.Version4
       /// path to the XML repository file
       /// </summary>
       public string RepositoryLocation { get { return repositoryLocation; } set { repositoryLocation = value; } }
+
+      /// <summary>
+      /// level of the FSI's own trace
+      /// </summary>
+      public SourceLevels TraceLevel { get { return traceLevel; } set { traceLevel = value; } }
 
       /// <summary>
       /// several parameters for APS2MAC FSI module

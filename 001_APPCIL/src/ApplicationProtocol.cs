@@ -4,102 +4,9 @@ using System.Text;
 using System.Globalization;
 using System.ComponentModel;
 using System.ComponentModel.Design;
-using APP;
 
 namespace APPCIL 
 {
-	/// <summary>
-	/// Maps between the native MP_LogicalTypeEnum and the managed one of the same name. The Convert
-	/// overloads rely on both enums having the same numbers, and the table lets TestLoop and
-	/// TestLoopNumber check that.
-	/// </summary>
-	public class MP_LogicalTypeEnumConverter
-	{
-		/// <summary>
-		/// A plain numeric cast with no table lookup, so a value is never rejected or remapped
-		/// here. It stays right only while both enums keep identical numbers.
-		/// </summary>
-		public static MP_LogicalTypeEnum Convert( global::MP_LogicalTypeEnum value )
-		{
-			return (MP_LogicalTypeEnum)value;
-		}
-		
-		public static global::MP_LogicalTypeEnum Convert( MP_LogicalTypeEnum value )
-		{
-			return (global::MP_LogicalTypeEnum)value;
-		}
-
-		/// <summary>
-		/// One entry per logical state, pairing each native value with the managed one of the same
-		/// name. A state added to either enum needs an entry here, or the table checks can no
-		/// longer reach it.
-		/// </summary>
-		private static LogicalTypeEnumMapper.Entry[] mEntries =
-		{
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_INVALID                , APPCIL.MP_LogicalTypeEnum.MP_ET_INVALID                 ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_NORMAL                 , APPCIL.MP_LogicalTypeEnum.MP_ET_NORMAL                  ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_TROUBLE                , APPCIL.MP_LogicalTypeEnum.MP_ET_TROUBLE                 ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_FIRE                   , APPCIL.MP_LogicalTypeEnum.MP_ET_FIRE                    ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_FIRE_PRE               , APPCIL.MP_LogicalTypeEnum.MP_ET_FIRE_PRE                ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_VERIFY_FIRE            , APPCIL.MP_LogicalTypeEnum.MP_ET_VERIFY_FIRE             ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_HEAT                   , APPCIL.MP_LogicalTypeEnum.MP_ET_HEAT                    ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_SUPERVISORY           , APPCIL.MP_LogicalTypeEnum.MP_ET_SUPERVISORY            ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_SMOKE                  , APPCIL.MP_LogicalTypeEnum.MP_ET_SMOKE                   ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_ACTIVATION             , APPCIL.MP_LogicalTypeEnum.MP_ET_ACTIVATION              ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_ACTIVATION_FAILED     , APPCIL.MP_LogicalTypeEnum.MP_ET_ACTIVATION_FAILED      ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_TAMPER                 , APPCIL.MP_LogicalTypeEnum.MP_ET_TAMPER                  ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_COVER_OPEN           , APPCIL.MP_LogicalTypeEnum.MP_ET_COVER_OPEN            ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_PAPER_OUT             , APPCIL.MP_LogicalTypeEnum.MP_ET_PAPER_OUT              ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_WARNING              , APPCIL.MP_LogicalTypeEnum.MP_ET_WARNING               ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_TROUBLE_LIGHT          , APPCIL.MP_LogicalTypeEnum.MP_ET_TROUBLE_LIGHT           ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_WATCHDOGRESTART       , APPCIL.MP_LogicalTypeEnum.MP_ET_WATCHDOGRESTART        ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_ON                   , APPCIL.MP_LogicalTypeEnum.MP_ET_ON                    ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_OFF                  , APPCIL.MP_LogicalTypeEnum.MP_ET_OFF                   ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_POLLUTION            , APPCIL.MP_LogicalTypeEnum.MP_ET_POLLUTION             ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_POLLUTION_LIGHT      , APPCIL.MP_LogicalTypeEnum.MP_ET_POLLUTION_LIGHT       ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_MONITOR              , APPCIL.MP_LogicalTypeEnum.MP_ET_MONITOR               ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_WATER                , APPCIL.MP_LogicalTypeEnum.MP_ET_WATER                 ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_POWERFAIL             , APPCIL.MP_LogicalTypeEnum.MP_ET_POWERFAIL              ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_MANUAL_ALARM         , APPCIL.MP_LogicalTypeEnum.MP_ET_MANUAL_ALARM          ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_PAS_WAIT_FOR_ACK      , APPCIL.MP_LogicalTypeEnum.MP_ET_PAS_WAIT_FOR_ACK       ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_PAS_INVESTIGATE        , APPCIL.MP_LogicalTypeEnum.MP_ET_PAS_INVESTIGATE         ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_AC_CHANGED            , APPCIL.MP_LogicalTypeEnum.MP_ET_AC_CHANGED             ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_AC_COUNTDOWN_STARTED , APPCIL.MP_LogicalTypeEnum.MP_ET_AC_COUNTDOWN_STARTED  ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_AC_TAMPER             , APPCIL.MP_LogicalTypeEnum.MP_ET_AC_TAMPER              ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_FIRE_INT             , APPCIL.MP_LogicalTypeEnum.MP_ET_FIRE_INT              ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_ERROR                , APPCIL.MP_LogicalTypeEnum.MP_ET_ERROR                 ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_UNKNOWN             , APPCIL.MP_LogicalTypeEnum.MP_ET_UNKNOWN              ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_MATCHALL             , APPCIL.MP_LogicalTypeEnum.MP_ET_MATCHALL             ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_NET_CONFIG_MISMATCH   , APPCIL.MP_LogicalTypeEnum.MP_ET_NET_CONFIG_MISMATCH    ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_UNKNOWN_ITEM        , APPCIL.MP_LogicalTypeEnum.MP_ET_UNKNOWN_ITEM         ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_MISSING_ITEM        , APPCIL.MP_LogicalTypeEnum.MP_ET_MISSING_ITEM         ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_INCOMPATIBLE_SOFTWARE, APPCIL.MP_LogicalTypeEnum.MP_ET_INCOMPATIBLE_SOFTWARE ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_INCOMPATIBLE_NET_PROTOCOL , APPCIL.MP_LogicalTypeEnum.MP_ET_INCOMPATIBLE_NET_PROTOCOL),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_INFO_ALARM           , APPCIL.MP_LogicalTypeEnum.MP_ET_INFO_ALARM            ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_CHEMICAL            , APPCIL.MP_LogicalTypeEnum.MP_ET_CHEMICAL             ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_WARNING_HEAT         , APPCIL.MP_LogicalTypeEnum.MP_ET_WARNING_HEAT          ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_WARNING_SMOKE        , APPCIL.MP_LogicalTypeEnum.MP_ET_WARNING_SMOKE         ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_WARNING_CHEMICAL      , APPCIL.MP_LogicalTypeEnum.MP_ET_WARNING_CHEMICAL       ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_REBOOT_READY         , APPCIL.MP_LogicalTypeEnum.MP_ET_REBOOT_READY          ),
-			new LogicalTypeEnumMapper.Entry( global::MP_LogicalTypeEnum.MP_ET_LASTLOGICAL          , APPCIL.MP_LogicalTypeEnum.MP_ET_LASTLOGICAL          )
-		};
-		
-		/// <summary>
-		/// MarshalAs U1 makes native callers see the bool as a single byte.
-		/// </summary>
-		[return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-		public static bool TestLoop(MP_LogicalTypeEnum value)
-		{
-			return LogicalTypeEnumMapper.TestLoop( value, mEntries );
-		}
-
-		[return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-		public static bool TestLoopNumber(MP_LogicalTypeEnum value)
-		{
-			return LogicalTypeEnumMapper.TestLoopNumber( value, mEntries );
-		}
-	}
-	
 	/// <summary>
 	/// Holds a managed logical state and can write it into a native LogicalTypeC.
 	/// </summary>
@@ -121,20 +28,6 @@ namespace APPCIL
 			{
 				return value;
 			}
-		}
-		
-		/// <summary>
-		/// Fills the caller-owned buffer a and returns that same pointer. No memory is allocated
-		/// here, so a must point at a valid LogicalTypeC for the length of the call.
-		/// </summary>
-		public unsafe APP.LogicalTypeC* GetUnmanaged( APP.LogicalTypeC* a )
-		{
-			unsafe
-			{
-				CIL2CPP.csp( a, MP_LogicalTypeEnumConverter.Convert( value ) );
-			}
-
-			return a;
 		}
 		
 		private APPCIL.MP_LogicalTypeEnum value;
@@ -403,6 +296,35 @@ namespace APPCIL
 			value = (byte) compoundValue;
 		}
 
+		/// <summary>
+		/// Walk test, bypass, blocked and day mode, in this order, turn a logical state into its
+		/// "_WALKTEST", "_BYPASS", "_BLOCKED" or "_DAY" compound state, or an alarm without one of
+		/// its own into the "ALARM_" one. Otherwise the byte is the logical state's.
+		/// </summary>
+		public CompoundState(LogicalType logicalType, AdminState adminState)
+		{
+			value = (byte) logicalType.Value;
+			string suffix = adminState.Walktest ? "_WALKTEST"
+				: adminState.Bypass ? "_BYPASS"
+				: adminState.Blocked ? "_BLOCKED"
+				: adminState.DayMode ? "_DAY"
+				: null;
+			MP_CompoundStateEnum compound;
+			if (suffix != null
+				&& (Enum.TryParse(logicalType.Value.ToString() + suffix, out compound)
+					|| (Array.IndexOf(alarmStates, logicalType.Value) >= 0 && Enum.TryParse("MP_ET_ALARM" + suffix, out compound))))
+			{
+				value = (byte) compound;
+			}
+		}
+
+		private static readonly MP_LogicalTypeEnum[] alarmStates =
+		{
+			MP_LogicalTypeEnum.MP_ET_FIRE, MP_LogicalTypeEnum.MP_ET_FIRE_PRE, MP_LogicalTypeEnum.MP_ET_VERIFY_FIRE,
+			MP_LogicalTypeEnum.MP_ET_HEAT, MP_LogicalTypeEnum.MP_ET_SMOKE, MP_LogicalTypeEnum.MP_ET_WATER,
+			MP_LogicalTypeEnum.MP_ET_MANUAL_ALARM, MP_LogicalTypeEnum.MP_ET_FIRE_INT, MP_LogicalTypeEnum.MP_ET_CHEMICAL
+		};
+
 		public byte Value
 		{
 			get
@@ -458,125 +380,6 @@ namespace APPCIL
 		private byte value;
 	}
 
-	/// <summary>
-	/// Generic table-driven check between the native and managed report state enums. The Convert
-	/// overloads are plain casts and ignore the table.
-	/// </summary>
-	public class ReportStateConversionTable
-	{
-		public class Entry
-		{
-			public Entry( global::MP_ReportStateEnum numericValue, MP_ReportStateEnum stateValue )
-			{
-				NumericValue = numericValue;
-				StateValue   = stateValue;
-			}
-
-			public global::MP_ReportStateEnum NumericValue;
-			public MP_ReportStateEnum StateValue;
-		}
-
-		public static global::MP_ReportStateEnum Convert( MP_ReportStateEnum value )
-		{
-			return (global::MP_ReportStateEnum) value;
-		}
-
-		public static MP_ReportStateEnum Convert( global::MP_ReportStateEnum value )
-		{
-			return (MP_ReportStateEnum) value;
-		}
-
-		/// <summary>
-		/// True when mapping a value to native through the table and back returns the starting
-		/// value. A duplicated entry can make this false.
-		/// </summary>
-		[return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-		public static bool TestLoop( MP_ReportStateEnum value, Entry[] entries )
-		{
-			global::MP_ReportStateEnum converted = ConvertWithTable( value, entries );
-			return value == ConvertWithTable( converted, entries );
-		}
-
-		/// <summary>
-		/// True when the table pairs the value with a native value of the same number, which is
-		/// what the casting Convert relies on.
-		/// </summary>
-		[return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-		public static bool TestLoopNumber( MP_ReportStateEnum value, Entry[] entries )
-		{
-			return (int) value == (int) ConvertWithTable( value, entries );
-		}
-
-		/// <summary>
-		/// Linear scan that returns the first entry whose StateValue matches. The value is expected
-		/// to be in entries; if it is not, index reaches entries.Length before the lookup.
-		/// </summary>
-		private static global::MP_ReportStateEnum ConvertWithTable( MP_ReportStateEnum value, Entry[] entries )
-		{
-			int index = 0;
-			while ( index < entries.Length && entries[index].StateValue != value )
-			{
-				index++;
-			}
-			return entries[index].NumericValue;
-		}
-
-		/// <summary>
-		/// Same first-match scan keyed by the native value. The same expectation applies: value
-		/// must appear in entries.
-		/// </summary>
-		private static MP_ReportStateEnum ConvertWithTable( global::MP_ReportStateEnum value, Entry[] entries )
-		{
-			int index = 0;
-			while ( index < entries.Length && entries[index].NumericValue != value )
-			{
-				index++;
-			}
-			return entries[index].StateValue;
-		}
-	}
-
-	public class MP_ReportStateEnumConverter
-	{
-		public static APPCIL.MP_ReportStateEnum Convert( global::MP_ReportStateEnum value )
-		{
-			return (APPCIL.MP_ReportStateEnum) value;
-		}
-		
-		public static global::MP_ReportStateEnum Convert( APPCIL.MP_ReportStateEnum value )
-		{
-			return (global::MP_ReportStateEnum) value;
-		}
-
-		/// <summary>
-		/// Must list every report state exactly once, with each native and managed value at the
-		/// same position, for TestLoop to hold.
-		/// </summary>
-		private static ReportStateConversionTable.Entry[] mEntries =
-		{
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_INVALID                , APPCIL.MP_ReportStateEnum.MP_RS_INVALID                ),
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_DELETED                , APPCIL.MP_ReportStateEnum.MP_RS_DELETED                ),
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_NEW                    , APPCIL.MP_ReportStateEnum.MP_RS_NEW                    ),
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_ACKNOWLEDGED           , APPCIL.MP_ReportStateEnum.MP_RS_ACKNOWLEDGED           ),
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_RESET                  , APPCIL.MP_ReportStateEnum.MP_RS_RESET                  ),
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_RESET_AND_ACKNOWLEDGED , APPCIL.MP_ReportStateEnum.MP_RS_RESET_AND_ACKNOWLEDGED ),
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_REMOVED                , APPCIL.MP_ReportStateEnum.MP_RS_REMOVED                ),
-			new ReportStateConversionTable.Entry( global::MP_ReportStateEnum.MP_RS_LAST                   , APPCIL.MP_ReportStateEnum.MP_RS_LAST                   )
-		};
-		
-		[return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-		public static bool TestLoop(MP_ReportStateEnum value)
-		{
-			return ReportStateConversionTable.TestLoop( value, mEntries );
-		}
-
-		[return : System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-		public static bool TestLoopNumber(MP_ReportStateEnum value)
-		{
-			return ReportStateConversionTable.TestLoopNumber( value, mEntries );
-		}
-	}
-	
 	public class ReportState
 	{
 		public ReportState(ReportState copy)

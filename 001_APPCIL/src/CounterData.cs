@@ -2,10 +2,6 @@ using System;
 using System.ComponentModel;
 
 using LORLAFEN;
-using APP;
-
-using Logging.LoggingInterface;
-using Logging.LoggingInterface.Marshalling;
 
 namespace APPCIL
 {
@@ -86,48 +82,6 @@ namespace APPCIL
 		[TypeConverter(typeof(ApplicationTypeConverter))]
 		public SeedSequenceNumber SequenceNumber{ get{ return mSequenceNumber;} set {mSequenceNumber = value; }}
 
-		//##ModelId=3A7E0484030D
-			public unsafe CounterDataC* CreateUnmanaged()
-		{
-			// The block is sized for CounterDataC and must be released with MemOp.delete using the
-			// same size.
-			byte *__tempArray__ = (byte *) MemOp.AllocateMemory(sizeof(CounterDataC) );
-			bool __hasPoolBeenFreed__ = false;
-			try
-			{
-				if (__tempArray__ != null)
-				{
-					uint in1;
-					uint in0;
-					// The sequence number is fetched first because csc copies it into the new
-					// structure.
-					SeedSequenceNumberC * in2 = (SeedSequenceNumberC *) mSequenceNumber.GetUnmanaged();
-					in1 =mCounterValue;
-					in0 =mCounterIndex;
-					CounterDataC*  __retres0__ = ApplicationManaged.csc( (CounterDataC *) __tempArray__, in0, in1, in2);
-					// Once csc has the block, ownership passes to the caller and the finally must
-					// not free it.
-					__hasPoolBeenFreed__ = true;
-					return __retres0__;
-				}
-				else
-				{
-					// A null block has nothing to release, so the flag is set before returning
-					// null.
-					__hasPoolBeenFreed__ = true;
-					return null;
-				}
-			}
-			finally
-			{
-				// Reached only if csc or GetUnmanaged throws; the block is then freed so it does
-				// not leak.
-				if (!__hasPoolBeenFreed__)
-				{
-					MemOp.delete( __tempArray__, sizeof(CounterDataC) );
-				}
-			}
-		}
 		//##ModelId=3A7E048B0360
 			public override string ToString()
 		{

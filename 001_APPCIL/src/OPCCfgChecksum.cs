@@ -9,10 +9,6 @@ namespace APPCIL
 	{
 		private		byte	netGroupNbr;
 		private		byte	netNodeNbr;
-		/// <summary>
-		/// Stored as a uint, but the constructor takes a ushort, so values built here stay within 0
-		/// to 65535.
-		/// </summary>
 		private uint	checksum;
 
 		//##ModelId=3A98792D0012
@@ -24,7 +20,7 @@ namespace APPCIL
 		}
 
 		//##ModelId=3BB57F8F0271
-		public OPCCfgChecksum (byte groupNbr, byte nodeNbr, ushort sum)
+		public OPCCfgChecksum (byte groupNbr, byte nodeNbr, uint sum)
 		{
 			// Group and node numbers identify which network node the checksum belongs to.
 			netGroupNbr = groupNbr;

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using APP;
 
 namespace APPCIL
 {	
@@ -32,36 +31,34 @@ namespace APPCIL
             get { return value; }
             set { this.value = value; }
 		}
+	}
+	///////////////////////////////////////////////////////////////////////////////
 
-        public unsafe OPCTypeC* CreateUnmanaged()
-        {
-            // Same ownership rule as CounterData.CreateUnmanaged: after cpu succeeds, the caller
-            // owns the block.
-            byte *__tempArray__ = ( byte *) MemOp.AllocateMemory(sizeof( OPCTypeC ));
-            bool __hasPoolBeenFreed__ = false;
-            try
-            {
-                if ( __tempArray__ != null )
-                {
-                    OPCTypeC* __retres1__ = ApplicationManaged.cpu( (OPCTypeC *) __tempArray__, value);
-                    __hasPoolBeenFreed__ = true;
-                    return __retres1__;
-                }
-                else
-                {
-                    __hasPoolBeenFreed__ = true;
-                    return null;
-                }
-            }
-            finally
-            {
-                // Frees the block only if cpu threw before ownership passed to the caller.
-                if ( !__hasPoolBeenFreed__ )
-                {
-                    MemOp.delete( __tempArray__ , sizeof( OPCTypeC ));
-                }
-            }
-        }
+	///////////////////////////////////////////////////////////////////////////////
+	/// <summary>
+	/// An item type of a panel: its function type number, description, command definitions in
+	/// the text form "(id|name|...)(parameter...)" and symbol.
+	/// </summary>
+	[Serializable]
+	public class OPCItemType
+	{
+		private OPCType opcType;
+		private string typeDescription;
+		private string commands;
+		private string vdsSymbol;
+
+		public OPCItemType (OPCType aOPCType, string aTypeDescription, string aCommands, string aVDSSymbol)
+		{
+			opcType = aOPCType;
+			typeDescription = aTypeDescription;
+			commands = aCommands;
+			vdsSymbol = aVDSSymbol;
+		}
+
+		public OPCType OPCTypeValue	{ get { return opcType; }}
+		public string TypeDescription	{ get { return typeDescription; }}
+		public string Commands	{ get { return commands; }}
+		public string VDSSymbol	{ get { return vdsSymbol; }}
 	}
 	///////////////////////////////////////////////////////////////////////////////
 
@@ -69,11 +66,7 @@ namespace APPCIL
 	//##ModelId=3A987741039F
 	public class OPCItemTypeDtg : SerializableDatagram
 	{
-		/// <summary>
-		/// itemTypeList is never assigned here, so AddOPCItemType only works if something else sets
-		/// it.
-		/// </summary>
-		private OPCItemTypeList		itemTypeList;
+		private OPCItemTypeList		itemTypeList = new OPCItemTypeList();
 		private bool				lastFragmentFlag;
 		/// <summary>
 		/// Fragment numbers are bytes and wrap after 255.

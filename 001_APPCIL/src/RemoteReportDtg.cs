@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Collections;
-using Logging.LoggingInterface;
 
 namespace APPCIL
 {			

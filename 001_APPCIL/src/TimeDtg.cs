@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using LORLAFEN;
-using GD;
-using TimerTypes;
 
 namespace APPCIL
 {

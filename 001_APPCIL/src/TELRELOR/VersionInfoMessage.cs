@@ -1,75 +1,88 @@
 using System;
-using System.Runtime.InteropServices;
-
-using System.Runtime.ExceptionServices;
+using System.IO;
 
 namespace APPCIL.TELRELOR
 {
-    public class VersionInfoMessage : IDisposable
+    /// <summary>
+    /// The software version message of port 55: a node's VersionInfo as bytes, and the check of a
+    /// partner's message against it. The layout is the node type and the record count, then per
+    /// record the node type, first and last version (three bytes each), the exception count and
+    /// the exceptions.
+    /// </summary>
+    public class VersionInfoMessage
     {
-        /// <summary>
-        /// Takes ownership of the native buffer. It is deleted and freed on Dispose, so the caller
-        /// must not free it as well.
-        /// </summary>
-        public unsafe VersionInfoMessage(APP.TELRELOR.Builder.VersionInfoVectorC* versionInfoBuffer)
+        public VersionInfoMessage(VersionInfo versionInfo)
         {
-            mVersionInfoVector = versionInfoBuffer;
-            mVersionInfo = null;
+            mVersionInfo = versionInfo;
         }
 
-        void Cleanup()
-        {
-            cleanup();
-        }
-
-        //use the same clean up function to delete any allocated stuff
-        unsafe void cleanup()
-        {
-            APP.TELRELOR.Builder.VersionInfoVectorC* tempBuf = mVersionInfoVector;
-            if (tempBuf != null)
-            {
-                // Must run before the struct itself is freed, while the pointer is still valid.
-                APP.TELRELOR.Builder.VersionInfoVectorC_DeleteVersionInfoVector(tempBuf);
-                SE.NM.Memory.MemoryMgr.Delete(tempBuf);
-                // Clearing the pointer makes a second Dispose do nothing, so the memory is never
-                // freed twice.
-                mVersionInfoVector = null;
-            }
-        }
-
-        public unsafe byte[] Buffer
+        public byte[] Buffer
         {
             get 
             {
-                byte[] databuffer = SE.NM.Memory.MemoryMgr.ByteArrayFromCharStarUnsafe(APP.TELRELOR.Builder.VersionInfoVectorC_GetBuffer(mVersionInfoVector));
-                return databuffer;
+                MemoryStream stream = new MemoryStream();
+                BinaryWriter writer = new BinaryWriter(stream);
+                writer.Write((byte)mVersionInfo.NodeType);
+                writer.Write((byte)mVersionInfo.Records.Count);
+                foreach (VersionRecord record in mVersionInfo.Records)
+                {
+                    writer.Write((byte)record.NodeType);
+                    Write(writer, record.Range.First);
+                    Write(writer, record.Range.Last);
+                    writer.Write((byte)record.Exceptions.Count);
+                    record.Exceptions.ForEach(exception => Write(writer, exception));
+                }
+                return stream.ToArray();
             }
         }
 
-        //Protected implementation of Dispose pattern.         
-        [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+        /// <summary>
+        /// True when this node works with the partner's node type at the partner's own version
+        /// range, which is not one of the exceptions. Data that is no version message gives false.
+        /// </summary>
+        public bool IsCompatible(byte[] partnerBuffer)
         {
-            // Both paths release the native memory.
-            if (disposing)
+            try
             {
-                cleanup();
+                BinaryReader reader = new BinaryReader(new MemoryStream(partnerBuffer));
+                NodeType partnerType = (NodeType)reader.ReadByte();
+                VersionRange partnerRange = null;
+                for (int count = reader.ReadByte(); count > 0; count--)
+                {
+                    NodeType type = (NodeType)reader.ReadByte();
+                    VersionRange range = new VersionRange(Read(reader), Read(reader));
+                    for (int exceptions = reader.ReadByte(); exceptions > 0; exceptions--)
+                    {
+                        Read(reader);
+                    }
+                    if (type == partnerType)
+                    {
+                        partnerRange = range;
+                    }
+                }
+                VersionRecord accepted = mVersionInfo.Find(partnerType);
+                return partnerRange != null && accepted != null
+                    && accepted.Range.Contains(partnerRange.First) && accepted.Range.Contains(partnerRange.Last)
+                    && !accepted.Exceptions.Exists(exception => exception.CompareTo(partnerRange.First) == 0);
             }
-            else
+            catch (EndOfStreamException)
             {
-                cleanup();
+                return false;
             }
         }
 
-        // Implement IDisposable.
-        public void Dispose()
+        private static void Write(BinaryWriter writer, VersionNumber version)
         {
-            Dispose(true);
-            GC.SuppressFinalize(this);
+            writer.Write(version.Major);
+            writer.Write(version.Minor);
+            writer.Write(version.Patch);
         }
 
+        private static VersionNumber Read(BinaryReader reader)
+        {
+            return new VersionNumber(reader.ReadByte(), reader.ReadByte(), reader.ReadByte());
+        }
 
-        private unsafe APP.TELRELOR.Builder.VersionInfoVectorC* mVersionInfoVector = null;
         private VersionInfo mVersionInfo = null;
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using FSM5000FSI.Trace;
-using FSM5000FSI.Trace.Event;
-using AsyncSocketWrapper;
 using APPCIL;
 using FSM5000FSIAPI.Version4;
 
@@ -17,7 +15,7 @@ namespace FSM5000FSI.Backend
         {
             return new APPCIL.SIID(new APPCIL.NetGroupNbr(value.NetGroupNbr), 
                                     new APPCIL.NetNodeNbr(value.NetNodeNbr), 
-                                    new APPCIL.SIType(value.SIType), 
+                                    new APPCIL.SIType((APPCIL.MP_SITypeEnum)value.SIType), 
                                     value.SINumber, 
                                     value.SISubNumber);
         }

@@ -1,11 +1,6 @@
 using System.Collections.Generic;
 using FSM5000FSI.Backend;
-using FSM5000FSI.Backend.XMLMessageHandling;
-using FSM5000FSI.Trace.Event;
 using FSM5000FSI.Trace;
-using FSM5000FSI.Comment;
-using AsyncSocketWrapper;
-using DeviceCommunication;
 using FSM5000FSI.Interfaces;
 using System.Threading;
 using APPCIL;

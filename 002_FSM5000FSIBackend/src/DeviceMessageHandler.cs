@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using APPCIL = ApplicationProtocolCIL;
-using LORLAFEN = StandardCIL;
+using FSM5000FSI.Backend.APIConverterExtensionMethods;
+using FSM5000FSI.Backend.SeedSequenceNumberExtensionMethods;
 using FSM5000FSI.Interfaces;
 using FSM5000FSIAPI.Version4;
 
@@ -129,7 +129,7 @@ namespace FSM5000FSI.Backend
         /// </summary>
         public IntResult LinkToMPNet(SendMessageFunction sendMsg)
         {
-            IntResult result = IntResult.Fail; // fail
+            IntResult result = IntResult.FAILED; // fail
             if (sendMsg != null)
             {
                 this.sendMessage = sendMsg;
@@ -342,7 +342,7 @@ namespace FSM5000FSI.Backend
                             // Clearing the outstanding request stops timer_tick from resending it.
                             if (devexpected)
                             {
-                                this.devcomstatus.TxResult = TransferResult.TX_DONE;
+                                this.devcomstatus.TxResult = TransferResult.SUCCESS;
                                 this.devcomstatus.DeviceMessage = null;
                                 Trace.Tracer.TraceDebug("Message resolved (" + devmsg.SourcePNA + ", " + devmsg.GetType().ToString() + ")");
                             }
@@ -367,9 +367,9 @@ namespace FSM5000FSI.Backend
 
                             switch (((NodeSupervisionMessage)devmsg).NodeState)
                             {
-                                case NodeSupervisionMessage.NodeStatus.Missed:
+                                case NodeSupervisionMessage.NodeStatus.MISSED:
                                     pcevent = PCEvent.PCE_MISSED; break;
-                                case NodeSupervisionMessage.NodeStatus.Detected:
+                                case NodeSupervisionMessage.NodeStatus.DETECTED:
                                     pcevent = PCEvent.PCE_DETECTED; break;
                                 default:
                                     Trace.Tracer.TraceError("unexpected NSV status " + ((NodeSupervisionMessage)devmsg).NodeState);
@@ -390,10 +390,10 @@ namespace FSM5000FSI.Backend
 
                                     switch (devctl.ControlArg)
                                     {
-                                        case 0: pcevent = PCEvent.PCE_UNASSIGNED; break;
-                                        case 1: pcevent = PCEvent.PCE_ASSIGNED; break;
-                                        case 2: pcevent = PCEvent.PCE_VALIDATE; break;
-                                        default: pcevent = PCEvent.PCE_UNASSIGNED;
+                                        case 0: pcevent = PCEvent.PCE_SETUPERROR; break;
+                                        case 1: pcevent = PCEvent.PCE_CHECKCONFIG; break;
+                                        case 2: pcevent = PCEvent.PCE_REQUESTCONFIG; break;
+                                        default: pcevent = PCEvent.PCE_SETUPERROR;
                                             Trace.Tracer.TraceError("Unexpected node assignment argument " + devctl.ControlArg + " occured.");
                                             break;
                                     }
@@ -405,7 +405,7 @@ namespace FSM5000FSI.Backend
                                 case APPCIL.OPCServerControlEnum.SyncState:
                                     // An argument of 0 means in sync. RequestAllItemStates counts
                                     // as resolved only on this value.
-                                    pcevent = (devctl.ControlArg == 0) ? PCEvent.PCE_INSYNC : PCEvent.PCE_OUTOFSYNC;
+                                    pcevent = (devctl.ControlArg == 0) ? PCEvent.PCE_ENDSYNC : PCEvent.PCE_BEGINSYNC;
                                     break;
                             }
                             controlcode = devctl.DevControlCode.ToString();
@@ -419,11 +419,11 @@ namespace FSM5000FSI.Backend
                             uint cfgchecksum = this.repository.GetConfigChecksum(checkmsg.SourceNetGroup, checkmsg.SourceNetNode);
                             if (checkmsg.ChecksumValue == cfgchecksum)
                             {
-                                pcevent = PCEvent.PCE_CFGCHKSUM_EQ;
+                                pcevent = PCEvent.PCE_CONFIGVALID;
                             }
                             else
                             {
-                                pcevent = PCEvent.PCE_CFGCHKSUM_NEQ;
+                                pcevent = PCEvent.PCE_CONFIGMISSING;
                             }
                         }
                         else if (devmsg is FSM5000FSI.Interfaces.ItemTypeMessage)
@@ -431,15 +431,15 @@ namespace FSM5000FSI.Backend
                             // Fragments that are unexpected or out of order are dropped here
                             // without a state transition; the request still outstanding will be
                             // resent.
-                            pcevent = (devexpected) ? PCEvent.PCE_CFGTYPES : PCEvent.PCE_NULL;
+                            pcevent = (devexpected) ? PCEvent.PCE_ITEMTYPESRECEIVED : PCEvent.PCE_NULL;
                         }
                         else if (devmsg is FSM5000FSI.Interfaces.ItemListMessage)
                         {
-                            pcevent = (devexpected) ? PCEvent.PCE_CFGITEMS : PCEvent.PCE_NULL;
+                            pcevent = (devexpected) ? PCEvent.PCE_ITEMLISTRECEIVED : PCEvent.PCE_NULL;
                         }
                         else if (devmsg is FSM5000FSI.Interfaces.ItemStateMessage)
                         {
-                            pcevent = PCEvent.PCE_STATE;
+                            pcevent = PCEvent.PCE_STATECHANGE;
                         }
                         else if (devmsg is FSM5000FSI.Interfaces.CommandMessage)
                         {
@@ -503,13 +503,13 @@ namespace FSM5000FSI.Backend
             if (this.mapDeviceCommunicationStatus.ContainsKey(pna))
             {
                 this.mapDeviceCommunicationStatus[pna].TxResult = txres;
-                if (txres == FSM5000FSI.Interfaces.TransferResult.TX_PENDING)
+                if (txres == FSM5000FSI.Interfaces.TransferResult.WAITING)
                 {
                     // Timeouts are counted in timer ticks: 150 while pending and 60 while in
                     // progress. At a 100 ms tick that would be 15 s and 6 s.
                     this.mapDeviceCommunicationStatus[pna].Timeout = 15 * 10;
                 }
-                else if (txres == FSM5000FSI.Interfaces.TransferResult.TX_PROGRESS)
+                else if (txres == FSM5000FSI.Interfaces.TransferResult.TRANSFERRING)
                 {
                     this.mapDeviceCommunicationStatus[pna].Timeout = 6 * 10;
                 }
@@ -529,8 +529,8 @@ namespace FSM5000FSI.Backend
         {
             foreach (DeviceCommunicationStatus devcomstatus in this.mapDeviceCommunicationStatus.Values)
             {
-                // Only results ordered at or above TX_PROGRESS in the enum are timed.
-                if (devcomstatus.TxResult >= TransferResult.TX_PROGRESS && devcomstatus.Timeout > 0)
+                // Only results ordered at or above TRANSFERRING in the enum are timed.
+                if (devcomstatus.TxResult >= TransferResult.TRANSFERRING && devcomstatus.Timeout > 0)
                 {
                     // A timeout already at 0 is skipped by the check above, so the resend fires
                     // only on the transition to 0.
@@ -553,8 +553,10 @@ namespace FSM5000FSI.Backend
             switch (oType1)
             {
                 case OperatorType.NotSpecified:
-                    // NotSpecified and unknown values both map to the enum default; only unknown
-                    // values are traced.
+                case OperatorType.FSI_GENERIC:
+                case OperatorType.OPC:
+                    // Commands that name no switching (generic and OPC ones) and unknown values
+                    // both map to the enum default; only unknown values are traced.
                     operatorTypeManToCILMapping = default(APPCIL.OperatorTypeEnum);
                     break;
                 case OperatorType.Off:
@@ -710,11 +712,11 @@ namespace FSM5000FSI.Backend
             {
                 this.devcomstatus.NoConfigTelegram = 1; // circular index
             }
-            // After the last item fragment no further request is sent. PCE_CFGDONE is queued so
+            // After the last item fragment no further request is sent. PCE_CONFIGCOMPLETED is queued so
             // the state machine moves on after this message has been handled.
             if (donenotify)
             {
-                this.devmsgQueue.Add(new InternalEventMessage(devmsg, PCEvent.PCE_CFGDONE));
+                this.devmsgQueue.Add(new InternalEventMessage(devmsg, PCEvent.PCE_CONFIGCOMPLETED));
                 intres = 0;
             }
             else
@@ -747,7 +749,7 @@ namespace FSM5000FSI.Backend
                 this.devcomstatus.ItemStateControl.Add(it.SIID.ToString(), true);
             }
             // The panel is reported as detected before its item states are requested.
-            this.SetCommunicationState(devmsg.SourceNetGroup, devmsg.SourceNetNode, NodeSupervisionMessage.NodeStatus.Detected);
+            this.SetCommunicationState(devmsg.SourceNetGroup, devmsg.SourceNetNode, NodeSupervisionMessage.NodeStatus.DETECTED);
 
             // request all elements of panel in background
             DeviceControlMessage devctlmsg = new DeviceControlMessage(devmsg.SourcePNA, APPCIL.OPCServerControlEnum.RequestAllItemStates);
@@ -832,7 +834,7 @@ namespace FSM5000FSI.Backend
                 // extract item states from state datagram
                 if (itsmsg.DatagramRCT.StateList.GetNumberOfElements() > 0)
                 {
-                    foreach (StandardCIL.StateData sd in itsmsg.DatagramRCT.StateList)
+                    foreach (APPCIL.StateData sd in itsmsg.DatagramRCT.StateList)
                     {
                         SIID id = sd.SIIDValue.ToAPI();
                         SIAdminState adminstate = sd.AdminStateValue.ToAPI();
@@ -863,10 +865,10 @@ namespace FSM5000FSI.Backend
                         SIAdminState adminstate = itel.AdminStateValue.ToAPI();
                         // The logical and compound values are cast straight to the API enums, so
                         // their numbering must match.
-                        SILogicalState logstate = (SILogicalState)(byte)(int)itel.LogicalTypeValue;
+                        SILogicalState logstate = (SILogicalState)(byte)itel.LogicalTypeValue.Value;
                         SICompoundState sicompound = (SICompoundState)itel.CompoundStateValue.Value;
                         SeedSequenceNumber ssn = itel.SequenceNumberValue.ToAPI();
-                        Classification classif = itel.ClassificationValue.Value;
+                        Classification classif = (Classification)itel.ClassificationValue.Value;
                         StateOfHandling sohandling = itel.SIStateHandlingValue.ToAPI();
                         // The panel time counts seconds since 2000-01-01 00:00:00. For example,
                         // 86400 gives 2000-01-02. The result's DateTimeKind is Unspecified.
@@ -915,11 +917,11 @@ namespace FSM5000FSI.Backend
             SIAdminState adminstate = default(SIAdminState);
             SeedSequenceNumber csn = SeedSequenceNumber.NullValue(); // SeedSequenceNumber
             SILogicalState logstate;
-            if (nodestate == NodeSupervisionMessage.NodeStatus.Detected)
+            if (nodestate == NodeSupervisionMessage.NodeStatus.DETECTED)
             {
                 logstate = FSM5000FSIAPI.Version4.SILogicalState.Detected;
             }
-            else // NodeSupervisionMessage.NodeStatus.Missed
+            else // NodeSupervisionMessage.NodeStatus.MISSED
             {
                 logstate = FSM5000FSIAPI.Version4.SILogicalState.Missed;
             }

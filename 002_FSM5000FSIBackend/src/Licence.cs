@@ -24,7 +24,7 @@ namespace FSM5000FSI.Backend
 
         private PassMessageFunction passMessage;
 
-        internal static Item Item { get { return new Item(new SIID(NodeConfig.NetGroup, NodeConfig.NetNode, SIType.SIT_None, 0, 0), FunctionType.FT_FSM5000FSINODELICENCE, "Licence"); } }
+        internal static Item Item { get { return new Item(new SIID(NodeConfig.NetGroup, NodeConfig.NetNode, SIType.Licence, 0, 0), FunctionType.FT_FSM5000FSINODELICENCE, "Licence"); } }
 
         internal SILogicalState State { get { return timLicenceState; } }
 

@@ -79,24 +79,17 @@ namespace FSM5000FSI.Interfaces
             // Only the destination PNA is set; network group and node stay at zero unless set by
             // the caller.
             this.DestPNA = destPNA;
-            // Only the listed codes pick a port; any other code leaves the port at its default of
-            // zero.
+            // Only the requests of the OPC dialogue pick a port, the panel's OPC port; any other
+            // code leaves the port at its default of zero.
             switch (devControlCode)
             {
-                case OPCServerControlEnum.CMDEnttecStart:
-                case OPCServerControlEnum.CMDEnttecStop:
-                case OPCServerControlEnum.CMDEnttecDeleteAll:
+                case OPCServerControlEnum.RequestAssignment:
+                case OPCServerControlEnum.RequestConfigChecksum:
+                case OPCServerControlEnum.RequestItemTypes:
+                case OPCServerControlEnum.RequestItems:
+                case OPCServerControlEnum.RequestAllItemStates:
                     {
-                        // The Enttec start, stop and delete-all commands share one destination
-                        // port.
-                        this.port = 14;
-                        break;
-                    }
-                case OPCServerControlEnum.CMDSlcRestart:
-                case OPCServerControlEnum.CMDSlcDeleteAll:
-                    {
-                        // The SLC restart and delete-all commands share a second destination port.
-                        this.port = 20;
+                        this.port = 21;
                         break;
                     }
             }

@@ -17,9 +17,7 @@ namespace FSM5000FSI.Backend.SeedSequenceNumberExtensionMethods
             if (!value.IsValidSize())
                 throw new SeedSequenceNumberSizeException();
 
-            // The cast through uint keeps the low 32 bits and zero-extends them, so no sign bits
-            // spread into the ulong.
-            return LORLAFEN.SeedSequenceNumber.Create(value.SeedValue, (ulong)(uint)value.SequenceValue);
+            return LORLAFEN.SeedSequenceNumber.Create(value.SeedValue, value.SequenceValue);
         }
     }
 }

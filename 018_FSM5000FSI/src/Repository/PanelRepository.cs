@@ -172,7 +172,7 @@ namespace FSM5000FSI.Repository
         }
         private void CreatePanelItem()
         {
-            SIID siid = new SIID(groupNbr, nodeNbr, SIType.ITSIT_TYPE_CTRL, 0, 0);
+            SIID siid = new SIID(groupNbr, nodeNbr, SIType.Panel, 0, 0);
             Item item = new Item(siid, FunctionType.FT_COMM, "Communication");
             itemList[siid.ToString()] = item;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using FSM5000FSI.Config;
 using Microsoft.Win32;
 using Xunit;
@@ -8,12 +9,16 @@ namespace Tests
 {
     public class ConfigTests
     {
+        // Mono reads MONO_REGISTRY_PATH once, at the first registry use, and Config is loaded once
+        // per process, so the registry tests share one folder and run in any order.
+        static ConfigTests()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "veltario-registry-" + Guid.NewGuid().ToString("N")));
+        }
+
         [Fact]
         public void ConfigWritesDefaultsAndKeepsSavedValueForNextLoad()
         {
-            string registryFolder = Path.Combine(Path.GetTempPath(), "veltario-registry-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registryFolder);
-
             VeltaRio.Config.Config config = VeltaRio.Config.Config.GetConfig();
             Assert.NotNull(config);
             RegistryKey backend = Registry.LocalMachine.OpenSubKey(@"Software\Ixdalin\FPA_5000_OPC\Backend");
@@ -31,7 +36,21 @@ namespace Tests
             Assert.Equal(17, nextLoad.PNA);
             Assert.Equal(new byte[] { 127, 0, 0, 1 }, nextLoad.LocalIPAddress);
             Assert.True(nextLoad.IsValid());
-            Directory.Delete(registryFolder, true);
+        }
+
+        [Fact]
+        public void SettingSavedByConfigEditorIsThereForNextLoad()
+        {
+            using (var form = new ConfigEditor.MainForm(new ConfigEditor.MainController()))
+            {
+                form.Show();
+                form.Controls.Find("Location", true)[0].Text = @"D:\Repository";
+                ((Button)form.Controls.Find("Save", true)[0]).PerformClick();
+            }
+
+            var nextLoad = new VeltaRio.Config.ConfigUnit();
+            Assert.True(nextLoad.Load());
+            Assert.Equal(@"D:\Repository", nextLoad.Location);
         }
 
         [Fact]

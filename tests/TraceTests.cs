@@ -1,12 +1,33 @@
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests
 {
     public class TraceTests
     {
+        class TraceModel : TraceWindow.Model.ITraceModel
+        {
+            public Control Control { get; set; }
+            public BindingList<string> Messages { get; } = new BindingList<string>();
+        }
+
+        [Fact]
+        public void TraceFormOpensAndTakesTheModelUntilClosed()
+        {
+            var model = new TraceModel();
+            using (var form = new TraceWindow.TraceForm(model))
+            {
+                form.Show();
+                Assert.Same(form, model.Control);
+                form.Close();
+            }
+            Assert.Null(model.Control);
+        }
+
         [Fact]
         public void VeltaRioTraceLineReachesWriterAndGlobalLevelFiltersIt()
         {

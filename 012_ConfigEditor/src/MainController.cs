@@ -37,8 +37,8 @@ namespace ConfigEditor
         // La modification de config ne s’applique pas. Il faut utiliser une méthode Set.
         public VeltaRio.Config.IConfigModifier ConfigSettings
         {
-            // Every read hands back the modifier of the config loaded at construction; assigning
-            // to its members directly has no effect, so changes go through its Set methods.
+            // Every read hands back the modifier of the config loaded at construction; its setters
+            // change that config, and Config.Save() writes it to the registry.
             get { return config.ConfigModifier; }
         }
         #endregion ConfigSettings

@@ -14,13 +14,7 @@ namespace MPNetCIL
 		/// see a single-byte result.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		bool AddCANInterface(string interfaceNameStr, byte iInterfaceName, LORLAFEN.ICANDrv2 canDriver);
-
-		[return: MarshalAs(UnmanagedType.U1)]
 		bool AddUDPTunnel(string interfaceNameStr, byte iInterfaceName, IPEndPoint iLocalAddress, IPEndPoint iRemoteAddress);
-
-		[return: MarshalAs(UnmanagedType.U1)]
-		bool AddUART(string interfaceNameStr, byte iInterfaceName, UARTConnection uart);
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		bool AddIPMulticastInterface(string interfaceNameStr, byte iInterfaceName, IPEndPoint iLocalAddress, IPEndPoint iDestinationAddress);

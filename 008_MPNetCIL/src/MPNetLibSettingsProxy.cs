@@ -6,13 +6,18 @@ namespace MPNetCIL
 	public partial class MPNetLibSettingsProxy : IMPNetLibSettings
 	{
 		/// <summary>
-		/// Holds the native pointer as given; it must stay valid while this proxy is used.
+		/// The stand-in network's settings that this proxy forwards to.
 		/// </summary>
-		private unsafe MPNetLibSettingsIFC* m_pInterface;
+		private MPNetLibSettingsIFC m_pInterface;
 
-		public unsafe MPNetLibSettingsProxy(MPNetLibSettingsIFC* pInterface)
+		public MPNetLibSettingsProxy(MPNetLibSettingsIFC pInterface)
 		{
 			m_pInterface = pInterface;
+		}
+
+		public void SetDefaultSettings()
+		{
+			m_pInterface.SetDefaultSettings();
 		}
 	}
 }

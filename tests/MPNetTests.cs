@@ -10,7 +10,7 @@ namespace Tests
 {
     public class MPNetTests
     {
-        private class Recorder : IReceiveListener, IConnectionlessSendCallback, INSVNotificationListener
+        internal class Recorder : IReceiveListener, IConnectionlessSendCallback, INSVNotificationListener
         {
             private readonly BlockingCollection<object> events = new BlockingCollection<object>();
 
@@ -41,7 +41,7 @@ namespace Tests
             }
         }
 
-        private static int[] FreePorts(int count)
+        internal static int[] FreePorts(int count)
         {
             UdpClient[] clients = Enumerable.Range(0, count).Select(i => new UdpClient(new IPEndPoint(IPAddress.Loopback, 0))).ToArray();
             int[] ports = clients.Select(c => ((IPEndPoint)c.Client.LocalEndPoint).Port).ToArray();
@@ -52,7 +52,7 @@ namespace Tests
             return ports;
         }
 
-        private static IMPNetLibControl Start(byte pna, int port, IPEndPoint remote)
+        internal static IMPNetLibControl Start(byte pna, int port, IPEndPoint remote)
         {
             IMPNetLibControl control = MPNetCIL.MPNetCIL.CreateNetLibControl();
             control.SystemSettings.SetDefaultSettings();
@@ -63,7 +63,7 @@ namespace Tests
             return control;
         }
 
-        private static ConnectionlessMessage Message(byte destination, byte source, byte port, params byte[] data)
+        internal static ConnectionlessMessage Message(byte destination, byte source, byte port, params byte[] data)
         {
             return new ConnectionlessMessage(destination, TransmissionType.MPNET_TT_UNICAST, source, port, Priority.MPNET_PRIO_URGENT, DataType.MPNET_DT_BUFFER, data);
         }

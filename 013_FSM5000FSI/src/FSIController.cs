@@ -183,13 +183,45 @@ namespace FSM5000FSI
             dmh.ReceiveCommand(command);
         }
 
-        IntResult DoShutdown()
+        /// <summary>
+        /// Brings up the node configuration, the stored panels (handed to the listeners), the
+        /// backend, the panel network linked both ways with the backend, and the supervisor.
+        /// </summary>
+        Result DoStartup(MPNetConfig cfgMPNet, string repositoryLocation)
         {
+            if (!cfgMPNet.IsConfigurationValid())
+            {
+                return Result.ERROR;
+            }
+            new NodeConfig(cfgMPNet);
+            repm.LoadPanels(repositoryLocation);
+            dmh.Initialize();
+            if (mpnc.Startup(cfgMPNet) != IntResult.SUCCESS)
+            {
+                dmh.Shutdown();
+                return Result.ERROR;
+            }
+            dmh.LinkToMPNet(mpnc.SendMessageFunction);
+            mpnc.LinkToBackend(dmh.PassMessageFunction, ittf.PassMPNetTime, dmh.SetTransferResult);
+            svs = new Supervisor();
+            svs.MPNetController = mpnc;
+            svs.DeviceMessageHandler = dmh;
+            svs.Start();
+            return Result.SUCCESS;
+        }
+
+        Result DoShutdown()
+        {
+            if (svs == null)
+            {
+                return Result.ERROR;
+            }
             // The supervisor is stopped first, so no timer tick reaches the handler or the network
             // controller while they shut down.
             svs.Stop();
+            svs = null;
             dmh.Shutdown();
-            return mpnc.Shutdown();
+            return (mpnc.Shutdown() == IntResult.SUCCESS) ? Result.SUCCESS : Result.ERROR;
         }
     }
 }

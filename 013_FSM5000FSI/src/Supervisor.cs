@@ -8,12 +8,12 @@ using FSM5000FSI.Interfaces;
 namespace FSM5000FSI
 {
     /// <summary>
-    /// Uses a one-shot timer that is re-armed after each tick, so ticks never overlap. The period
-    /// is TimerTick seconds converted to milliseconds.
+    /// Uses a one-shot timer that is re-armed after each tick, so ticks never overlap. TimerTick
+    /// counts ticks per second, the unit of the handler's timeouts.
     /// </summary>
     internal class Supervisor
     {
-        private static int timPeriod = FSM5000FSI.Interfaces.SupervisorTimer.TimerTick * 1000;
+        private static int timPeriod = 1000 / FSM5000FSI.Interfaces.SupervisorTimer.TimerTick;
         private Timer timSupervisor;
         private MPNetController mpnc;
         private DeviceMessageHandler dmh;

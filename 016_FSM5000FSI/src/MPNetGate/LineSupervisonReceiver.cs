@@ -38,18 +38,15 @@ namespace FSM5000FSI.MPNetGate
 
         private LineSupervisionMessage.LSVNodeStatus LSVNodeStatus(LSVNodeState lvsNodeState)
         {
-            // Any state not listed below is reported as valid.
-            LineSupervisionMessage.LSVNodeStatus result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_VALID;
+            // Any state not listed below is reported as detected.
+            LineSupervisionMessage.LSVNodeStatus result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.DETECTED;
             switch (lvsNodeState)
             {
-                case LSVNodeState.LNS_UP:
-                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_VALID;
+                case LSVNodeState.LSV_NODESTATE_OK:
+                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.DETECTED;
                     break;
-                case LSVNodeState.LNS_DOWN:
-                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_DOWN;
-                    break;
-                case LSVNodeState.LNS_BUSY:
-                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.LSV_BUSY;
+                case LSVNodeState.LSV_NODESTATE_MISSED:
+                    result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.MISSED;
                     break;
             }
             return result;

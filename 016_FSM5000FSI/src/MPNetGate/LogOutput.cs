@@ -20,7 +20,7 @@ namespace FSM5000FSI.MPNetGate
         void MPNetCIL.ILogOutput.Log(string ipComponent, MPNetCIL.LogLevel iLogLevel, string ipMessage)
         {
             string message = ipComponent + " " + ipMessage;
-            if (iLogLevel == global::MPNetCIL.LogLevel.LEV_ERROR || iLogLevel == global::MPNetCIL.LogLevel.LEV_ELEMENTARY_ERROR)
+            if (iLogLevel == global::MPNetCIL.LogLevel.LOGLEVEL_ERROR || iLogLevel == global::MPNetCIL.LogLevel.LOGLEVEL_FATAL)
             {
                 Tracer.TraceError(message);
             }

@@ -70,7 +70,7 @@ namespace FSM5000FSI.MPNetGate
 
         public IntResult Startup(MPNetConfig config)
         {
-            IntResult res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_NOK;
+            IntResult res = global::FSM5000FSI.Interfaces.IntResult.FAILED;
             if (config != null)
             {
                 if (config.IsConfigurationValid())
@@ -110,19 +110,19 @@ namespace FSM5000FSI.MPNetGate
 
                         mplibConfiguration.SetInterfaceID((byte)16, (byte)3);
                         mplibConfiguration.PNA = config.PNA;
-                        this.netLibControl.SetLogOutput(new LogOutput(config.NetstackTraceLevel));
+                        this.netLibControl.LogOutput = new LogOutput(config.NetstackTraceLevel);
 
                         if (config.NetstackTraceLevel == System.Diagnostics.SourceLevels.Verbose)
-                            this.netLibControl.SetLogLevel("MPNET.STAT", MPNetCIL.LogLevel.LEV_ALL);
+                            this.netLibControl.SetLogLevel("MPNET.STAT", MPNetCIL.LogLevel.LOGLEVEL_ALL);
 
                         // The sender is created after the network starts, so SendMessageFunction
                         // and timer_tick need a successful Startup first.
-                        this.netLibControl.StartNetwork();
+                        this.netLibControl.Initialize();
 
                         this.msgSender = new MessageSender(this.netLibControl.NetCommunication, config.NetGroupNumber,
                             config.NetNodeNumber, config.PNA, versionInfo.Buffer);
                         Tracer.TraceDebug("MPNet has successful started.");
-                        res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+                        res = global::FSM5000FSI.Interfaces.IntResult.SUCCESS;
 
                     }
 
@@ -154,10 +154,10 @@ namespace FSM5000FSI.MPNetGate
                 Tracer.TraceDebug("MPNet is shutting down now ...");
                 // The sender keeps its reference to the disposed communication object, so
                 // timer_tick must not run after Shutdown.
-                this.netLibControl.Dispose();
+                this.netLibControl.Destroy();
                 this.netLibControl = null;
             }
-            return global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+            return global::FSM5000FSI.Interfaces.IntResult.SUCCESS;
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace FSM5000FSI.MPNetGate
         /// </summary>
         public IntResult LinkToBackend(PassMessageFunction passMsg, PassMPNetTimeFunction passMPNetTime, SetTransferResultFunction txResFunction)
         {
-            IntResult res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_NOK;
+            IntResult res = global::FSM5000FSI.Interfaces.IntResult.FAILED;
             if (passMsg != null)
             {
                 this.passMessage = passMsg;
@@ -181,7 +181,7 @@ namespace FSM5000FSI.MPNetGate
                 this.netLibControl.NetCommunication.RegisterReceiveListener((byte)21, reciever);
                 this.netLibControl.NetCommunication.RegisterReceiveListener(VersionData.SWVersionPort, reciever);
                 Tracer.TraceDebug("Communication link successfully established.");
-                res = global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+                res = global::FSM5000FSI.Interfaces.IntResult.SUCCESS;
             }
             this.msgSender.SetTransferResultFunction = txResFunction;
             return res;

@@ -36,14 +36,14 @@ namespace FSM5000FSI.MPNetGate
             #region IConnectionlessSendCallback Members
             public void OnEndSend(SendResult iResult)
             {
-                // Any result other than SR_OK, including an omitted queued message, marks the
+                // Any result other than success, including an omitted queued message, marks the
                 // message as failed.
-                mpnetmsg.SetStatus((iResult == SendResult.SR_OK) ? MPNetMessageStatus.SUCCESS : MPNetMessageStatus.FAILED);
+                mpnetmsg.SetStatus((iResult == SendResult.MPNET_SR_SUCCESS) ? MPNetMessageStatus.SUCCESS : MPNetMessageStatus.FAILED);
                 if (mpnetmsg.IsRequest()) 
                 {
-                    msgSender.setTransferResult(mpnetmsg.msg.Destination, ((iResult == SendResult.SR_OK) ? TransferResult.TR_SUCCESS : TransferResult.TR_FAILED));
+                    msgSender.setTransferResult(mpnetmsg.msg.Destination, ((iResult == SendResult.MPNET_SR_SUCCESS) ? TransferResult.WAITING : TransferResult.FAILED));
                 }
-                if (iResult == SendResult.SR_OK || iResult== SendResult.SR_QUEUE_MESSAGE_OMITTED)
+                if (iResult == SendResult.MPNET_SR_SUCCESS || iResult== SendResult.MPNET_SR_DISPLACED)
                     Tracer.TraceDebug("   TR(" + mpnetmsg.msg.Destination.ToString() + ") = " + iResult.ToString());
                 else
                     Tracer.TraceError("   TR(" + mpnetmsg.msg.Destination.ToString() + ") = " + iResult.ToString());
@@ -51,7 +51,7 @@ namespace FSM5000FSI.MPNetGate
                 // Version messages are never re-queued; any other failed message is added to the
                 // retry queue. A message that came from the queue is added again, so it can appear
                 // twice in its node list.
-                if (iResult != SendResult.SR_OK && mpnetmsg.msg.Port != VersionData.SWVersionPort)
+                if (iResult != SendResult.MPNET_SR_SUCCESS && mpnetmsg.msg.Port != VersionData.SWVersionPort)
                 {
                     msgSender.MPNetMessageList.Add(mpnetmsg);
                     Tracer.TraceDebug("Add message pna=" + mpnetmsg.msg.Destination.ToString() + "");
@@ -105,7 +105,7 @@ namespace FSM5000FSI.MPNetGate
         internal IntResult SendMessage(DeviceMessage devmsg)
         {
             // Message types not handled below are ignored and still reported as OK.
-            IntResult result = global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+            IntResult result = global::FSM5000FSI.Interfaces.IntResult.SUCCESS;
             if (devmsg is SWVersionInfoMessage)
             {
                 result = this.SendSWCompatibilityList(devmsg.DestPNA);
@@ -134,7 +134,7 @@ namespace FSM5000FSI.MPNetGate
 
             byte[] data = DatagramSerializer.Serialize(controldtg);
             ConnectionlessMessage msg =
-                     new ConnectionlessMessage(devControlMessage.DestPNA, TransmissionType.TT_UNREL, pna, devControlMessage.Port, Priority.PT_HIGH, DataType.DT_SERVICE, data);
+                     new ConnectionlessMessage(devControlMessage.DestPNA, TransmissionType.MPNET_TT_UNICAST, pna, devControlMessage.Port, Priority.MPNET_PRIO_URGENT, DataType.MPNET_DT_TOBECOPIED, data);
             MPNetMessage mpmsg = new MPNetMessage(msg, MPNetMessageStatus.QUEUED, MPNetMessage.FFlag.REQUEST_MESSAGE);
             SendCallback sendcallback = new SendCallback(this, mpmsg);
 
@@ -142,14 +142,14 @@ namespace FSM5000FSI.MPNetGate
             // callback if it fails.
             SendResult sr = (SendResult)netCommunication.SendConnectionless(msg, sendcallback);
             Tracer.TraceDebug("Send device control pna=" + devControlMessage.DestPNA.ToString() + "  sr=" + sr.ToString());
-            if (sr != SendResult.SR_OK)
+            if (sr != SendResult.MPNET_SR_SUCCESS)
             {
                 mpnetmsglist.Add(mpmsg);
                 Tracer.TraceDebug("Add device control pna=" + devControlMessage.DestPNA.ToString() + "");
             }
             // The caller always gets OK; failed deliveries surface only through the retry queue
             // and the transfer-result callback.
-            return global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+            return global::FSM5000FSI.Interfaces.IntResult.SUCCESS;
         }
 
 
@@ -169,33 +169,33 @@ namespace FSM5000FSI.MPNetGate
             commanddtg.CommandValue = commandMessage.Command;
             byte[] data = DatagramSerializer.Serialize(commanddtg);
             msg = new
-                ConnectionlessMessage(commandMessage.DestPNA, TransmissionType.TT_UNREL, pna, commandMessage.Port, Priority.PT_HIGH, DataType.DT_SERVICE, data);
+                ConnectionlessMessage(commandMessage.DestPNA, TransmissionType.MPNET_TT_UNICAST, pna, commandMessage.Port, Priority.MPNET_PRIO_URGENT, DataType.MPNET_DT_TOBECOPIED, data);
             // Commands are not requests, so their outcome is never passed to setTransferResult.
             mpmsg = new MPNetMessage(msg, MPNetMessageStatus.QUEUED, MPNetMessage.FFlag.OTHER_MESSAGE);
             SendCallback callback = new SendCallback(this, mpmsg);
 
             SendResult sr = (SendResult)netCommunication.SendConnectionless(msg, callback);
             Tracer.TraceDebug("Send command pna=" + commandMessage.DestPNA.ToString() + "  sr=" + sr.ToString());
-            if (sr != SendResult.SR_OK)
+            if (sr != SendResult.MPNET_SR_SUCCESS)
             {
                 mpnetmsglist.Add(mpmsg);
                 Tracer.TraceDebug("Add command pna=" + commandMessage.DestPNA.ToString() + "");
             }
-            return global::FSM5000FSI.Interfaces.IntResult.INT_RES_OK;
+            return global::FSM5000FSI.Interfaces.IntResult.SUCCESS;
         }
 
         private IntResult SendSWCompatibilityList(byte destPNA)
         {
             ConnectionlessMessage msg = new
-                ConnectionlessMessage(destPNA, TransmissionType.TT_UNREL, this.pna,
-                VersionData.SWVersionPort, Priority.PT_HIGH, DataType.DT_SERVICE, versionData);
+                ConnectionlessMessage(destPNA, TransmissionType.MPNET_TT_UNICAST, this.pna,
+                VersionData.SWVersionPort, Priority.MPNET_PRIO_URGENT, DataType.MPNET_DT_TOBECOPIED, versionData);
             MPNetMessage mpmsg = new MPNetMessage(msg, MPNetMessageStatus.QUEUED, MPNetMessage.FFlag.OTHER_MESSAGE);
             SendCallback sendcallback = new SendCallback(this, mpmsg);
 
             // Version sends are not queued when they fail, neither here nor in the callback.
             SendResult sr = (SendResult)netCommunication.SendConnectionless(msg, sendcallback);
             Tracer.TraceDebug("Send SWV pna=" + destPNA.ToString() + "  sr=" + sr.ToString());
-            return IntResult.INT_RES_OK;
+            return IntResult.SUCCESS;
         }
 
         /// <summary>
@@ -229,12 +229,12 @@ namespace FSM5000FSI.MPNetGate
                         // TRANSFERRING keeps the message from being resent until the callback sets
                         // SUCCESS or FAILED; only SUCCESS entries are later removed from the
                         // queue.
-                        nextmsg.SetStatus((sr == SendResult.SR_OK) ? MPNetMessageStatus.TRANSFERRING : MPNetMessageStatus.FAILED);
+                        nextmsg.SetStatus((sr == SendResult.MPNET_SR_SUCCESS) ? MPNetMessageStatus.TRANSFERRING : MPNetMessageStatus.FAILED);
                         if (nextmsg.IsRequest())
                         {
                             // setTransferResult must have been set through LinkToBackend before a
                             // request reaches this point.
-                            setTransferResult(nextmsg.msg.Destination, ((sr == SendResult.SR_OK) ? TransferResult.TR_SENDING : TransferResult.TR_FAILED));
+                            setTransferResult(nextmsg.msg.Destination, ((sr == SendResult.MPNET_SR_SUCCESS) ? TransferResult.TRANSFERRING : TransferResult.FAILED));
                         }
                         Tracer.TraceDebug("   SR(" + nextmsg.msg.Destination.ToString() + ") = " + sr.ToString());
 

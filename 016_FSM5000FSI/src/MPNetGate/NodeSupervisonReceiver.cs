@@ -44,17 +44,17 @@ namespace FSM5000FSI.MPNetGate
         /// </summary>
         private NodeSupervisionMessage.NodeStatus NodeStatus(NSVNodeState nvsNodeState)
         {
-            NodeSupervisionMessage.NodeStatus status = NodeSupervisionMessage.NodeStatus.CONNECTED;
+            NodeSupervisionMessage.NodeStatus status = NodeSupervisionMessage.NodeStatus.DETECTED;
             switch (nvsNodeState)
             {
-                case NSVNodeState.CONNECTED:
-                    status = NodeSupervisionMessage.NodeStatus.CONNECTED;
+                case NSVNodeState.NSV_STATE_DETECTED:
+                    status = NodeSupervisionMessage.NodeStatus.DETECTED;
                     break;
-                case NSVNodeState.INAUTHORIZED:
-                    status = NodeSupervisionMessage.NodeStatus.INAUTHORIZED;
+                case NSVNodeState.NSV_STATE_INVALID:
+                    status = NodeSupervisionMessage.NodeStatus.UNDEFINED;
                     break;
-                case NSVNodeState.TIMEDOUT:
-                    status = NodeSupervisionMessage.NodeStatus.TIMEDOUT;
+                case NSVNodeState.NSV_STATE_MISSED:
+                    status = NodeSupervisionMessage.NodeStatus.MISSED;
                     break;
             }
             return status;

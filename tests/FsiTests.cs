@@ -46,8 +46,7 @@ namespace Tests
 
             internal Peer(byte pna, int port, int fsiPort)
             {
-                Control = MPNetTests.Start(pna, port, new IPEndPoint(IPAddress.Loopback, fsiPort));
-                Control.NetCommunication.RegisterReceiveListener(21, this);
+                Control = MPNetTests.Start(pna, port, new IPEndPoint(IPAddress.Loopback, fsiPort), this);
             }
 
             public bool OnReceive(ConnectionlessMessage iMessage)

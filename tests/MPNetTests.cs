@@ -52,13 +52,17 @@ namespace Tests
             return ports;
         }
 
-        internal static IMPNetLibControl Start(byte pna, int port, IPEndPoint remote)
+        internal static IMPNetLibControl Start(byte pna, int port, IPEndPoint remote, IReceiveListener listener = null)
         {
             IMPNetLibControl control = MPNetCIL.MPNetCIL.CreateNetLibControl();
             control.SystemSettings.SetDefaultSettings();
             Assert.True(control.Configuration.AddUDPTunnel("UDP", 16, new IPEndPoint(IPAddress.Loopback, port), remote));
             Assert.True(control.Configuration.SetInterfaceID(16, 3));
             control.Configuration.PNA = pna;
+            if (listener != null)
+            {
+                control.NetCommunication.RegisterReceiveListener(21, listener);
+            }
             control.Initialize();
             return control;
         }

@@ -591,9 +591,9 @@ namespace FSM5000FSI.Backend
         {
             IntResult intResult = 0; // ok
             LicenceMessage licmsg = (LicenceMessage)devmsg;
-            // The licence state is reported as the panel item (group, node, Panel, 0, 0), with the
-            // logical state also used directly as the compound state.
-            SIID licSIID = new FSM5000FSIAPI.Version4.SIID(licmsg.SourceNetGroup, licmsg.SourceNetNode, SIType.Panel, 0, 0);
+            // The licence state is reported on the licence item (group, node, Licence, 0, 0), with
+            // the logical state also used directly as the compound state.
+            SIID licSIID = new FSM5000FSIAPI.Version4.SIID(licmsg.SourceNetGroup, licmsg.SourceNetNode, SIType.Licence, 0, 0);
             SIAdminState adminstate = default(SIAdminState);
             SILogicalState silogical = licmsg.LicenceState;
             SICompoundState sicompound = (SICompoundState)silogical;

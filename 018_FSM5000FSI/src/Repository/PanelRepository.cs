@@ -100,7 +100,7 @@ namespace FSM5000FSI.Repository
         }
         internal bool Save(string location)
         {
-            string filename = location + "\\" + Filename;
+            string filename = System.IO.Path.Combine(location, Filename);
             try
             {
                 System.IO.FileInfo objFileInfo = new System.IO.FileInfo(filename);

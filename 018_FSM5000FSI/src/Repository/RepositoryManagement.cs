@@ -99,7 +99,7 @@ namespace FSM5000FSI.Repository
                 this.panellist.Remove(panelid);
                 try
                 {
-                    FileInfo info = new FileInfo(storagelocation+"\\"+panrep.Filename);
+                    FileInfo info = new FileInfo(Path.Combine(storagelocation, panrep.Filename));
                     if(info.Exists)
                     {
                         info.Delete();

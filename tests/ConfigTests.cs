@@ -11,9 +11,11 @@ namespace Tests
     {
         // Mono reads MONO_REGISTRY_PATH once, at the first registry use, and Config is loaded once
         // per process, so the registry tests share one folder and run in any order.
+        internal static readonly string RegistryFolder = Path.Combine(Path.GetTempPath(), "veltario-registry-" + Guid.NewGuid().ToString("N"));
+
         static ConfigTests()
         {
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "veltario-registry-" + Guid.NewGuid().ToString("N")));
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", RegistryFolder);
         }
 
         [Fact]

@@ -81,24 +81,24 @@ namespace Tests
                 Thread.Sleep(500);
             }
 
-            /// <summary>
-            /// A node of the test's own renews the node licence, as the licence source does.
-            /// </summary>
-            internal void RenewLicence()
-            {
-                FsiTests.Peer peer = new FsiTests.Peer(30, MPNetTests.FreePorts(1)[0], FsiPort);
-                OPCControlDtg renewal = new OPCControlDtg { Source = 21, Destination = 21, LogicalNodeAddress = new LogicalNodeAddress(1, 3) };
-                renewal.AddOPCControl(new OPCControl(OPCServerControlEnum.RenewLicence, 0));
-                peer.Control.NetCommunication.SendConnectionless(MPNetTests.Message(FsiTests.FsiPna, 30, 21, DatagramSerializer.Serialize(renewal)), peer);
-                Assert.Equal(SendResult.MPNET_SR_SUCCESS, peer.WaitFor<SendResult>(result => true));
-                peer.Control.Destroy();
-            }
-
             public void Dispose()
             {
                 Panel.Stop();
                 Fsi.Shutdown();
             }
+        }
+
+        /// <summary>
+        /// A node of the test's own renews the node licence, as the licence source does.
+        /// </summary>
+        internal static void RenewLicence(int fsiPort)
+        {
+            FsiTests.Peer peer = new FsiTests.Peer(30, MPNetTests.FreePorts(1)[0], fsiPort);
+            OPCControlDtg renewal = new OPCControlDtg { Source = 21, Destination = 21, LogicalNodeAddress = new LogicalNodeAddress(1, 3) };
+            renewal.AddOPCControl(new OPCControl(OPCServerControlEnum.RenewLicence, 0));
+            peer.Control.NetCommunication.SendConnectionless(MPNetTests.Message(FsiTests.FsiPna, 30, 21, DatagramSerializer.Serialize(renewal)), peer);
+            Assert.Equal(SendResult.MPNET_SR_SUCCESS, peer.WaitFor<SendResult>(result => true));
+            peer.Control.Destroy();
         }
 
         internal static readonly SIID PanelSiid = new SIID(1, 2, SIType.Panel, 0, 0);
@@ -142,7 +142,7 @@ namespace Tests
                 dialogue.Panel.SendState("2.1", "FIRE");
                 Assert.Throws<TimeoutException>(() => dialogue.Listener.WaitFor<ItemState>(state => state.SIID.Equals(Detector), 1500));
 
-                dialogue.RenewLicence();
+                RenewLicence(dialogue.FsiPort);
                 ItemState licence = dialogue.Listener.WaitFor<ItemState>(state => state.SIID.SIType == SIType.Licence);
                 Assert.Equal(SILogicalState.SILS_Good, licence.LogicalState);
                 dialogue.Panel.SendState("2.1", "FIRE");

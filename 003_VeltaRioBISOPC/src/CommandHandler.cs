@@ -1,4 +1,4 @@
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 using VeltaRio.Trace;
 using System.IO;
 using System.Xml;
@@ -54,7 +54,7 @@ namespace VeltaRio.BISOPC
 
                 string commandName = reader.GetAttribute("Name");
                 
-                AddressRuntime address = SI.CreateAddressForPath(reader.GetAttribute("Adresse"));
+                SIID address = SI.CreateAddressForPath(reader.GetAttribute("Adresse"));
                                 
                 result = new PanelCommand(address, commandName, OperatorType.OPC);
                 CommandHandler.ReadParametersFromXML(result, reader);

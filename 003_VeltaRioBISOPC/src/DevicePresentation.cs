@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 using VeltaRio.OPCServer;
 using VeltaRio;
 using System.Threading;
@@ -306,7 +306,7 @@ namespace VeltaRio.BISOPC
                 BISItem licenseItem = new BISItem();
                 licenseItem.Path = opcPath;
                 licenseItem.DetectorShortText = nameOfLicenseProperty;
-                licenseItem.DetectorTypeID = (int)devItem.FunctionalType;
+                licenseItem.DetectorTypeID = (int)devItem.FunctionalType + 1;
                 licenseItem.Hierarchy = BISItem.HierarchyLevel.Group;
                 // put it in the cache
                 opcCache.AddDeviceItem(opcPath, licenseItem);

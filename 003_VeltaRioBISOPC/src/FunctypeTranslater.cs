@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using FSM5000FSIAPI.Version4;
 
 
 namespace VeltaRio.BISOPC
@@ -63,6 +64,17 @@ namespace VeltaRio.BISOPC
 
             return true;
         }
+        /// <summary>
+        /// The function type of a symbolic name; false for a name the schema does not list.
+        /// </summary>
+        public bool StringToFunctType(string name, out FunctionType functionType)
+        {
+            byte value;
+            bool found = repository.TryGetValue(name, out value);
+            functionType = (FunctionType)value;
+            return found;
+        }
+
         // mapping stringvalue -> numeric
         private Dictionary<string, byte> repository = new Dictionary<string, byte>();
     }

@@ -1,4 +1,4 @@
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 
 using VeltaRio.BISOPC;
 

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Schema;
 using System.IO;
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 
 using System;
 using VeltaRio.Trace;

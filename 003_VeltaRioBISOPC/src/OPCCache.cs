@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 
 using VeltaRio.OPCServer;
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 
 namespace VeltaRio.BISOPC
 {

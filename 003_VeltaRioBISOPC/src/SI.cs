@@ -1,5 +1,5 @@
 using System;
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 using VeltaRio.Trace;
 
 namespace VeltaRio.BISOPC

@@ -1,5 +1,5 @@
 using VeltaRio.Trace;
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 
 namespace VeltaRio.BISOPC
 {

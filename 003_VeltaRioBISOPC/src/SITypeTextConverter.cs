@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 using VeltaRio.Config;
 using System.Globalization;
 using VeltaRio.Trace;

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
-using FSM5000FSIAPI.Version3;
+using FSM5000FSIAPI.Version4;
 using VeltaRio.BISOPC;
 using VeltaRio.Config;
 using VeltaRio.Trace;
@@ -18,9 +18,6 @@ namespace VeltaRio
     {
         #region Private members
 
-        /// <summary>
-        /// Declared but not used by any method in this file.
-        /// </summary>
         private IFSM5000FSIController fsi;
 
         /// <summary>
@@ -76,6 +73,9 @@ namespace VeltaRio
             stoppedEvent.WaitOne();
 
             Tracer.TraceInfo("  releasing controller ... ");
+            fsi.Shutdown();
+            fsi.RemoveTraceTextWriter(logWriter);
+            fsi.RemoveTraceTextWriter(traceWriter);
 
             // Writers are removed from the factory before traceWriter is closed, so no trace call
             // writes to a closed writer.

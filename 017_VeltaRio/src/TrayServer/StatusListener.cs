@@ -1,6 +1,6 @@
 namespace VeltaRio.TrayServer
 {
-    using FSM5000FSIAPI.Version3;
+    using FSM5000FSIAPI.Version4;
     using System;
 
     /// <summary>
@@ -39,7 +39,7 @@ namespace VeltaRio.TrayServer
                 bFirstCall = false;
             }
 
-            // Only item number 0 of the License and BSM types is forwarded; all other states are
+            // Only item number 0 of the Licence and Panel types is forwarded; all other states are
             // ignored.
             if (ItemIsLicence(devItemState.SIID))
             {
@@ -62,12 +62,12 @@ namespace VeltaRio.TrayServer
 
         private bool ItemIsLicence(SIID siid)
         {
-            return siid.SIType == SIType.License && siid.SINumber == 0;
+            return siid.SIType == SIType.Licence && siid.SINumber == 0;
         }
 
         private bool ItemIsPanel(SIID siid)
         {
-            return siid.SIType == SIType.BSM && siid.SINumber == 0;
+            return siid.SIType == SIType.Panel && siid.SINumber == 0;
         }
 
         /// <summary>

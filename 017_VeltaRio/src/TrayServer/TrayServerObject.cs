@@ -1,6 +1,6 @@
 namespace VeltaRio.TrayServer
 {
-    using VeltaRio.TrayShared;
+    using global::VeltaRio.TrayShared;
     using System;
     using System.Runtime.Remoting;
     using System.Runtime.Remoting.Lifetime;

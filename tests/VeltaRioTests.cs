@@ -22,7 +22,7 @@ namespace Tests
         /// Runs the server on this machine's loopback with the panel stand-in, the configuration
         /// set in memory for the time of the run.
         /// </summary>
-        private static void Run(Action<VeltaRio.VeltaRio, PanelNode, StringWriter> scenario)
+        internal static void Run(Action<VeltaRio.VeltaRio, PanelNode, StringWriter> scenario)
         {
             Assert.NotNull(ConfigTests.RegistryFolder);
             IConfigModifier settings = Config.GetConfig().ConfigModifier;
@@ -59,7 +59,7 @@ namespace Tests
             }
         }
 
-        private static void WaitFor(Func<bool> condition)
+        internal static void WaitFor(Func<bool> condition)
         {
             for (int wait = 0; wait < 150 && !condition(); wait++)
             {

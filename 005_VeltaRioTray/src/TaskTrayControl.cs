@@ -1,6 +1,5 @@
 namespace VeltaRio.Tray {
-    using SolreVio.Utility;
-    using VeltaRio.Trace;
+    using global::VeltaRio.Trace;
 
     public delegate void ServiceStateChangedEventHandler(object sender, ServiceStateChangedEventArgs e);
 

@@ -65,7 +65,7 @@ namespace VeltaRio.Tray
 				{
 					var runningExe = new FileInfo(Assembly.GetEntryAssembly().Location);
 					var parent = runningExe.Directory;
-					configExe = new FileInfo(parent.FullName + @"\ConfigEditor.exe");
+					configExe = new FileInfo(Path.Combine(parent.FullName, "ConfigEditor.exe"));
 				}
 				return configExe;
 			}
@@ -351,7 +351,7 @@ namespace VeltaRio.Tray
 
 				foreach (Process proc in p)
 				{
-					if (proc.MainWindowTitle.Contains("FSM-5000"))
+					if ((proc.MainWindowTitle ?? "").Contains("FSM-5000"))
 					{
 						// A minimized window is restored first, because SetForegroundWindow alone
 						// leaves it minimized.

@@ -70,7 +70,7 @@ namespace VeltaRio.Tray.Model {
         /// Starts this model and its view.
         /// </summary>
         public void Started() {
-            if(control != null) {
+            if(control != null && !control.IsDisposed) {
                 control.Show();
             }
         }
@@ -82,7 +82,7 @@ namespace VeltaRio.Tray.Model {
             // Holding the lock here does not block a queued PostMessage on the UI thread; it only
             // takes the same lock once that delegate runs.
             lock (source) {
-                this.LicenseMessageReceivedHandler(Resource.LicenseWatchTamper);
+                this.LicenseMessageReceivedHandler("Licence expired");
             }
 
             if (control != null) {
@@ -91,8 +91,7 @@ namespace VeltaRio.Tray.Model {
         }
 
         /// <summary>
-        /// Only the three exact strings change the status; any other text, including the tamper
-        /// text sent by Stopped, leaves it as it is.
+        /// Only the three exact strings change the status; any other text leaves it as it is.
         /// </summary>
         private void PostMessage(String message) {
             lock (source) {

@@ -65,7 +65,7 @@ namespace VeltaRio.Tray.Model {
         /// Starts this model and its view.
         /// </summary>
         public void Started() {
-            if (control != null) {
+            if (control != null && !control.IsDisposed) {
                 control.Show();
             }
         }
@@ -78,9 +78,7 @@ namespace VeltaRio.Tray.Model {
                 // The panel updates this loop posts through the control are only queued, so the
                 // list is not changed while it is being enumerated.
                 foreach (PanelStatus panel in source) {
-                    // The resource text is passed as the message, so PostMessage changes the
-                    // status only if that text is exactly "connected" or "disconnected".
-                    this.PanelMessageReceivedHandler(panel.Panel, Resource.ConnectionWatchDisconnected);
+                    this.PanelMessageReceivedHandler(panel.Panel, "disconnected");
                 }
             }
 

@@ -36,8 +36,9 @@ namespace VeltaRio.Tray
 			timer.Interval = Settings.Default.ServicePollTimeMilliseconds;
 			timer.Tick += delegate
 			{
-				if (GetStatus() != status)
-					UpdateServiceStatus();
+				ServiceControllerStatus current = GetStatus();
+				if (current != status)
+					Report(current);
 			};
 			timer.Start();
 		}
@@ -52,7 +53,12 @@ namespace VeltaRio.Tray
 		/// </summary>
 		public void UpdateServiceStatus()
 		{
-			status = GetStatus();
+			Report(GetStatus());
+		}
+
+		private void Report(ServiceControllerStatus current)
+		{
+			status = current;
 			ServiceStateChanged?.Invoke(this, new ServiceStateChangedEventArgs(status));
 		}
 

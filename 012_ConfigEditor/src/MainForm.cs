@@ -58,22 +58,30 @@ namespace ConfigEditor
         }
 
         /// <summary>
-        /// A text that does not parse throws here, before anything is saved.
+        /// Every box is parsed before any setting changes; a text that does not parse saves nothing.
         /// </summary>
         private void Save_Click(object sender, EventArgs e)
         {
             VeltaRio.Config.IConfigModifier settings = controller.ConfigSettings;
-            settings.PNA = byte.Parse(pna.Text);
-            settings.FirstCANBoxSerialNumber = uint.Parse(firstCANBox.Text);
-            settings.SecondCANBoxSerialNumber = uint.Parse(secondCANBox.Text);
-            settings.LocalIPAddress = IPAddress.Parse(localIPAddress.Text).GetAddressBytes();
-            settings.UDPPort = uint.Parse(udpPort.Text);
-            settings.NetGroupNumber = byte.Parse(netGroupNumber.Text);
-            settings.NetNodeNumber = byte.Parse(netNodeNumber.Text);
-            settings.Location = location.Text;
-            settings.CultureName = cultureName.Text;
-            settings.TraceLevel = (SourceLevels)Enum.Parse(typeof(SourceLevels), traceLevel.Text);
-            if (!VeltaRio.Config.Config.Save())
+            bool saved = false;
+            if (byte.TryParse(pna.Text, out byte pnaValue) && uint.TryParse(firstCANBox.Text, out uint firstCANBoxValue)
+                && uint.TryParse(secondCANBox.Text, out uint secondCANBoxValue) && IPAddress.TryParse(localIPAddress.Text, out IPAddress localIPAddressValue)
+                && uint.TryParse(udpPort.Text, out uint udpPortValue) && byte.TryParse(netGroupNumber.Text, out byte netGroupNumberValue)
+                && byte.TryParse(netNodeNumber.Text, out byte netNodeNumberValue) && Enum.TryParse(traceLevel.Text, out SourceLevels traceLevelValue))
+            {
+                settings.PNA = pnaValue;
+                settings.FirstCANBoxSerialNumber = firstCANBoxValue;
+                settings.SecondCANBoxSerialNumber = secondCANBoxValue;
+                settings.LocalIPAddress = localIPAddressValue.GetAddressBytes();
+                settings.UDPPort = udpPortValue;
+                settings.NetGroupNumber = netGroupNumberValue;
+                settings.NetNodeNumber = netNodeNumberValue;
+                settings.Location = location.Text;
+                settings.CultureName = cultureName.Text;
+                settings.TraceLevel = traceLevelValue;
+                saved = VeltaRio.Config.Config.Save();
+            }
+            if (!saved)
             {
                 MessageBox.Show("The settings could not be saved.", this.Text);
             }

@@ -24,7 +24,8 @@ namespace Tests
         /// </summary>
         internal static void Run(Action<VeltaRio.VeltaRio, PanelNode, StringWriter> scenario)
         {
-            Assert.NotNull(ConfigTests.RegistryFolder);
+            // Sets the registry folder before Config is first loaded.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ConfigTests).TypeHandle);
             IConfigModifier settings = Config.GetConfig().ConfigModifier;
             byte[] address = settings.LocalIPAddress;
             byte pna = settings.PNA, group = settings.NetGroupNumber, node = settings.NetNodeNumber;

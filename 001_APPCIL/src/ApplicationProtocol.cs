@@ -8,7 +8,7 @@ using System.ComponentModel.Design;
 namespace APPCIL 
 {
 	/// <summary>
-	/// Holds a managed logical state and can write it into a native LogicalTypeC.
+	/// Holds a managed logical state; a copy keeps the same value.
 	/// </summary>
 	public class LogicalType
 	{

@@ -34,10 +34,10 @@ namespace VeltaRio.Tray.Model {
         }
 
         public void LicenseMessageReceivedHandler(String message) {
-            // An empty message is treated like an expired licence, so the view shows the tamper
+            // An empty message is treated like an expired licence, so the view shows the expired
             // state rather than keeping a stale one.
             if (message.Length == 0) {
-                message = Resource.LicenseWatchTamper;
+                message = "Licence expired";
             }
             
             try {

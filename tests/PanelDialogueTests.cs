@@ -50,6 +50,23 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A state listener that fails on each call.
+        /// </summary>
+        internal class FailingListener : IStateListener
+        {
+            public void SetItemState(ItemState devItemState) { throw new InvalidOperationException(); }
+            public void SetMPNetTime(DateTime mpNetTime) { throw new InvalidOperationException(); }
+        }
+
+        /// <summary>
+        /// A listener that failed leaves the listener list free: it can be removed.
+        /// </summary>
+        internal static void AssertRemovedAfterItFailed(FSIController fsi, FailingListener failing)
+        {
+            Assert.True(System.Threading.Tasks.Task.Run(() => fsi.RemoveListener(failing)).Wait(5000));
+        }
+
         internal static string PanelData = Path.Combine(Path.GetDirectoryName(typeof(PanelNode).Assembly.Location), "panel.xml");
 
         /// <summary>
@@ -131,6 +148,20 @@ namespace Tests
             {
                 fsi.Shutdown();
             }
+
+            // A command whose id does not parse is left out; the panel is still saved and loaded.
+            string another = FsiTests.NewFolder();
+            var repositoryManagement = new FSM5000FSI.Repository.RepositoryManagement(new ItemTransfer());
+            repositoryManagement.LoadPanels(another);
+            Assert.Null(repositoryManagement.GetItems(1, 3));
+            var types = new APPCIL.OPCItemTypeList();
+            types.AddData(new APPCIL.OPCItemType(new APPCIL.OPCType(3), "Smoke detector", "(x|Broken|broken|detector)(18|Set sensitivity|sensitivity|detector)", ""));
+            repositoryManagement.SetItemTypes(1, 3, types);
+            repositoryManagement.SavePanelConfig(1, 3, 7);
+            var loaded = new FSM5000FSI.Repository.RepositoryManagement(new ItemTransfer());
+            loaded.LoadPanels(another);
+            Assert.Equal(7u, loaded.GetConfigChecksum(1, 3));
+            Assert.Equal(18, loaded.GetItemTypes(1, 3).Single().ItemTypeCommands.Single().Id);
         }
 
         [Fact]
@@ -149,6 +180,12 @@ namespace Tests
                 ItemState fire = dialogue.Listener.WaitFor<ItemState>(state => state.SIID.Equals(Detector));
                 Assert.Equal(SILogicalState.FIRE, fire.LogicalState);
                 Assert.Equal(SICompoundState.FIRE, fire.CompoundState);
+
+                FailingListener failing = new FailingListener();
+                dialogue.Fsi.AddListener(failing);
+                dialogue.Panel.SendState("2.1", "FIRE");
+                dialogue.Listener.WaitFor<ItemState>(state => state.SIID.Equals(Detector));
+                AssertRemovedAfterItFailed(dialogue.Fsi, failing);
             }
         }
 
@@ -195,6 +232,12 @@ namespace Tests
                 TimeDtg time = new TimeDtg { Data = new TimeChange(netTime, netTime.AddSeconds(-5)) { ChangeType = TimeChangeType.TCHNMT } };
                 peer.Control.NetCommunication.SendConnectionless(MPNetTests.Message(FsiTests.FsiPna, 30, 17, DatagramSerializer.Serialize(time)), peer);
                 Assert.Equal(netTime, listener.WaitFor<DateTime>(t => true));
+
+                FailingListener failing = new FailingListener();
+                fsi.AddListener(failing);
+                peer.Control.NetCommunication.SendConnectionless(MPNetTests.Message(FsiTests.FsiPna, 30, 17, DatagramSerializer.Serialize(time)), peer);
+                listener.WaitFor<DateTime>(t => true);
+                AssertRemovedAfterItFailed(fsi, failing);
             }
             finally
             {

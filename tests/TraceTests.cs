@@ -85,6 +85,7 @@ namespace Tests
             var logWriter = new VeltaRio.Trace.LogFileTextWriter("LogFileTest", 100);
             logWriter.WriteLine("a logged line");
             logWriter.Close();
+            logWriter.Close();
 
             string newest = new DirectoryInfo(Path.Combine(assemblyFolder, "Log")).GetFiles("LogFileTest_*.log")
                 .OrderBy(f => f.LastWriteTime).Last().FullName;

@@ -92,6 +92,13 @@ namespace Tests
                 Assert.True(server.OPCServer.Write("CMD", "<nsPV:Command xmlns:nsPV=\"file:///S3K/Proxyverwalter\" Name=\"Set sensitivity\" Adresse=\""
                     + Detector + "\"><nsPV:Parameters><nsPV:Parameter Name=\"Level\" ValueType=\"byte\">3</nsPV:Parameter></nsPV:Parameters></nsPV:Command>"));
                 WaitFor(() => output.ToString().Contains("Command 18 for 1-2.2.1.0 operator NotSpecified parameters \"3\""));
+
+                Assert.True(server.OPCServer.Write("CMD", "<nsPV:Command xmlns:nsPV=\"file:///S3K/Proxyverwalter\" Name=\"Set sensitivity\" Adresse=\""
+                    + Detector + "\">\n  <nsPV:Parameters>\n    <nsPV:Parameter Name=\"Level\" ValueType=\"byte\">4</nsPV:Parameter>\n  </nsPV:Parameters>\n</nsPV:Command>"));
+                WaitFor(() => output.ToString().Contains("Command 18 for 1-2.2.1.0 operator NotSpecified parameters \"4\""));
+
+                Assert.Null(VeltaRio.BISOPC.SI.CreateAddressForPath("Fire panel 1-2"));
+                Assert.Null(VeltaRio.BISOPC.SI.CreateAddressForPath("Fire panel 1-2.Nothing.1"));
             });
         }
 

@@ -22,22 +22,26 @@ namespace APPCIL
 
     /// <summary>
     /// Converts to the external enum and back through the table; true only when the pair maps
-    /// one-to-one.
+    /// one-to-one, false for a value the table has no row for.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoop(TimeChangeType value, Entry[] entries)
     {
+      if (!Array.Exists(entries, entry => entry.InternalValue == value))
+        return false;
       TimeChangeC.TimeChangeTypeE externalValue = ConvertWithTable(value, entries);
       return (value == ConvertWithTable(externalValue, entries));
     }
 
     /// <summary>
     /// True when the table pairs the value with an external member of the same number, which the
-    /// casts in Convert assume.
+    /// casts in Convert assume; false for a value the table has no row for.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoopNumber(TimeChangeType value, Entry[] entries)
     {
+      if (!Array.Exists(entries, entry => entry.InternalValue == value))
+        return false;
       return ((int)value == (int)ConvertWithTable(value, entries));
     }
 

@@ -218,12 +218,15 @@ namespace FSM5000FSI.Backend
                 // AssignmentState reply. 0 means the panel has not reported an assignment yet, and
                 // the command is not sent.
                 byte pna = 0;
-                foreach (DeviceCommunicationStatus devcom in this.mapDeviceCommunicationStatus.Values)
+                lock (this.mapDeviceCommunicationStatus)
                 {
-                    if (devcom.NetNode == panelCommand.SIID.NetNodeNbr && devcom.NetGroup == panelCommand.SIID.NetGroupNbr)
+                    foreach (DeviceCommunicationStatus devcom in this.mapDeviceCommunicationStatus.Values)
                     {
-                        pna = devcom.PNA;
-                        break;
+                        if (devcom.NetNode == panelCommand.SIID.NetNodeNbr && devcom.NetGroup == panelCommand.SIID.NetGroupNbr)
+                        {
+                            pna = devcom.PNA;
+                            break;
+                        }
                     }
                 }
 
@@ -287,15 +290,20 @@ namespace FSM5000FSI.Backend
                     try
                     {
                         pna = devmsg.SourcePNA;
-                        if (this.mapDeviceCommunicationStatus.ContainsKey(pna))
+                        // The map is also read on the caller's and the timer's threads, under its
+                        // lock.
+                        lock (this.mapDeviceCommunicationStatus)
                         {
-                            devcomstatus = this.mapDeviceCommunicationStatus[pna]; // already known
-                        }
-                        else
-                        {
-                            this.devcomstatus = new DeviceCommunicationStatus();
-                            this.devcomstatus.PNA = pna;
-                            this.mapDeviceCommunicationStatus[pna] = devcomstatus; // create new entry
+                            if (this.mapDeviceCommunicationStatus.ContainsKey(pna))
+                            {
+                                devcomstatus = this.mapDeviceCommunicationStatus[pna]; // already known
+                            }
+                            else
+                            {
+                                this.devcomstatus = new DeviceCommunicationStatus();
+                                this.devcomstatus.PNA = pna;
+                                this.mapDeviceCommunicationStatus[pna] = devcomstatus; // create new entry
+                            }
                         }
                         // A reply is "expected" only if it answers the request last sent to this
                         // panel. For fragment requests the fragment number must also match, so
@@ -399,8 +407,11 @@ namespace FSM5000FSI.Backend
                                     }
                                     // The panel's group/node pair is recorded here. ReceiveCommand
                                     // and the repository calls depend on it for routing.
-                                    this.devcomstatus.NetGroup = devmsg.SourceNetGroup;
-                                    this.devcomstatus.NetNode = devmsg.SourceNetNode;
+                                    lock (this.mapDeviceCommunicationStatus)
+                                    {
+                                        this.devcomstatus.NetGroup = devmsg.SourceNetGroup;
+                                        this.devcomstatus.NetNode = devmsg.SourceNetNode;
+                                    }
                                     break;
                                 case APPCIL.OPCServerControlEnum.SyncState:
                                     // An argument of 0 means in sync. RequestAllItemStates counts
@@ -500,34 +511,40 @@ namespace FSM5000FSI.Backend
 
         public void SetTransferResult(byte pna, FSM5000FSI.Interfaces.TransferResult txres)
         {
-            if (this.mapDeviceCommunicationStatus.ContainsKey(pna))
+            lock (this.mapDeviceCommunicationStatus)
             {
-                this.mapDeviceCommunicationStatus[pna].TxResult = txres;
-                if (txres == FSM5000FSI.Interfaces.TransferResult.WAITING)
+                if (this.mapDeviceCommunicationStatus.ContainsKey(pna))
                 {
-                    // Timeouts are counted in timer ticks: 150 while pending and 60 while in
-                    // progress. At a 100 ms tick that would be 15 s and 6 s.
-                    this.mapDeviceCommunicationStatus[pna].Timeout = 15 * 10;
+                    this.mapDeviceCommunicationStatus[pna].TxResult = txres;
+                    if (txres == FSM5000FSI.Interfaces.TransferResult.WAITING)
+                    {
+                        // Timeouts are counted in timer ticks: 150 while pending and 60 while in
+                        // progress. At a 100 ms tick that would be 15 s and 6 s.
+                        this.mapDeviceCommunicationStatus[pna].Timeout = 15 * 10;
+                    }
+                    else if (txres == FSM5000FSI.Interfaces.TransferResult.TRANSFERRING)
+                    {
+                        this.mapDeviceCommunicationStatus[pna].Timeout = 6 * 10;
+                    }
                 }
-                else if (txres == FSM5000FSI.Interfaces.TransferResult.TRANSFERRING)
+                else
                 {
-                    this.mapDeviceCommunicationStatus[pna].Timeout = 6 * 10;
+                    Trace.Tracer.TraceError("Transfer result could not be set for pna " + pna);
                 }
-            }
-            else
-            {
-                Trace.Tracer.TraceError("Transfer result could not be set for pna " + pna);
             }
         }
 
         /// <summary>
         /// Counts down each panel's timeout. When it reaches zero the outstanding request is resent
         /// once; a fresh SetTransferResult re-arms it. This runs on the timer's thread while the
-        /// map is also used by the processor thread.
+        /// map is also used by the processor thread, so it runs over a copy taken under the map's
+        /// lock.
         /// </summary>
         public void timer_tick()
         {
-            foreach (DeviceCommunicationStatus devcomstatus in this.mapDeviceCommunicationStatus.Values)
+            DeviceCommunicationStatus[] devcomstatusList;
+            lock (this.mapDeviceCommunicationStatus) devcomstatusList = this.mapDeviceCommunicationStatus.Values.ToArray();
+            foreach (DeviceCommunicationStatus devcomstatus in devcomstatusList)
             {
                 // Only results ordered at or above TRANSFERRING in the enum are timed.
                 if (devcomstatus.TxResult >= TransferResult.TRANSFERRING && devcomstatus.Timeout > 0)

@@ -22,11 +22,12 @@ namespace VeltaRio.BISOPC
         internal void ReceiveXMLCommand(string xmlCommand)
         {
             Tracer.TraceDebug("-> CMD: " + xmlCommand);
-            // With no callback registered, the command is only traced and never parsed.
+            // With no callback registered, the command is only traced and never parsed. A command
+            // whose address names no item is not understood.
             if (receiveCommand != null)
             {
                 PanelCommand panelCommand = this.ConvertXMLToParameterClass(xmlCommand);
-                if (panelCommand != null)
+                if (panelCommand != null && panelCommand.SIID != null)
                 {
                     receiveCommand.Invoke(panelCommand);
                 }
@@ -69,18 +70,20 @@ namespace VeltaRio.BISOPC
         }
 
         /// <summary>
-        /// Parameters must come straight after the command start tag. "byte" values go through
-        /// byte.TryParse and "string" values are taken as text. Other types and unparsable bytes
-        /// are traced and skipped, and the command is still sent.
+        /// Parameters follow the command start tag, whitespace between them aside. "byte" values go
+        /// through byte.TryParse and "string" values are taken as text. Other types and unparsable
+        /// bytes are traced and skipped, and the command is still sent.
         /// </summary>
         private static void ReadParametersFromXML(PanelCommand result, XmlReader reader)
         {
             if (reader.Read())
             {
+                reader.MoveToContent();
                 // reader.Name is the qualified name, so only the literal prefix "nsPV" matches.
                 if (reader.Name == elementNamespace + elementParameters)
                 {
                     reader.ReadStartElement(elementNamespace + elementParameters);
+                    reader.MoveToContent();
 
                     do
                     {

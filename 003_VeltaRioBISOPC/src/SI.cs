@@ -68,8 +68,8 @@ namespace VeltaRio.BISOPC
             Tracer.TraceDebug(parts.Length.ToString());
 
             // The sub number is parsed only when five parts are present. Otherwise it stays zero,
-            // which gives a group item.
-            if (parts.Length == 5 && !byte.TryParse(parts[4], out siSubNumber))
+            // which gives a group item. A path of fewer than four parts names no item.
+            if (parts.Length < 4 || (parts.Length == 5 && !byte.TryParse(parts[4], out siSubNumber)))
             {
                 return null;
             }

@@ -30,9 +30,12 @@ namespace VeltaRio.BISOPC
 		#endregion Member
 
 		#region Get/Set
+        /// <summary>
+        /// A text that names no type gives SI_LAST, which is no item's type.
+        /// </summary>
         public SIType this[string value]
         {
-            get	{ return sortedNames[value]; }
+            get	{ SIType siType; return sortedNames.TryGetValue(value, out siType) ? siType : SIType.SI_LAST; }
         }
         public string this[SIType value]
 		{

@@ -122,10 +122,12 @@ namespace FSM5000FSI
 
         internal override void PassItemType(ItemType[] devItemTypes)
         {
-            // The loop runs over a snapshot, because adding or removing a listener while a List is
-            // being enumerated would throw. Each listener gets every item type in array order
-            // before the next listener starts.
-            foreach (IPanelConfigListener devConfigListener in devConfigListenerList.ToArray())
+            // The loop runs over a snapshot, taken under the list's lock, because adding or removing
+            // a listener while a List is being enumerated would throw. Each listener gets every
+            // item type in array order before the next listener starts.
+            IPanelConfigListener[] devConfigListeners;
+            lock (devConfigListenerList) devConfigListeners = devConfigListenerList.ToArray();
+            foreach (IPanelConfigListener devConfigListener in devConfigListeners)
             {
                 foreach (ItemType devItemType in devItemTypes)
                 {
@@ -137,7 +139,9 @@ namespace FSM5000FSI
 
         internal override void PassItem(Item[] devItems)
         {
-            foreach (IPanelConfigListener devConfigListener in devConfigListenerList.ToArray())
+            IPanelConfigListener[] devConfigListeners;
+            lock (devConfigListenerList) devConfigListeners = devConfigListenerList.ToArray();
+            foreach (IPanelConfigListener devConfigListener in devConfigListeners)
             {
                 foreach (Item devItem in devItems)
                 {
@@ -162,12 +166,18 @@ namespace FSM5000FSI
             // The lock is held while listeners run, so adding or removing a state listener waits
             // until every listener has returned.
             System.Threading.Monitor.Enter(devStateListenerList);
-            foreach (IStateListener devStateListener in devStateListenerList)
+            try
             {
-                Tracer.TraceDebug("Set ItemState " + devItemState.SIID.ToString() + "(" + devItemState.CompoundState.ToString() + ")");
-                devStateListener.SetItemState(devItemState);
+                foreach (IStateListener devStateListener in devStateListenerList)
+                {
+                    Tracer.TraceDebug("Set ItemState " + devItemState.SIID.ToString() + "(" + devItemState.CompoundState.ToString() + ")");
+                    devStateListener.SetItemState(devItemState);
+                }
             }
-            System.Threading.Monitor.Exit(devStateListenerList);
+            finally
+            {
+                System.Threading.Monitor.Exit(devStateListenerList);
+            }
         }
 
         /// <summary>
@@ -177,11 +187,17 @@ namespace FSM5000FSI
         {
             Tracer.TraceDebug("MPNetTime = " + nettim.TimeOfDay.ToString());
             System.Threading.Monitor.Enter(devStateListenerList);
-            foreach (IStateListener devStateListener in devStateListenerList)
+            try
             {
-                devStateListener.SetMPNetTime(nettim);
+                foreach (IStateListener devStateListener in devStateListenerList)
+                {
+                    devStateListener.SetMPNetTime(nettim);
+                }
             }
-            System.Threading.Monitor.Exit(devStateListenerList);
+            finally
+            {
+                System.Threading.Monitor.Exit(devStateListenerList);
+            }
         }
 
     }

@@ -49,8 +49,14 @@ namespace FSM5000FSI
             mpnc.timer_tick();
             dmh.timer_tick();
             // Re-arming after the work means each interval is measured from the end of the
-            // previous tick.
-            timSupervisor.Change(timPeriod, -1);
+            // previous tick. A Stop during the work has disposed the timer, which stays so.
+            try
+            {
+                timSupervisor.Change(timPeriod, -1);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
         }
 
         internal void Stop()
@@ -58,10 +64,11 @@ namespace FSM5000FSI
             // Disarms the timer, then waits up to 60 s for a callback that is already running to
             // finish.
             timSupervisor.Change(-1, -1);
-            var waitHandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.ManualReset);
-
-            timSupervisor.Dispose(waitHandle);
-            waitHandle.WaitOne(60000);
+            using (var waitHandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.ManualReset))
+            {
+                timSupervisor.Dispose(waitHandle);
+                waitHandle.WaitOne(60000);
+            }
         }
     }
 }

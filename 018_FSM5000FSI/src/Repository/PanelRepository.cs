@@ -122,6 +122,8 @@ namespace FSM5000FSI.Repository
            }
             catch (Exception ex)
             {
+                // A failed save leaves the panel not saved, even after an earlier save succeeded.
+                if (repstate == RepState.RST_SAVED) repstate = RepState.RST_COMPLETE;
                 Trace.Tracer.TraceError("Unable to save panel storage '" + filename + "' due to error:\n" + ex.Message);
             }
             return (repstate == RepState.RST_SAVED);

@@ -134,8 +134,13 @@ namespace FSM5000FSI.Repository
         }
         public Item[] GetItems(byte groupNbr, byte nodeNbr)
         {
+            Item[] items = null;
             string panelid = PanelId(groupNbr, nodeNbr);
-            return this.panellist[panelid].Items;
+            if (this.panellist.ContainsKey(panelid))
+            {
+                items = this.panellist[panelid].Items;
+            }
+            return items;
         }
 
         /// <summary>
@@ -181,9 +186,9 @@ namespace FSM5000FSI.Repository
                 if (itemdescr != null)
                 {
                     string[] temp = itemdescr[0].Split(seperator);
-                    if (temp.Length == 4)
+                    byte commandid;
+                    if (temp.Length == 4 && byte.TryParse(temp[0], out commandid))
                     {
-                        byte commandid = byte.Parse(temp[0]);
                         bool response = (commandid == 18) || (commandid == 19);
                         itemTypeCommand = new ItemTypeCommand(commandid, temp[1], temp[2], temp[3],response);
                         commands.Add(itemTypeCommand);
@@ -206,7 +211,7 @@ namespace FSM5000FSI.Repository
                     }
                     else
                     {
-                        Tracer.TraceError("Invalid delimiter or wrong parameter count in command string: " + itemdescr[0]);
+                        Tracer.TraceError("Invalid delimiter, parameter count or command id in command string: " + itemdescr[0]);
                     }
                 }
             }

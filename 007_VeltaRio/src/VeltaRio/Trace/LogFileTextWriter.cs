@@ -93,6 +93,7 @@ namespace VeltaRio.Trace
                     if (streamWriter != null)
                     {
                         streamWriter.Close();
+                        streamWriter = null;
                     }
 
                     if (fileStream != null)
@@ -131,6 +132,8 @@ namespace VeltaRio.Trace
                 if (streamWriter != null)
                 {
                     streamWriter.Close();
+                    // Until the new file opens, writes are skipped.
+                    streamWriter = null;
                 }
 
                 if (fileStream != null)
@@ -140,22 +143,22 @@ namespace VeltaRio.Trace
 
                 // Names are unique only to the second; two rollovers within one second open the
                 // same file again.
+                DateTime now = DateTime.Now;
                 string newFileName = String.Format("{0}_{1}{2}{3}_{4}{5}{6}.log",
                     fileName,
-                    DateTime.Now.Year.ToString("0000"),
-                    DateTime.Now.Month.ToString("00"),
-                    DateTime.Now.Day.ToString("00"),
-                    DateTime.Now.Hour.ToString("00"),
-                    DateTime.Now.Minute.ToString("00"),
-                    DateTime.Now.Second.ToString("00")
+                    now.Year.ToString("0000"),
+                    now.Month.ToString("00"),
+                    now.Day.ToString("00"),
+                    now.Hour.ToString("00"),
+                    now.Minute.ToString("00"),
+                    now.Second.ToString("00")
                     );
 
-                // OpenOrCreate without Append writes from position 0, so reopening an existing
-                // name overwrites its start.
+                // Append keeps what was written to a file of the same name before.
                 fileStream = new FileStream(
                     path + "\\" + newFileName,
-                    FileMode.OpenOrCreate,
-                    FileAccess.ReadWrite,
+                    FileMode.Append,
+                    FileAccess.Write,
                     FileShare.ReadWrite);
 
                 streamWriter = new StreamWriter(fileStream);
@@ -205,7 +208,10 @@ namespace VeltaRio.Trace
                     BeginNewLogFile();
                 }
 
-                streamWriter.Write(s);
+                if (streamWriter != null)
+                {
+                    streamWriter.Write(s);
+                }
             }
         }
 
@@ -218,15 +224,21 @@ namespace VeltaRio.Trace
                     BeginNewLogFile();
                 }
 
-                streamWriter.WriteLine(s);
+                if (streamWriter != null)
+                {
+                    streamWriter.WriteLine(s);
+                }
             }
         }
 
         public override void Close()
         {
             // The underlying file stream is not closed here.
-            streamWriter.Close();
-            streamWriter = null;
+            if (streamWriter != null)
+            {
+                streamWriter.Close();
+                streamWriter = null;
+            }
         }
     }
 }

@@ -41,6 +41,8 @@ namespace Tests
             Assert.True(SeedSequenceNumber.Create64Bit(4, 0) < early);
             Assert.True(SeedSequenceNumber.NullValue() < early);
             Assert.Throws<System.InvalidOperationException>(() => early < afterWrap);
+            Assert.False(early == null);
+            Assert.True(early != null);
         }
 
         [Fact]

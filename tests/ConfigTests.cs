@@ -38,6 +38,7 @@ namespace Tests
             Assert.Equal(17, nextLoad.PNA);
             Assert.Equal(new byte[] { 127, 0, 0, 1 }, nextLoad.LocalIPAddress);
             Assert.True(nextLoad.IsValid());
+            Assert.True(nextLoad.CheckRegistry());
         }
 
         [Fact]

@@ -99,6 +99,30 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A panel network on which every send fails.
+        /// </summary>
+        internal class FailingNetwork : INetCommunication
+        {
+            public Enum SendConnectionless(ConnectionlessMessage message, IConnectionlessSendCallback callback)
+            {
+                callback.OnEndSend(SendResult.MPNET_SR_FAILED);
+                return SendResult.MPNET_SR_SUCCESS;
+            }
+            public bool RegisterReceiveListener(byte iPort, IReceiveListener ipListener) { return true; }
+            public void UnregisterReceiveListener(byte iPort, IReceiveListener ipListener) { }
+        }
+
+        [Fact]
+        public void FailedRequestIsQueuedOnceAlsoWhenItsRetryFails()
+        {
+            var sender = new FSM5000FSI.MPNetGate.MessageSender(new FailingNetwork(), 1, 1, FsiPna, new byte[0]);
+            sender.SetTransferResultFunction = (pna, result) => { };
+            sender.SendMessage(new FSM5000FSI.Interfaces.DeviceControlMessage(20, OPCServerControlEnum.RequestAssignment));
+            sender.ProcessSending();
+            Assert.Equal(1, sender.MPNetMessageList.GetMessageCount(20));
+        }
+
         [Fact]
         public void ConfigurationWithoutPnaDoesNotStart()
         {

@@ -362,9 +362,11 @@ namespace VeltaRio.Tray
 						break;
 					}
 				}
+				foreach (Process proc in p)
+					proc.Dispose();
 
 				if (!isRunning)
-					Process.Start(this.ConfigExe.FullName);
+					Process.Start(this.ConfigExe.FullName)?.Dispose();
 			}
 			catch (System.SystemException ex)
 			{

@@ -78,9 +78,8 @@ namespace VeltaRio.Config
         {
             bool retVal = false;
 
-            // Dereferences config, so GetConfig must have returned an instance before Save or
-            // Clear is called.
-            if (config.configUnit != null)
+            // Without an instance from GetConfig there is nothing to save or clear.
+            if (config != null && config.configUnit != null)
             {
                 retVal = config.configUnit.Save();
             }
@@ -97,7 +96,7 @@ namespace VeltaRio.Config
         {
             bool retVal = false;
 
-            if (config.configUnit != null)
+            if (config != null && config.configUnit != null)
             {
                 retVal = config.configUnit.CLearRegistry();
             }
@@ -356,6 +355,7 @@ namespace VeltaRio.Config
                     if (tmp != null)
                     {
                         value = (SourceLevels)tmp;
+                        result = true;
                     }
                 }
                 catch 
@@ -376,12 +376,17 @@ namespace VeltaRio.Config
                 
                 if (byteStrings.Length == 4)
                 {
+                    byte[] bytes = new byte[4];
                     for (int i = 0; i < 4; ++i)
                     {
-                        // Writes into the existing array, so anyone already holding LocalIPAddress
-                        // sees the loaded bytes.
-                        ipAddress[i] = byte.Parse(byteStrings[i]);
+                        if (!byte.TryParse(byteStrings[i], out bytes[i]))
+                        {
+                            return false;
+                        }
                     }
+                    // Writes into the existing array, so anyone already holding LocalIPAddress
+                    // sees the loaded bytes.
+                    bytes.CopyTo(ipAddress, 0);
                     result = true;
                 }
             }
@@ -407,7 +412,7 @@ namespace VeltaRio.Config
                 return false;
             }
             names = subkey.GetValueNames();
-            if (names.Length != 6)
+            if (names.Length != 7)
             {
                 return false;
             }

@@ -22,16 +22,18 @@ namespace VeltaRio
 
         protected override void OnBeforeUninstall(IDictionary savedState)
         {
-            System.Diagnostics.Process process = CreateProcess();
-            // Appended to the quoted assembly path, so regasm sees the path first and then the
-            // unregister switch.
-            process.StartInfo.Arguments += " /u";
-            process.Start();
+            using (System.Diagnostics.Process process = CreateProcess())
+            {
+                // Appended to the quoted assembly path, so regasm sees the path first and then the
+                // unregister switch.
+                process.StartInfo.Arguments += " /u";
+                process.Start();
 
-            // Waits at most two minutes; if regasm has not exited by then, reading ExitCode
-            // throws.
-            process.WaitForExit(2 * 60 * 1000);
-            int exitCode = process.ExitCode;
+                // Waits at most two minutes; if regasm has not exited by then, reading ExitCode
+                // throws.
+                process.WaitForExit(2 * 60 * 1000);
+                int exitCode = process.ExitCode;
+            }
         }
 
         protected override void OnAfterUninstall(IDictionary savedState)
@@ -43,11 +45,13 @@ namespace VeltaRio
 
         protected override void OnAfterInstall(IDictionary savedState)
         {
-            System.Diagnostics.Process process = CreateProcess();
-            process.Start();
+            using (System.Diagnostics.Process process = CreateProcess())
+            {
+                process.Start();
 
-            process.WaitForExit(2 * 60 * 1000);
-            int exitCode = process.ExitCode;
+                process.WaitForExit(2 * 60 * 1000);
+                int exitCode = process.ExitCode;
+            }
         }
 
         private Process CreateProcess()

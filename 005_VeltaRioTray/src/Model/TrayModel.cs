@@ -98,7 +98,7 @@ namespace VeltaRio.Tray.Model
 				string traceFile = FindLastTraceFile();
 				if (!String.IsNullOrEmpty(traceFile))
 				{
-					using (var infile = new FileStream(traceFile, FileMode.Open, FileAccess.Read))
+					using (var infile = new FileStream(traceFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 					{
 						using (var reader = new StreamReader(infile))
 						{

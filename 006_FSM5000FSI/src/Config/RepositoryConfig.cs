@@ -11,17 +11,13 @@ namespace FSM5000FSI.Config
         /// <value>
         /// The location of the data repository.
         /// </value>
-        string Location
+        public string Location
         {
             get { return location; }
             // No validation: null or an empty string is stored as given.
             set { location = value; }
         }
 
-        /// <summary>
-        /// The property is private by default, so this value is reachable only from inside the
-        /// class.
-        /// </summary>
         private string location;
     }
 }

@@ -102,14 +102,14 @@ namespace TraceWindow
         #region TextWriter members
         public override void Write(string value)
         {
-            // A multi-line TextBox breaks lines only on NewLine, so bare "\n" is widened first;
-            // value must not be null.
-            this.SetText(value.Replace("\n", this.NewLine));
+            // A multi-line TextBox breaks lines only on NewLine, so each "\r\n" or bare "\n" is
+            // made NewLine first; value must not be null.
+            this.SetText(value.Replace("\r\n", "\n").Replace("\n", this.NewLine));
         }
 
         public override void WriteLine(string value)
         {
-            value = value.Replace("\n", this.NewLine);
+            value = value.Replace("\r\n", "\n").Replace("\n", this.NewLine);
             value += this.NewLine;
             this.SetText(value);
         }

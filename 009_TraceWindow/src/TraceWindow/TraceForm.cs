@@ -17,12 +17,12 @@ namespace TraceWindow
         public TraceForm(ITraceModel traceModel)
         {
             this.InitializeComponent();
+            this.Text = "FPA5000OPCServer Trace";
             string formText = this.Text;
             formText += " ";
             formText += System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             this.Text = formText;
             this.model = traceModel;
-            this.Text = "FPA5000OPCServer Trace";
         }
         #endregion
 

@@ -104,6 +104,9 @@ namespace FSM5000FSIAPI.Version1
 
 		public static bool operator== (SeedSequenceNumber lVal, SeedSequenceNumber rVal)
 		{
+			// A null reference equals only another null reference.
+			if ((object)lVal == null || (object)rVal == null)
+				return (object)lVal == (object)rVal;
 			bool result = false;
 			// Invalid values are never equal, even to each other.
 			result = rVal.IsValid;
@@ -249,7 +252,8 @@ namespace FSM5000FSIAPI.Version1
 			if (obj is SeedSequenceNumber)
 			{
 				SeedSequenceNumber tmp = obj as SeedSequenceNumber;
-				equal = (this == tmp);
+				// The same object is equal to itself, even when it is invalid.
+				equal = Object.ReferenceEquals(this, tmp) || (this == tmp);
 			}
 			return equal;
 		}

@@ -130,13 +130,13 @@ namespace FSM5000FSIAPI.Version2
         /// </summary>
         public AdvancedFSIConfig()
         {
-            // The defaults are port 0, multicast on, and an all-zero address. Both default flags
-            // start false.
-            bDefaultPortNumber = false;
-            portnumber = 0;
+            // The defaults are port 7777, multicast on, and the address 239.100.100.100. Both
+            // default flags start true, until a value is set.
+            bDefaultPortNumber = true;
+            portnumber = 7777;
             bUseIPMulticast = true;
-            bDefaultMulticast = false;
-            multicastAddress = new byte[4];
+            bDefaultMulticast = true;
+            multicastAddress = new byte[] { 239, 100, 100, 100 };
             /*Set up a default for trace listener.  This is important.*/
             netstackTraceLevel = SourceLevels.Error;
         }

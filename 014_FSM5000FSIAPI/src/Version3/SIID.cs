@@ -176,7 +176,8 @@ namespace FSM5000FSIAPI.Version3
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Built from the fields Equals compares, so equal identifiers hash alike.
+            return (netgroup << 24) ^ (netnode << 16) ^ (sitype << 8) ^ sinumber ^ (sisubnumber << 12);
         }
 
         /// <summary>

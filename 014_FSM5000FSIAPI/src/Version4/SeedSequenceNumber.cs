@@ -103,6 +103,11 @@ namespace FSM5000FSIAPI.Version4
 
 		public static bool operator ==(SeedSequenceNumber left, SeedSequenceNumber right)
 		{
+			// A null reference equals only another null reference.
+			if ((object)left == null || (object)right == null)
+			{
+				return (object)left == (object)right;
+			}
 			bool? result = SeedSequenceNumberComparer.IsSameAs(left, right);
 			if (!result.HasValue)
 			{

@@ -49,9 +49,9 @@ namespace FSM5000FSI.MPNetGate
                     Tracer.TraceError("   TR(" + mpnetmsg.msg.Destination.ToString() + ") = " + iResult.ToString());
 
                 // Version messages are never re-queued; any other failed message is added to the
-                // retry queue. A message that came from the queue is added again, so it can appear
-                // twice in its node list.
-                if (iResult != SendResult.MPNET_SR_SUCCESS && mpnetmsg.msg.Port != VersionData.SWVersionPort)
+                // retry queue, unless it came from the queue and is still in it.
+                if (iResult != SendResult.MPNET_SR_SUCCESS && mpnetmsg.msg.Port != VersionData.SWVersionPort
+                    && msgSender.MPNetMessageList.GetMessageCount(mpnetmsg.msg.Destination, msg => msg == mpnetmsg) == 0)
                 {
                     msgSender.MPNetMessageList.Add(mpnetmsg);
                     Tracer.TraceDebug("Add message pna=" + mpnetmsg.msg.Destination.ToString() + "");

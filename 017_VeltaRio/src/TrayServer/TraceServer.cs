@@ -226,15 +226,17 @@ namespace VeltaRio.TrayServer
         //! Description:  Invokes the delegate methods for each client on the server.
         private void OnPanelMessage(string panel, string message)
         {
-            // PanelInfo is changed without a lock, while the add accessor enumerates it under a
-            // different lock.
-            if (!PanelInfo.ContainsKey(panel))
+            // PanelInfo is changed under the lock the add accessor enumerates it under.
+            lock (PanelMessageHandlers)
             {
-                PanelInfo.Add(panel, message);
-            }
-            else
-            {
-                PanelInfo[panel] = message;
+                if (!PanelInfo.ContainsKey(panel))
+                {
+                    PanelInfo.Add(panel, message);
+                }
+                else
+                {
+                    PanelInfo[panel] = message;
+                }
             }
 
             PanelMessageReceivedDel[] handlers;

@@ -91,11 +91,11 @@ namespace VeltaRio.Trace
 
         private string GetDateTimeString()
         {
-            // Date and time are read separately, so a second boundary between reads can mix
-            // values.
-            return DateTime.Now.ToShortDateString() + " " +
-                    DateTime.Now.ToLongTimeString() + "." +
-                    DateTime.Now.Millisecond.ToString("000");
+            // One reading of the clock, so the seconds and milliseconds belong together.
+            DateTime now = DateTime.Now;
+            return now.ToShortDateString() + " " +
+                    now.ToLongTimeString() + "." +
+                    now.Millisecond.ToString("000");
         }
 
         private string GetAdditionalTraceInfoString(string s)

@@ -113,7 +113,9 @@ namespace FSM5000FSI.Trace
         /// <returns>the timestamp as a string value</returns>
         private string GetDateTimeString()
         {
-            return DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString() + "." + DateTime.Now.Millisecond.ToString("000");
+            // One reading of the clock, so the seconds and milliseconds belong together.
+            DateTime now = DateTime.Now;
+            return now.ToShortDateString() + " " + now.ToLongTimeString() + "." + now.Millisecond.ToString("000");
         }
 
         /// <summary>

@@ -8,8 +8,8 @@ namespace VeltaRio
     public interface IVeltaRio
     {
         /// <summary>
-        /// Startup is implemented elsewhere in the partial class; the dual interface exposes these
-        /// methods to both early- and late-bound COM clients.
+        /// The methods the OPC host calls; the dual interface exposes them to both early- and
+        /// late-bound COM clients.
         /// </summary>
         uint Startup();
         uint Shutdown();

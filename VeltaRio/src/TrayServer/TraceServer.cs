@@ -11,7 +11,7 @@ namespace VeltaRio.TrayServer
         /// <summary>
         /// Static lists, so the handlers belong to the process rather than to one instance.
         /// </summary>
-        private static readonly List<TraceMessageReceivedDel> messageHandlers = new List<TraceMessageReceivedDel>();
+        private static readonly List<TraceMessageReceivedDel> traceMessageHandlers = new List<TraceMessageReceivedDel>();
         private static readonly List<LicenseMessageReceivedDel> LicenseMessageHandlers = new List<LicenseMessageReceivedDel>();
         private static readonly List<PanelMessageReceivedDel> PanelMessageHandlers = new List<PanelMessageReceivedDel>();
 
@@ -58,22 +58,22 @@ namespace VeltaRio.TrayServer
         {
             add
             {
-                lock (messageHandlers)
+                lock (traceMessageHandlers)
                 {
                     // A delegate that is already registered is not added again, so it is not
                     // called twice per message.
-                    if (!messageHandlers.Contains(value))
+                    if (!traceMessageHandlers.Contains(value))
                     {
-                        messageHandlers.Add(value);
+                        traceMessageHandlers.Add(value);
                     }
                 }
             }
 
             remove
             {
-                lock (messageHandlers)
+                lock (traceMessageHandlers)
                 {
-                    messageHandlers.Remove(value);
+                    traceMessageHandlers.Remove(value);
                 }
             }
         }
@@ -87,11 +87,11 @@ namespace VeltaRio.TrayServer
         private void OnTraceMessageReceived(String message)
         {
             TraceMessageReceivedDel[] handlers;
-            lock (messageHandlers)
+            lock (traceMessageHandlers)
             {
                 // Handlers are copied under the lock and called outside it, so a slow or remote
                 // client does not hold the lock and a handler can be removed inside the loop.
-                handlers = messageHandlers.ToArray();
+                handlers = traceMessageHandlers.ToArray();
             }
 
             // Send a tray icon update message to each registered client

@@ -39,7 +39,7 @@ namespace VeltaRio
         protected override void OnAfterUninstall(IDictionary savedState)
         {
             // Loaded before Clear so the settings are read once before they are removed.
-            Config.Config configuration = Config.Config.GetConfig();
+            Config.Config.GetConfig();
             Config.Config.Clear();
         }
 

@@ -64,12 +64,12 @@ namespace VeltaRio.Trace
             for (int i = 1; i < st.FrameCount; i++)
             {
                 mb = st.GetFrame(i).GetMethod();
-                string methodName = mb.ReflectedType.FullName;
+                string fullTypeName = mb.ReflectedType.FullName;
 
                 // only use class name and method name, from any type which is not System related or Tracer itself
-                if (!methodName.StartsWith("System")
-                    && (!methodName.EndsWith("Tracer"))
-                    && (!methodName.EndsWith(this.ToString())))
+                if (!fullTypeName.StartsWith("System")
+                    && (!fullTypeName.EndsWith("Tracer"))
+                    && (!fullTypeName.EndsWith(this.ToString())))
                 {
                     currentType = mb.ReflectedType.Name;
 

@@ -98,7 +98,7 @@ namespace VeltaRio.Config
 
             if (config != null && config.configUnit != null)
             {
-                retVal = config.configUnit.CLearRegistry();
+                retVal = config.configUnit.ClearRegistry();
             }
 
             return retVal;
@@ -565,7 +565,7 @@ namespace VeltaRio.Config
             }
             return result;
         }
-        internal bool CLearRegistry()
+        internal bool ClearRegistry()
         {
             bool result = true;
             RegistryKey software = GoToIxdalinKey();

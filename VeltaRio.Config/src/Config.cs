@@ -568,13 +568,13 @@ namespace VeltaRio.Config
         internal bool ClearRegistry()
         {
             bool result = true;
-            RegistryKey software = GoToIxdalinKey();
+            RegistryKey key = GoToIxdalinKey();
             try
             {
                 // Removes the whole FPA_5000_OPC tree, including values Save never writes. It
                 // throws, and so returns false, if the tree is already gone. The Ixdalin key
                 // itself is kept, or created by GoToIxdalinKey.
-                software.DeleteSubKeyTree("FPA_5000_OPC");
+                key.DeleteSubKeyTree("FPA_5000_OPC");
             }
             catch
             {

@@ -350,11 +350,11 @@ namespace VeltaRio.Config
                     // Enum.Parse accepts names such as "Warning" or combinations such as "Error,
                     // Warning" and throws on unknown names. The empty catch leaves the value
                     // unchanged in that case.
-                    object tmp = Enum.Parse(typeof (SourceLevels), outString);
+                    object parsedLevel = Enum.Parse(typeof (SourceLevels), outString);
                     
-                    if (tmp != null)
+                    if (parsedLevel != null)
                     {
-                        value = (SourceLevels)tmp;
+                        value = (SourceLevels)parsedLevel;
                         result = true;
                     }
                 }

@@ -127,7 +127,7 @@ namespace FSM5000FSI.Trace
             // TraceSource passes a header such as "Pump Information: 0 : " to Write before the
             // message. Splitting on space and colon gives the source name in [0] and the event
             // type in [1].
-            string[] parameters = s.Split(new char[] { ' ', ':' });
+            string[] tokens = s.Split(new char[] { ' ', ':' });
 
             string info = "";
 
@@ -138,10 +138,10 @@ namespace FSM5000FSI.Trace
 
             // The length checks guard against text that is not a header. Then the level and
             // component are left out instead of throwing.
-            if (TraceLevelInfo && parameters.Length > 2 && parameters[1] != "")
+            if (TraceLevelInfo && tokens.Length > 2 && tokens[1] != "")
             {
                 // Level is cut to 4 chars, e.g. "Information" becomes "Info".
-                info = info + FixedSizeString(parameters[1], 4, true) + " ";
+                info = info + FixedSizeString(tokens[1], 4, true) + " ";
             }
 
             if (CurrentThreadInfo)
@@ -150,9 +150,9 @@ namespace FSM5000FSI.Trace
                 info = info + FixedSizeString(Thread.CurrentThread.Name, 8, true) + " ";
             }
 
-            if (ComponentInfo && parameters.Length > 1 && parameters[0] != "")
+            if (ComponentInfo && tokens.Length > 1 && tokens[0] != "")
             {
-                info = info + FixedSizeString(parameters[0], 8, true) + " ";
+                info = info + FixedSizeString(tokens[0], 8, true) + " ";
             }
 
             if (ClassAndMethodInfo)

@@ -174,7 +174,7 @@ namespace FSM5000FSI.Trace
         /// <returns>sring of a fixed size</returns>
         private string FixedSizeString(string input, int fixedLength, bool leftAlignment)
         {
-            string intermediate = input;
+            string output = input;
 
             if (input != null)
             {
@@ -184,12 +184,12 @@ namespace FSM5000FSI.Trace
                 {
                     if (leftAlignment)
                     {
-                        intermediate = input.Substring(0, fixedLength);
+                        output = input.Substring(0, fixedLength);
                     }
                     else
                     {
                         // Keeps the last fixedLength chars, e.g. width 4 on "Abcdef" gives "cdef".
-                        intermediate = input.Substring(input.Length - fixedLength, fixedLength);
+                        output = input.Substring(input.Length - fixedLength, fixedLength);
                     }
                 }
                 else if (input.Length < fixedLength)
@@ -198,11 +198,11 @@ namespace FSM5000FSI.Trace
                     {
                         // A negative width pads on the right, e.g. "Pump" at width 8 becomes "Pump
                         // ".
-                        intermediate = String.Format("{0,-" + fixedLength.ToString() + "}", input);
+                        output = String.Format("{0,-" + fixedLength.ToString() + "}", input);
                     }
                     else
                     {
-                        intermediate = String.Format("{0," + fixedLength.ToString() + "}", input);
+                        output = String.Format("{0," + fixedLength.ToString() + "}", input);
                     }
 
                 }
@@ -210,10 +210,10 @@ namespace FSM5000FSI.Trace
             else
             {
                 // Null input becomes fixedLength spaces, so the columns stay aligned.
-                intermediate = String.Format("{0," + fixedLength.ToString() + "}", ' ');
+                output = String.Format("{0," + fixedLength.ToString() + "}", ' ');
             }
 
-            return intermediate;
+            return output;
         }
 
         /// <summary>

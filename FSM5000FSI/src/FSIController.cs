@@ -146,7 +146,7 @@ namespace FSM5000FSI
                     cfgMPNet.MulticastAddress = fsiCfg.MulticastAddress;
                 }
                 if (!fsiCfg.IsDefaultPortNumber) {
-                    cfgMPNet.UDPPort = (Int32)fsiCfg.PortNumber;
+                    cfgMPNet.UDPPort = fsiCfg.PortNumber;
                 }
             }
 

@@ -30,13 +30,13 @@ namespace FSM5000FSI
 
         internal Supervisor()
         {
-            // The timer is created disarmed, with a due time of -1, and only runs after Start.
-            timSupervisor = new Timer(new TimerCallback(timSupervisor_Callback), this, -1, -1);
+            // The timer is created disarmed, with an infinite due time, and only runs after Start.
+            timSupervisor = new Timer(new TimerCallback(timSupervisor_Callback), this, Timeout.Infinite, Timeout.Infinite);
         }
 
         internal void Start()
         {
-            timSupervisor.Change(timPeriod, -1);
+            timSupervisor.Change(timPeriod, Timeout.Infinite);
         }
 
         private static void timSupervisor_Callback(Object sender)
@@ -52,7 +52,7 @@ namespace FSM5000FSI
             // previous tick. A Stop during the work has disposed the timer, which stays so.
             try
             {
-                timSupervisor.Change(timPeriod, -1);
+                timSupervisor.Change(timPeriod, Timeout.Infinite);
             }
             catch (ObjectDisposedException)
             {
@@ -63,7 +63,7 @@ namespace FSM5000FSI
         {
             // Disarms the timer, then waits up to 60 s for a callback that is already running to
             // finish.
-            timSupervisor.Change(-1, -1);
+            timSupervisor.Change(Timeout.Infinite, Timeout.Infinite);
             using (var waitHandle = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.ManualReset))
             {
                 timSupervisor.Dispose(waitHandle);

@@ -347,9 +347,9 @@ namespace VeltaRio.Tray
 				// The process name is given without ".exe". Only a ConfigEditor whose window title
 				// contains "FSM-5000" is reused; any other instance is ignored and a new one is
 				// started.
-				Process[] p = Process.GetProcessesByName("ConfigEditor");
+				Process[] processes = Process.GetProcessesByName("ConfigEditor");
 
-				foreach (Process proc in p)
+				foreach (Process proc in processes)
 				{
 					if ((proc.MainWindowTitle ?? "").Contains("FSM-5000"))
 					{
@@ -362,7 +362,7 @@ namespace VeltaRio.Tray
 						break;
 					}
 				}
-				foreach (Process proc in p)
+				foreach (Process proc in processes)
 					proc.Dispose();
 
 				if (!isRunning)

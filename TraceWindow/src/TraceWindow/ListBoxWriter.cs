@@ -59,27 +59,27 @@ namespace TraceWindow
 
                 // Store all of the file contents in a list to make it easier to determine
                 // what line we need to start reading from, to show only the last X lines.
-                List<string> l = new List<string>();
+                List<string> lines = new List<string>();
                 while (!sr.EndOfStream)
                 {
-                    l.Add(sr.ReadLine());
+                    lines.Add(sr.ReadLine());
                 }
 
                 // Determine what line we should start reading from, to get the last X lines.
                 int start = 0;
                 // Keeps only the newest maxTraceLines lines, e.g. 1200 lines with a limit of 1000
                 // gives start 200.
-                if (l.Count > maxTraceLines)
+                if (lines.Count > maxTraceLines)
                 {
-                    start = l.Count - (int)maxTraceLines;
+                    start = lines.Count - (int)maxTraceLines;
                 }
                 sr.Close();
                 fs.Close();
 
                 // Read in only the last X lines.
-                for (int i = start; i < l.Count; ++i )
+                for (int i = start; i < lines.Count; ++i )
                 {
-                    SetText(l[i]);
+                    SetText(lines[i]);
                 }
 
                 // SetText only posts a flush when invoke is required, so on the UI thread the
@@ -154,9 +154,9 @@ namespace TraceWindow
             Monitor.Enter(this);
             try
             {
-                foreach (string i in lineCache)
+                foreach (string line in lineCache)
                 {
-                    listBox.Items.Add(i);
+                    listBox.Items.Add(line);
                 }
                 lineCache.Clear();
 

@@ -103,14 +103,14 @@ namespace TraceWindow
             {
                 if (di.Name.Equals("Log") || di.Name.Equals("log"))
                 {
-                    DateTime t = DateTime.MinValue;
+                    DateTime newest = DateTime.MinValue;
 
                     foreach (FileInfo fic in di.GetFiles("*.log"))
                     {
-                        DateTime c = fic.LastWriteTimeUtc;
-                        if (c > t)
+                        DateTime written = fic.LastWriteTimeUtc;
+                        if (written > newest)
                         {
-                            t = c;
+                            newest = written;
                             logFile = fic.FullName;
                         }
                     }

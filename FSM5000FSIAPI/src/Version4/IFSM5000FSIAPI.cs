@@ -8,7 +8,7 @@ namespace FSM5000FSIAPI.Version4
 	/// Version 4 controller contract; the server starts, subscribes listeners and sends commands
 	/// through it.
 	/// </summary>
-	[APIInfo("4", "FSM5000FSIAPI.Version4.IFSM5000FSIController", (UInt16)4)]
+	[APIInfo("4", "FSM5000FSIAPI.Version4.IFSM5000FSIController", 4)]
 	public interface IFSM5000FSIController : IFSM5000FSIAPI
 	{
 		Result Startup(FSIConfig cfgFSI);

@@ -40,10 +40,10 @@ namespace FSM5000FSIAPI.Version4
            byte bgn = byte.Parse(arr[0]);
            byte bnn = byte.Parse(arr[1]);
            byte bit = byte.Parse(arr[2]);
-           UInt16 ius = (UInt16)UInt16.Parse(arr[3]);
+           UInt16 ius = UInt16.Parse(arr[3]);
            // Fields past the fifth are ignored; missing or out-of-range fields land in the catch
            // and return false.
-           byte bisn = (arr.Length > 4) ? (byte)byte.Parse(arr[4]) : (byte)0;
+           byte bisn = (arr.Length > 4) ? byte.Parse(arr[4]) : (byte)0;
 
            siid = new SIID(bgn, bnn, (SIType)bit, ius, bisn);
            bRet = true;

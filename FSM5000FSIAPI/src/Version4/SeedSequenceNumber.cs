@@ -139,10 +139,10 @@ namespace FSM5000FSIAPI.Version4
 				result = new byte[]
 				{
 					1, SeedValue,
-					(byte) SequenceValue.GetByte(3),
-					(byte) SequenceValue.GetByte(2),
-					(byte) SequenceValue.GetByte(1),
-					(byte) SequenceValue.GetByte(0),
+					SequenceValue.GetByte(3),
+					SequenceValue.GetByte(2),
+					SequenceValue.GetByte(1),
+					SequenceValue.GetByte(0),
 					0,
 					0,
 					0
@@ -153,13 +153,13 @@ namespace FSM5000FSIAPI.Version4
 				result = new byte[]
 				{
 					2, SeedValue,
-					(byte) SequenceValue.GetByte(6),
-					(byte) SequenceValue.GetByte(5),
-					(byte) SequenceValue.GetByte(4),
-					(byte) SequenceValue.GetByte(3),
-					(byte) SequenceValue.GetByte(2),
-					(byte) SequenceValue.GetByte(1),
-					(byte) SequenceValue.GetByte(0),
+					SequenceValue.GetByte(6),
+					SequenceValue.GetByte(5),
+					SequenceValue.GetByte(4),
+					SequenceValue.GetByte(3),
+					SequenceValue.GetByte(2),
+					SequenceValue.GetByte(1),
+					SequenceValue.GetByte(0),
 				};
 			} 
 			return result;

@@ -34,18 +34,18 @@ namespace FSM5000FSIAPI.Version4
         bool bRet = false;
         char[] delimiters = {'-', '.'};
         // A null address throws here, outside the try block, instead of returning false.
-        string[] arr = address.Split(delimiters);
+        string[] parts = address.Split(delimiters);
         try
         {
-           byte bgn = byte.Parse(arr[0]);
-           byte bnn = byte.Parse(arr[1]);
-           byte bit = byte.Parse(arr[2]);
-           UInt16 ius = UInt16.Parse(arr[3]);
+           byte netGroupNbr = byte.Parse(parts[0]);
+           byte netNodeNbr = byte.Parse(parts[1]);
+           byte siType = byte.Parse(parts[2]);
+           UInt16 siNumber = UInt16.Parse(parts[3]);
            // Fields past the fifth are ignored; missing or out-of-range fields land in the catch
            // and return false.
-           byte bisn = (arr.Length > 4) ? byte.Parse(arr[4]) : (byte)0;
+           byte siSubNumber = (parts.Length > 4) ? byte.Parse(parts[4]) : (byte)0;
 
-           siid = new SIID(bgn, bnn, (SIType)bit, ius, bisn);
+           siid = new SIID(netGroupNbr, netNodeNbr, (SIType)siType, siNumber, siSubNumber);
            bRet = true;
         }
         catch

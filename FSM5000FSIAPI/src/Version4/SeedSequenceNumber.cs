@@ -228,7 +228,7 @@ namespace FSM5000FSIAPI.Version4
 			// This uses only the seed and the low 24 bits, and leaves out the width flag. Values
 			// that are equal by Equals still hash alike. For example, seed 5 with sequence
 			// 0x1000001 gives (5 << 24) | 1.
-			return (SeedValue << 24) | ((int)(SequenceValue & 0xFFFFFF));
+			return (SeedValue << Limits.Sequence24.BitLength) | ((int)(SequenceValue & Limits.Sequence24.Maximum));
 		}
 
 		public override bool Equals(object obj)

@@ -8,7 +8,7 @@ namespace FSM5000FSIAPI.Version1
 	/// Version 1 controller contract; the server starts, subscribes listeners and sends commands
 	/// through it.
 	/// </summary>
-	[APIInfo("1", "FSM5000FSIAPI.Version1.IFSM5000FSIController", (UInt16)1, Description = "Pre-MCP API version")]
+	[APIInfo("1", "FSM5000FSIAPI.Version1.IFSM5000FSIController", 1, Description = "Pre-MCP API version")]
 	public interface IFSM5000FSIController : IFSM5000FSIAPI
 	{
 		Result Startup(FSIConfig cfgFSI);

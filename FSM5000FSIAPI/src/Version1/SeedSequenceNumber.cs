@@ -161,7 +161,7 @@ namespace FSM5000FSIAPI.Version1
 						{
 							// Masked 24-bit forward distance under 0x800000 means newer; 0xFFFFFE
 							// to 0x000001 is 3.
-							uint numDiff = (uint)(rVal.mSequenceNumber - lVal.mSequenceNumber);
+							uint numDiff = rVal.mSequenceNumber - lVal.mSequenceNumber;
 							// mask so that only 24 bit counts
 							numDiff &= 0xFFFFFF;
 							if (numDiff < 0x800000 && numDiff > 0)
@@ -213,7 +213,7 @@ namespace FSM5000FSIAPI.Version1
 
 						if (seedDiff == 0) // equal seedvalue, compare numbers
 						{
-							uint numDiff = (uint)(lVal.mSequenceNumber - rVal.mSequenceNumber);
+							uint numDiff = lVal.mSequenceNumber - rVal.mSequenceNumber;
 							// mask so that only 24 bit counts
 							numDiff &= 0xFFFFFF;
 							if (numDiff < 0x800000 && numDiff > 0)

@@ -151,7 +151,7 @@ namespace FSM5000FSIAPI.Version2
 						{
 							// Forward distance within half the 24-bit range counts as newer;
 							// 0xFFFFFF to 0x000002 is a diff of 3, so true.
-							uint numDiff = (uint)(rVal.mSequenceNumber - lVal.mSequenceNumber);
+							uint numDiff = rVal.mSequenceNumber - lVal.mSequenceNumber;
 							// mask so that only 24 bit counts
 							numDiff &= 0xFFFFFF;
 							if (numDiff < 0x800000 && numDiff > 0)
@@ -203,7 +203,7 @@ namespace FSM5000FSIAPI.Version2
 
 						if (seedDiff == 0) // equal seedvalue, compare numbers
 						{
-							uint numDiff = (uint)(lVal.mSequenceNumber - rVal.mSequenceNumber);
+							uint numDiff = lVal.mSequenceNumber - rVal.mSequenceNumber;
 							// mask so that only 24 bit counts
 							numDiff &= 0xFFFFFF;
 							if (numDiff < 0x800000 && numDiff > 0)

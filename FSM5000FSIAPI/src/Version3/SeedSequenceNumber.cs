@@ -96,8 +96,8 @@ namespace FSM5000FSIAPI.Version3
             {
                 // Big-endian: for example {0x01,0x02,0x03,0x05} gives sequence 0x010203 and seed
                 // 5.
-                UInt32 sequence = (UInt32)(((uint)byteArray[0] << 16) | ((uint)byteArray[1] << 8) | byteArray[2]);
-                byte seedValue = (byte)((uint)byteArray[3]);
+                UInt32 sequence = ((uint)byteArray[0] << 16) | ((uint)byteArray[1] << 8) | byteArray[2];
+                byte seedValue = byteArray[3];
                 ssn = new SeedSequenceNumber(sequence, seedValue);
             }
             else
@@ -119,9 +119,9 @@ namespace FSM5000FSIAPI.Version3
             // the seed last.
             byte[] ret = new byte[4] 
                 { 
-                    (byte)((uint)mSequenceNumber >> 16) ,
-                    (byte)((uint)mSequenceNumber >> 8), 
-                    (byte)((uint)mSequenceNumber),
+                    (byte)(mSequenceNumber >> 16) ,
+                    (byte)(mSequenceNumber >> 8), 
+                    (byte)mSequenceNumber,
                     mSeedValue
                 };
             return ret;

@@ -170,7 +170,7 @@ namespace FSM5000FSIAPI.Version4.SeedSequenceNumberConverters
 
             // Rebuilds the sequence from the first three bytes, reversing CreateV1Private; bytes
             // 01 02 03 give 0x010203.
-            UInt32 sequence = (UInt32)((buffer[0]).ShiftUInt32(2) |
+            UInt32 sequence = ((buffer[0]).ShiftUInt32(2) |
                                        (buffer[1]).ShiftUInt32(1) |
                                         buffer[2]);
 

@@ -117,14 +117,13 @@ namespace FSM5000FSIAPI.Version3
         {
             // This is the reverse of CreateFromByteArray, with the sequence high byte first and
             // the seed last.
-            byte[] ret = new byte[4] 
+            return new byte[4] 
                 { 
                     (byte)(mSequenceNumber >> 16) ,
                     (byte)(mSequenceNumber >> 8), 
                     (byte)mSequenceNumber,
                     mSeedValue
                 };
-            return ret;
         }
 
         /// <summary>
@@ -373,8 +372,7 @@ namespace FSM5000FSIAPI.Version3
             UInt32 lower24bits = (mSequenceNumber & 0x00FFFFFF);
             // The seed fills the top 8 bits. For example, 5:0x010203 packs to 0x05010203.
             UInt32 higher8Bits = ((UInt32)mSeedValue) << 24;
-            uint retVal = lower24bits | higher8Bits;
-            return retVal;
+            return lower24bits | higher8Bits;
         }
 
         /// <summary>

@@ -114,30 +114,30 @@ namespace FSM5000FSIAPI.Version3
         {
             bool result = false;
 
-            char[] chararray = { '-', '.' };
+            char[] delimiters = { '-', '.' };
 
             // A null address throws here, outside the try, so it is not turned into a false
             // return.
-            string[] splitElements = address.Split(chararray);
+            string[] splitElements = address.Split(delimiters);
 
             try
             {
-                byte nhgrp = (Byte.Parse(splitElements[0]));
-                byte nhndnum = (Byte.Parse(splitElements[1]));
-                byte nhsiType = (Byte.Parse(splitElements[2]));
-                ushort nhsiNumber = (UInt16.Parse(splitElements[3]));
-                byte SiSubNumber;
+                byte netGroupNbr = (Byte.Parse(splitElements[0]));
+                byte netNodeNbr = (Byte.Parse(splitElements[1]));
+                byte siType = (Byte.Parse(splitElements[2]));
+                ushort siNumber = (UInt16.Parse(splitElements[3]));
+                byte siSubNumber;
                 // The sub-number is optional. For example, "1-2.3.4" gives sub-number 0.
                 if (splitElements.Length > 4)
                 {
-                    SiSubNumber = (Byte.Parse(splitElements[4]));
+                    siSubNumber = (Byte.Parse(splitElements[4]));
                     }
                 else
                 {
-                    SiSubNumber = 0;
+                    siSubNumber = 0;
                     }
 
-                siid = new SIID(nhgrp, nhndnum, (SIType)nhsiType, nhsiNumber, SiSubNumber);
+                siid = new SIID(netGroupNbr, netNodeNbr, (SIType)siType, siNumber, siSubNumber);
                 result = true;
             }
             catch (System.Exception)

@@ -241,9 +241,9 @@ namespace FSM5000FSIAPI.Version1
 		/// </summary>
 		public override int GetHashCode()
 		{
-			uint num = this.mSequenceNumber & 0x00FFFFFF;
-			uint val = ((uint)this.mSeedValue) << 24;
-			return (int)(num | val);
+			uint lower24bits = this.mSequenceNumber & 0x00FFFFFF;
+			uint higher8Bits = ((uint)this.mSeedValue) << 24;
+			return (int)(lower24bits | higher8Bits);
 		}
 
 		public override bool Equals(object obj)

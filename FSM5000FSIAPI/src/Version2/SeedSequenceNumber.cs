@@ -237,9 +237,9 @@ namespace FSM5000FSIAPI.Version2
 
 		private uint GetValueIn32Bit()
 		{
-			uint num = this.mSequenceNumber & 0x00FFFFFF;
-			uint val = ((uint)this.mSeedValue) << 24;
-			return num | val;
+			uint lower24bits = this.mSequenceNumber & 0x00FFFFFF;
+			uint higher8Bits = ((uint)this.mSeedValue) << 24;
+			return lower24bits | higher8Bits;
 		}
 
 		/// <summary>

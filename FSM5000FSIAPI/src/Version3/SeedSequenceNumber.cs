@@ -385,9 +385,9 @@ namespace FSM5000FSIAPI.Version3
             bool ret = false;
             if (obj is SeedSequenceNumber)
             {
-                SeedSequenceNumber estsn = obj as SeedSequenceNumber;
+                SeedSequenceNumber other = obj as SeedSequenceNumber;
                 // This goes through ==, so an invalid value does not even equal itself.
-                ret = (this == estsn);
+                ret = (this == other);
             }
             return ret;
         }

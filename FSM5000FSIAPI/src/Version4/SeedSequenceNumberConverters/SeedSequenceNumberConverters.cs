@@ -185,12 +185,12 @@ namespace FSM5000FSIAPI.Version4.SeedSequenceNumberConverters
                 return SeedSequenceNumber.NullValue();
             }
 
-            UInt32 v1SSN = ssn.ValueAsAPPFormat;
+            UInt32 v2SSN = ssn.ValueAsAPPFormat;
 
             // The packed value holds the seed in the top byte and the sequence in the low 24 bits;
             // 0x07010203 splits into seed 7 and sequence 0x010203.
-            byte newSeed = (byte)(v1SSN >> SeedSequenceNumber.Limits.Sequence24.BitLength);
-            UInt32 newSequence = v1SSN & SeedSequenceNumber.Limits.Sequence24.Maximum;
+            byte newSeed = (byte)(v2SSN >> SeedSequenceNumber.Limits.Sequence24.BitLength);
+            UInt32 newSequence = v2SSN & SeedSequenceNumber.Limits.Sequence24.Maximum;
 
             return new SeedSequenceNumber(newSeed, newSequence, true);
         }

@@ -58,8 +58,7 @@ namespace LORLAFEN
         {
             get
             {
-                bool tempretval = false;
-                return tempretval;
+                return false;
             }
         }
         public bool IsValid

@@ -85,14 +85,14 @@ namespace LORLAFEN
         public static SeedSequenceNumber invalidSSN = null;
         public override bool Equals(object obj)
         {
-            bool tempretval = false;
+            bool equal = false;
             // Null or non-SeedSequenceNumber arguments give false.
-            SeedSequenceNumber asType = obj as SeedSequenceNumber;
-            if (asType != null)
+            SeedSequenceNumber other = obj as SeedSequenceNumber;
+            if (other != null)
             {
-                tempretval = seed == asType.seed && sequence == asType.sequence;
+                equal = seed == other.seed && sequence == other.sequence;
             }
-            return tempretval;
+            return equal;
         }
     }
 }

@@ -52,7 +52,7 @@ namespace VeltaRio.BISOPC
         {
             byte netGroup = 47;
             byte netNode = 11;
-            SIType siType = (SIType)6;
+            SIType siType = SIType.SI_INPUT;
             ushort siNumber = 100;
             byte siSubNumber = 0;
 
@@ -80,7 +80,7 @@ namespace VeltaRio.BISOPC
                     return null;
                 }
                 siType = SITypeTextConverter.Instance[parts[2]];
-                if (siType == (SIType)59)
+                if (siType == SIType.SI_LAST)
                 {
                     return null;
                 }

@@ -83,14 +83,14 @@ namespace VeltaRio.BISOPC
             // SystemOut
             new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.SystemOut, 55),
             new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.SystemIn, 56),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)69, 57),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)70, 58),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)71, 59),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)72, 60),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)73, 60),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)74, 60),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)75, 60),
-            new CompoundStateValue((FSM5000FSIAPI.Version4.SICompoundState)76, 60)
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.ALARM_BLOCKED, 57),
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.NORMAL_DAY, 58),
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.TROUBLE_DAY, 59),
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.WATER_DAY, 60),
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.HEAT_DAY, 60),
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.SMOKE_DAY, 60),
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.FIRE_DAY, 60),
+            new CompoundStateValue(FSM5000FSIAPI.Version4.SICompoundState.ALARM_DAY, 60)
         };
         /// <summary>
         /// The capacity is only an initial size; the table holds more entries and the dictionary

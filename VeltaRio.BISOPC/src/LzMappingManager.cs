@@ -27,7 +27,7 @@ namespace VeltaRio.BISOPC
 		private string schemaFile, xmlFile;
 
 		// the object which does the funcType-Translation
-		private FuncTypeTranslater funcTranslater = new FuncTypeTranslater();
+		private FunctionTypeTranslator functionTypeTranslator = new FunctionTypeTranslator();
 
 		// liefert ein LzMappingRepository
 		internal IStateMapper StateMapper
@@ -166,7 +166,7 @@ namespace VeltaRio.BISOPC
 		{
 			// FunctionType
 			FunctionType fType;
-			if( !funcTranslater.StringToFunctType(fTypeText,out fType)  )
+			if( !functionTypeTranslator.StringToFunctType(fTypeText,out fType)  )
 			{
 				return false;
 			}
@@ -242,7 +242,7 @@ namespace VeltaRio.BISOPC
 		private bool ReadSchemaData()
 		{
 			// The function-type names are read from the schema file itself.
-			return funcTranslater.Init(schemaFile);
+			return functionTypeTranslator.Init(schemaFile);
 		}
 
 		private bool ReadLzADIs(XmlDocument xDoc)

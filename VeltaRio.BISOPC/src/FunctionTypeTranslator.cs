@@ -9,7 +9,7 @@ namespace VeltaRio.BISOPC
     /// Reads the modifiable xml cmnpds.xsd 
     /// translates symbolic function types to decoded numeric ones
     /// </summary>
-    internal class FuncTypeTranslater
+    internal class FunctionTypeTranslator
     {
         /// <summary>
         /// read enumeration values for function types

@@ -10,13 +10,13 @@ namespace VeltaRio.BISOPC
         #region Parameter
 
         private string stream;
-        private const char startSeperator = '(';
-        private const char endSeperator = ')';
+        private const char startSeparator = '(';
+        private const char endSeparator = ')';
         /// <summary>
         /// Any of these three characters ends a value, so a value itself can never contain '|', '('
         /// or ')'.
         /// </summary>
-        readonly private char[] seperator = { '|', endSeperator, startSeperator };
+        readonly private char[] separator = { '|', endSeparator, startSeparator };
         /// <summary>
         /// Starts before the first character; every read pre-increments, so the first value is read
         /// from index 0.
@@ -38,14 +38,14 @@ namespace VeltaRio.BISOPC
         #region Public methods
 
         /// <summary>
-        /// Check for start seperator
+        /// Check for start separator
         /// </summary>
         public bool IsNewLevel
         {
             get
             {
                 // Guards the index so that being past the end reports false instead of throwing.
-                bool startFound = position < stream.Length && stream[position] == startSeperator;
+                bool startFound = position < stream.Length && stream[position] == startSeparator;
                 return startFound;
             }
         }
@@ -58,7 +58,7 @@ namespace VeltaRio.BISOPC
         {
             bool start = false;
             // Looks one character ahead and only advances when the next character opens a level.
-            if (stream.Length > position + 1 && stream[position + 1] == startSeperator)
+            if (stream.Length > position + 1 && stream[position + 1] == startSeparator)
             {
                 position++;
                 start = true;
@@ -75,7 +75,7 @@ namespace VeltaRio.BISOPC
             bool end = false;
             // Consumes a closing bracket only when the current position is on one; otherwise the
             // position stays unchanged.
-            if (position < stream.Length && stream[position] == endSeperator)
+            if (position < stream.Length && stream[position] == endSeparator)
             {
                 position++;
                 end = true;
@@ -93,7 +93,7 @@ namespace VeltaRio.BISOPC
             int startOfNextValue = position;
             // After this the position rests on the separator that ended the value, which
             // IsNewLevel and FinishElement then inspect.
-            position = stream.IndexOfAny(seperator, position);
+            position = stream.IndexOfAny(separator, position);
 
             string result = "";
             // IndexOfAny returns -1 when no separator follows, so running off the end of the

@@ -45,8 +45,7 @@ namespace VeltaRio.BISOPC
             get
             {
                 // Guards the index so that being past the end reports false instead of throwing.
-                bool startFound = position < stream.Length && stream[position] == startSeparator;
-                return startFound;
+                return position < stream.Length && stream[position] == startSeparator;
             }
         }
 

@@ -225,7 +225,7 @@ namespace VeltaRio.BISOPC
                 {
                    // With language-independent names the display property gets the display name;
                    // otherwise both hold the internal name.
-                   Command cmd = new Command((uint)c.Id, c.Name, isIndependentCommandName? c.DisplayName : c.Name, c.Description);
+                   Command cmd = new Command(c.Id, c.Name, isIndependentCommandName? c.DisplayName : c.Name, c.Description);
                     cmd.OPCServerClass = "";
                     foreach (ItemTypeCommandParameter p in c.ItemTypeCommandParameters)
                     {

@@ -44,11 +44,11 @@ namespace VeltaRio.BISOPC
 
                 // translate all enumeration values to functions type numeric values
 				byte j = 0;
-                foreach (object o in no)
+                foreach (XmlNode node in no)
                 {
                     // An enumeration without a value attribute throws here and is reported through
                     // the catch as a failure.
-                    string ftype = ((XmlNode)o).Attributes["value"].InnerText;
+                    string ftype = node.Attributes["value"].InnerText;
 
 
                     // Duplicate values throw, which makes Init return false. Calling Init twice

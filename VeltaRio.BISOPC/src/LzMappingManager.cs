@@ -191,7 +191,7 @@ namespace VeltaRio.BISOPC
 				byte compoundState = (byte) (SICompoundState) Enum.Parse(typeof(SICompoundState),compoundStateText2);				
 
 				// Kapseln des lzwertes
-				LzStateChangeData lzData = new LzStateChangeData((ushort)lz, adi);
+				LzStateChangeData lzData = new LzStateChangeData(lz, adi);
 				// State mapping einfügen
 				repository.AddMapping(fType,compoundState,lzData);
 			}

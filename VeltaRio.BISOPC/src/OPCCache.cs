@@ -161,7 +161,7 @@ namespace VeltaRio.BISOPC
 				// enthalten.
 
                 BISItem BISitem = (BISItem)deviceItem;
-				FunctionType fType = (FunctionType) (byte) BISitem.DetectorTypeID;
+				FunctionType fType = (FunctionType) BISitem.DetectorTypeID;
 
 				LzStateChangeData lzData=null;
 				ushort lzValue=0;
@@ -174,7 +174,7 @@ namespace VeltaRio.BISOPC
 				else
 				{
 					// '-1', da FType-Wert der OPC-DLL um 1 höher als Mapping
-					lzData = lzStateMapper.DoStateConversion((FunctionType)(byte)((int)fType-1), (byte) state);
+					lzData = lzStateMapper.DoStateConversion((FunctionType)((int)fType-1), (byte) state);
 					if (lzData != null)
 					{
 						// Es wurde ein Lz gefunden.

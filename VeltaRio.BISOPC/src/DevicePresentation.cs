@@ -25,7 +25,7 @@ namespace VeltaRio.BISOPC
         /// <summary>
         /// The internal type id is 1; DetectorType adds its offset to give the property name 5002.
         /// </summary>
-        private const int nbrInternalFunctionTypes = 1;
+        private const int internalFunctionTypeID = 1;
         private string nameOfLicenseProperty;
         public bool isIndependentCommandName;
 
@@ -209,7 +209,7 @@ namespace VeltaRio.BISOPC
         public void InitDefaultFunctionTypes()
         {
             DetectorType t;
-            t = new DetectorType(nbrInternalFunctionTypes, "Internal", new CommandList());
+            t = new DetectorType(internalFunctionTypeID, "Internal", new CommandList());
             cmdItem.AddProperty(t);
         }
 
@@ -327,7 +327,7 @@ namespace VeltaRio.BISOPC
                 BISItem prop = new BISItem();
                 prop.Path = opcPath;
                 prop.DetectorShortText = name;
-                prop.DetectorTypeID = nbrInternalFunctionTypes;
+                prop.DetectorTypeID = internalFunctionTypeID;
                 prop.Hierarchy = BISItem.HierarchyLevel.Group;
                 // put it in the cache
                 opcCache.AddDeviceItem(opcPath, prop);

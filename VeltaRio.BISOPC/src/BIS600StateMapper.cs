@@ -13,7 +13,7 @@ namespace VeltaRio.BISOPC
 
     class BIS600StateMapper : IStateMapper
     {
-        private IStateMapper equiStateMapper ;
+        private IStateMapper furtherStateMapper ;
         /// <summary>
         /// Each compound state must appear only once, because the constructor adds them all to a
         /// dictionary and a duplicate key throws. Several states may share one target value.
@@ -98,9 +98,9 @@ namespace VeltaRio.BISOPC
         /// </summary>
         private Dictionary<FSM5000FSIAPI.Version4.SICompoundState, byte> dictBIS600CST = new Dictionary<FSM5000FSIAPI.Version4.SICompoundState, byte>(75);
 
-        internal BIS600StateMapper(IStateMapper equiStateMapper)
+        internal BIS600StateMapper(IStateMapper furtherStateMapper)
         {
-            this.equiStateMapper = equiStateMapper;
+            this.furtherStateMapper = furtherStateMapper;
             foreach (CompoundStateValue csval in statelist)
             {
                 // Building the dictionary once gives constant-time lookup during state conversion.
@@ -112,18 +112,18 @@ namespace VeltaRio.BISOPC
         public LzStateChangeData DoStateConversion(FSM5000FSIAPI.Version4.FunctionType ftype, byte compoundState)
         {
             LzStateChangeData retval;
-            FSM5000FSIAPI.Version4.SICompoundState c = (FSM5000FSIAPI.Version4.SICompoundState)compoundState;
+            FSM5000FSIAPI.Version4.SICompoundState state = (FSM5000FSIAPI.Version4.SICompoundState)compoundState;
             
-            byte ret_val;
+            byte bis600State;
             // status indication data types are mapped to space 600 in lz state space
-            if (dictBIS600CST.TryGetValue(c, out ret_val))
+            if (dictBIS600CST.TryGetValue(state, out bis600State))
             {
-                retval = new LzStateChangeData((UInt16)(ret_val + 600));
+                retval = new LzStateChangeData((UInt16)(bis600State + 600));
             }
             else
             {
-                // call base class conversion method:
-                retval = equiStateMapper.DoStateConversion(ftype, compoundState);
+                // pass it on to the next mapper in the chain:
+                retval = furtherStateMapper.DoStateConversion(ftype, compoundState);
             }
             return retval;
         }

@@ -22,10 +22,10 @@ namespace VeltaRio.BISOPC
             try
             {
                 // Declare an XmlDocument object and load the schema file:
-                XmlDocument m_doc = new XmlDocument();
+                XmlDocument schemaDocument = new XmlDocument();
                 // No resolver is set, so loading the schema does not fetch external resources.
-                m_doc.XmlResolver = null;
-                m_doc.Load(schemaFileName);
+                schemaDocument.XmlResolver = null;
+                schemaDocument.Load(schemaFileName);
 
                 //Declare an XmlNamespaceManager and initialize it.
 
@@ -33,18 +33,18 @@ namespace VeltaRio.BISOPC
                 const string XPATH_ENUMVALUES = "//xs:simpleType[@name='functionTypeType']/xs:restriction/xs:enumeration";
 
                 // Add the appropriate namespace and prefix to the XPATH expression.
-                XmlNamespaceManager mgr = new XmlNamespaceManager(m_doc.NameTable);
+                XmlNamespaceManager mgr = new XmlNamespaceManager(schemaDocument.NameTable);
                 // The xs prefix in the XPath only resolves once it is bound to the XML Schema
                 // namespace here.
                 mgr.AddNamespace("xs", "http://www.w3.org/2001/XMLSchema");
 
                 // Declare an XmlNodeList object and retrieve all nodes that match
                 // the XPATH expression.
-                XmlNodeList no = m_doc.SelectNodes(XPATH_ENUMVALUES, mgr);
+                XmlNodeList enumerationNodes = schemaDocument.SelectNodes(XPATH_ENUMVALUES, mgr);
 
                 // translate all enumeration values to functions type numeric values
-				byte j = 0;
-                foreach (XmlNode node in no)
+				byte functionTypeValue = 0;
+                foreach (XmlNode node in enumerationNodes)
                 {
                     // An enumeration without a value attribute throws here and is reported through
                     // the catch as a failure.
@@ -53,7 +53,7 @@ namespace VeltaRio.BISOPC
 
                     // Duplicate values throw, which makes Init return false. Calling Init twice
                     // also fails, because the repository keeps the earlier entries.
-                    repository.Add(ftype, j++);
+                    repository.Add(ftype, functionTypeValue++);
                 }
             }
             catch

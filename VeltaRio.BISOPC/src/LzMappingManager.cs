@@ -122,10 +122,10 @@ namespace VeltaRio.BISOPC
 					// Mappings already added stay in the repository.
 					string fTypeText = xNode.SelectSingleNode("functionType").InnerText;
 					
-					foreach( XmlNode xNode2 in xNode.SelectNodes("*/CSTATE_MAPPING") )
+					foreach( XmlNode stateMappingNode in xNode.SelectNodes("*/CSTATE_MAPPING") )
 					{
-						string compoundStateText = xNode2.SelectSingleNode("compoundState").InnerText;
-						string lzText =  xNode2.SelectSingleNode("lz").InnerText;
+						string compoundStateText = stateMappingNode.SelectSingleNode("compoundState").InnerText;
+						string lzText =  stateMappingNode.SelectSingleNode("lz").InnerText;
 
 						ADI adi = AdiForLz(xDoc,lzText);
 						
@@ -185,10 +185,10 @@ namespace VeltaRio.BISOPC
 
 				// Es wird das Präfix weggeschnitten, da es zu Problemenm mit der
 				// Enumeration SICompoundState.
-				string compoundStateText2 = compoundStateText.Replace("MP_ET_","");
+				string compoundStateName = compoundStateText.Replace("MP_ET_","");
 
 				// Es wird der Wert ermittelt.
-				byte compoundState = (byte) (SICompoundState) Enum.Parse(typeof(SICompoundState),compoundStateText2);				
+				byte compoundState = (byte) (SICompoundState) Enum.Parse(typeof(SICompoundState),compoundStateName);				
 
 				// Kapseln des lzwertes
 				LzStateChangeData lzData = new LzStateChangeData(lz, adi);

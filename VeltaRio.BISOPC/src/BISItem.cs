@@ -131,15 +131,15 @@ namespace VeltaRio.BISOPC
         {
             get
             {
-                bool myBool = false;
+                bool adiFlag = false;
                 DeviceItemProperty property = FindProperty(((int)PropertyID.ADI_Report).ToString());
                 if (property != null)
                 {
                     // bool.Parse accepts the "True"/"False" text that bool.ToString writes and
                     // throws on anything else. An absent property reads as false.
-                    myBool = bool.Parse(property.Value);
+                    adiFlag = bool.Parse(property.Value);
                 }
-                return myBool;
+                return adiFlag;
             }
             set
             {
@@ -155,13 +155,13 @@ namespace VeltaRio.BISOPC
         {
             get
             {
-                bool myBool = false;
+                bool adiFlag = false;
                 DeviceItemProperty property = FindProperty(((int)PropertyID.ADI_Delete).ToString());
                 if (property != null)
                 {
-                    myBool = bool.Parse(property.Value);
+                    adiFlag = bool.Parse(property.Value);
                 }
-                return myBool;
+                return adiFlag;
             }
             set
             {
@@ -177,13 +177,13 @@ namespace VeltaRio.BISOPC
         {
             get
             {
-                bool myBool = false;
+                bool adiFlag = false;
                 DeviceItemProperty property = FindProperty(((int)PropertyID.ADI_Print).ToString());
                 if (property != null)
                 {
-                    myBool = bool.Parse(property.Value);
+                    adiFlag = bool.Parse(property.Value);
                 }
-                return myBool;
+                return adiFlag;
             }
             set
             {

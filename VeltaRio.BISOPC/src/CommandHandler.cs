@@ -47,8 +47,8 @@ namespace VeltaRio.BISOPC
             PanelCommand result = null;
             try
             {
-                StringReader myStringReader = new StringReader(xmlCommand);
-                XmlReader reader = new XmlTextReader(myStringReader);
+                StringReader stringReader = new StringReader(xmlCommand);
+                XmlReader reader = new XmlTextReader(stringReader);
                 // One Read must land on the command element for GetAttribute to find its
                 // attributes, so that element has to be the very first node.
                 reader.Read();

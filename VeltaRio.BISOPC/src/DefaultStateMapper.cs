@@ -33,20 +33,20 @@ namespace VeltaRio.BISOPC
         /// </summary>
         public LzStateChangeData DoStateConversion(FunctionType ftype, byte compoundState)
         {
-            LzStateChangeData m = null;
+            LzStateChangeData lzData = null;
 
             ushort fTypeValue = (ushort)ftype;
             if (System.Enum.IsDefined(typeof(DefaultG0), fTypeValue))
             {
-                m = new LzStateChangeData(5);
+                lzData = new LzStateChangeData(5);
             }
 
-            if (m == null)
+            if (lzData == null)
             {
-                m = FurtherStateMapper.DoStateConversion(ftype, compoundState);
+                lzData = FurtherStateMapper.DoStateConversion(ftype, compoundState);
             }
 
-            return m;
+            return lzData;
         }
     }
 }

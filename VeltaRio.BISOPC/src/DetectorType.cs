@@ -33,11 +33,11 @@ namespace VeltaRio.BISOPC
         /// <summary>
         /// get name of integer representation
         /// </summary>
-        /// <param name="iD">detector type id</param>
+        /// <param name="id">detector type id</param>
 
-        private string NameFromID(int iD)
+        private string NameFromID(int id)
         {
-            return (iD + typeIDOffset).ToString();
+            return (id + typeIDOffset).ToString();
         }
 
         #region Public methods
@@ -54,12 +54,12 @@ namespace VeltaRio.BISOPC
         /// <summary>
         /// constructor
         /// </summary>
-        /// <param name="iD">detector type</param>
+        /// <param name="id">detector type</param>
         /// <param name="description">description</param>
         /// <param name="commands">command list</param>
-        public DetectorType(int iD, string description, CommandList  commands)
+        public DetectorType(int id, string description, CommandList  commands)
         {
-            base.Name = NameFromID(iD); 
+            base.Name = NameFromID(id); 
             base.Description = description;
             // The XML is generated once here, so later changes to the command list do not update
             // Value.

@@ -100,13 +100,13 @@ namespace VeltaRio.BISOPC
         /// <param name="property"></param>
         public void AddProperty(DeviceItemProperty property)
         {
-            DeviceItemProperty p = FindProperty(property.Name);
-            if (p != null)
+            DeviceItemProperty existingProperty = FindProperty(property.Name);
+            if (existingProperty != null)
             {
                 // Keeps the existing object and copies only Value and Description, so references
                 // to it stay valid.
-                p.Value = property.Value;
-                p.Description = property.Description;
+                existingProperty.Value = property.Value;
+                existingProperty.Description = property.Description;
             }
             else
             {

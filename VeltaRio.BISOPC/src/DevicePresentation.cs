@@ -114,8 +114,8 @@ namespace VeltaRio.BISOPC
         {
             // A temporary panel is built only to derive the path, so the path stays identical to
             // the one AddPanel creates.
-            Panel panl = new Panel(groupNr, nodeNr);
-            ErrorItem item = new ErrorItem(panl.Path);
+            Panel panel = new Panel(groupNr, nodeNr);
+            ErrorItem item = new ErrorItem(panel.Path);
             return item.Path;
         }
 
@@ -208,9 +208,9 @@ namespace VeltaRio.BISOPC
 
         public void InitDefaultFunctionTypes()
         {
-            DetectorType t;
-            t = new DetectorType(internalFunctionTypeID, "Internal", new CommandList());
-            cmdItem.AddProperty(t);
+            DetectorType internalType;
+            internalType = new DetectorType(internalFunctionTypeID, "Internal", new CommandList());
+            cmdItem.AddProperty(internalType);
         }
 
 
@@ -243,8 +243,8 @@ namespace VeltaRio.BISOPC
                 }
             }
             Trace.Tracer.TraceDebug(functionType.ToString() + " " + functionTypeDescription);
-            DetectorType d = new DetectorType((int)functionType, functionTypeDescription, commandList);
-            cmdItem.AddProperty(d);
+            DetectorType detectorType = new DetectorType((int)functionType, functionTypeDescription, commandList);
+            cmdItem.AddProperty(detectorType);
         }
 
         

@@ -160,8 +160,8 @@ namespace VeltaRio.BISOPC
 				// In der MPC5000-Service Interface sind für die einzelnen detektoren keine FuncType
 				// enthalten.
 
-                BISItem BISitem = (BISItem)deviceItem;
-				FunctionType fType = (FunctionType) BISitem.DetectorTypeID;
+                BISItem bisItem = (BISItem)deviceItem;
+				FunctionType fType = (FunctionType) bisItem.DetectorTypeID;
 
 				LzStateChangeData lzData=null;
 				ushort lzValue=0;
@@ -181,9 +181,9 @@ namespace VeltaRio.BISOPC
 						lzValue = lzData.Lz;
 
 						// Setzen der ADI-Bits.
-                        BISitem.ADI_Report = lzData.Adi.ReportFlag;
-                        BISitem.ADI_Delete = lzData.Adi.DeleteFlag;
-                        BISitem.ADI_Print = lzData.Adi.PrintFlag;
+                        bisItem.ADI_Report = lzData.Adi.ReportFlag;
+                        bisItem.ADI_Delete = lzData.Adi.DeleteFlag;
+                        bisItem.ADI_Print = lzData.Adi.PrintFlag;
 					}
 					else
 					{
@@ -192,9 +192,9 @@ namespace VeltaRio.BISOPC
 						lzValue = 12;
 						// Entweder Hilfspunkt-LZ, dann Meldung, sollte nicht kommen oder
 						// langsamer LZ... also Stoerung
-                        BISitem.ADI_Report = true;
-                        BISitem.ADI_Delete = true;
-                        BISitem.ADI_Print = true;
+                        bisItem.ADI_Report = true;
+                        bisItem.ADI_Delete = true;
+                        bisItem.ADI_Print = true;
 						
 						Trace.Tracer.TraceError(string.Format("State mapping not found for function type: {0} with state: {1}", fType,state));
 					}

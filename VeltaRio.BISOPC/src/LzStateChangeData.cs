@@ -1,5 +1,0 @@
-using VeltaRio.BISOPC;
-
-namespace VeltaRio.BISOPC
-{
-}

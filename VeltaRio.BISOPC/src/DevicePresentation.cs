@@ -310,7 +310,7 @@ namespace VeltaRio.BISOPC
                 licenseItem.Hierarchy = BISItem.HierarchyLevel.Group;
                 // put it in the cache
                 opcCache.AddDeviceItem(opcPath, licenseItem);
-                // set a price about the state
+                // set its first state
                 opcCache.SetDeviceItemValue(opcPath, SICompoundState.OperativeSystemDiscordant);
             }
         }

@@ -6,7 +6,7 @@ using FSM5000FSIAPI.Version4;
 namespace VeltaRio.BISOPC
 {
     /// <summary>
-    /// Reads the modifiable xml cmnpds.xsd 
+    /// Reads the modifiable mapping schema LZ-Mappings-3-0-0.xsd
     /// translates symbolic function types to decoded numeric ones
     /// </summary>
     internal class FunctionTypeTranslator

@@ -9,7 +9,7 @@ using VeltaRio.Trace;
 namespace VeltaRio.BISOPC
 {
 	/// <summary>
-	/// Summary description for SITextTransfer.
+	/// Converts between each SIType and its text in the configured language.
 	/// </summary>
     class SITypeTextConverter
 	{

@@ -167,7 +167,7 @@ namespace VeltaRio.BISOPC
 				ushort lzValue=0;
 
 				// State 0 is published without a lookup, and the ADI flags are left as they were.
-				if( state == 0 )
+				if( state == SICompoundState.Undefined )
 				{
 					newDeviceValue = ((byte) state).ToString();
 				}

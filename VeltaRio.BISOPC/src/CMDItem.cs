@@ -37,10 +37,10 @@ namespace VeltaRio.BISOPC
         {
             this.Path = pathCmdItem;
             AddDefaultItemTypes();
-            LearnsNewAdresses = true;
+            LearnsNewAddresses = true;
         }
 
-        public bool LearnsNewAdresses
+        public bool LearnsNewAddresses
         {
             get
             {

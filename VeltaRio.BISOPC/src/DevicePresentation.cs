@@ -153,7 +153,7 @@ namespace VeltaRio.BISOPC
             // DetectorType offsets.
             functionType++; // translation from API coding (0 = N/A) to Mp style (5000 = N/A)
             newItem = new SI(address, functionType, label);
-            path = SI.CreatePathForAdress(address);
+            path = SI.CreatePathForAddress(address);
             oldItem = opcCache.GetDeviceItem(path) as SI;
             // A known detector is updated in place so its state and sequence number survive
             // reconfiguration; only descriptive fields are copied.
@@ -198,7 +198,7 @@ namespace VeltaRio.BISOPC
         /// <param name="address">SIID</param>
         public void RemoveSI(SIID address)
         {
-            string path = SI.CreatePathForAdress(address);
+            string path = SI.CreatePathForAddress(address);
             DeviceItem deviceItem = opcCache.GetDeviceItem(path);
             if (deviceItem != null)
             {            

@@ -89,7 +89,7 @@ namespace VeltaRio.BISOPC
 
 		public void SetDeviceItemValue(SIID address, SICompoundState state, SeedSequenceNumber sequenceNumber, DateTime timeStamp)
 		{
-            string path = SI.CreatePathForAdress(address);
+            string path = SI.CreatePathForAddress(address);
 
 			DeviceItem deviceItem = GetDeviceItem(path);
 			if (deviceItem != null)

@@ -14,7 +14,7 @@ namespace VeltaRio.BISOPC
             {
                 Hierarchy = BISItem.HierarchyLevel.Group;
             }
-            Path = CreatePathForAdress(siid);
+            Path = CreatePathForAddress(siid);
             DetectorShortText = label;
             DetectorTypeID = (int)functionType;
         }
@@ -23,7 +23,7 @@ namespace VeltaRio.BISOPC
         /// The path takes the form "Title G-N.Type.Num" for groups and "Title G-N.Type.Num.Sub"
         /// otherwise. CreateAddressForPath reads the same layout back.
         /// </summary>
-        public static string CreatePathForAdress(SIID siid)
+        public static string CreatePathForAddress(SIID siid)
         {
             string path = "";
             if (siid.SISubNumber == 0)

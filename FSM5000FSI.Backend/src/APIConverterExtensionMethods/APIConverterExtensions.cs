@@ -8,13 +8,13 @@ using APPCIL;
 using APISSN = FSM5000FSIAPI.Version4.SeedSequenceNumber;
 using MPSTDSSN = LORLAFEN.SeedSequenceNumber;
 
-using APISeedSequenceNumberState = APPCIL.SIStateHandling;
-using APISeedSequenceNumberStateEnum = FSM5000FSIAPI.Version4.StateOfHandling;
+using APPCILStateHandling = APPCIL.SIStateHandling;
+using APIStateOfHandling = FSM5000FSIAPI.Version4.StateOfHandling;
 
 using APIAdminState = FSM5000FSIAPI.Version4.SIAdminState;
-using APIAdminStateEnum = APPCIL.AdminState;
+using APPCILAdminState = APPCIL.AdminState;
 using APILogicalState = FSM5000FSIAPI.Version4.SILogicalState;
-using APILogicalStateEnum = APPCIL.LogicalType;
+using APPCILLogicalType = APPCIL.LogicalType;
 
 
 
@@ -40,11 +40,11 @@ namespace FSM5000FSI.Backend.APIConverterExtensionMethods
         {
             return APIConverter.Convert(value);
         }
-        internal static APIAdminState ToAPI(this APIAdminStateEnum value)
+        internal static APIAdminState ToAPI(this APPCILAdminState value)
         {
             return APIConverter.Convert(value);
         }
-        internal static APILogicalState ToAPI(this APILogicalStateEnum value)
+        internal static APILogicalState ToAPI(this APPCILLogicalType value)
         {
             return APIConverter.Convert(value);
         }
@@ -62,7 +62,7 @@ namespace FSM5000FSI.Backend.APIConverterExtensionMethods
             return APIConverter.Convert(value);
         }
 
-        internal static APISeedSequenceNumberStateEnum ToAPI(this APISeedSequenceNumberState value)
+        internal static APIStateOfHandling ToAPI(this APPCILStateHandling value)
         {
             return APIConverter.Convert(value);
         }

@@ -882,7 +882,7 @@ namespace FSM5000FSI.Backend
                         SIAdminState adminstate = itel.AdminStateValue.ToAPI();
                         // The logical and compound values are cast straight to the API enums, so
                         // their numbering must match.
-                        SILogicalState logstate = (SILogicalState)(byte)itel.LogicalTypeValue.Value;
+                        SILogicalState logstate = (SILogicalState)itel.LogicalTypeValue.Value;
                         SICompoundState sicompound = (SICompoundState)itel.CompoundStateValue.Value;
                         SeedSequenceNumber ssn = itel.SequenceNumberValue.ToAPI();
                         Classification classif = (Classification)itel.ClassificationValue.Value;

@@ -915,7 +915,6 @@ namespace FSM5000FSI.Backend
         IntResult Activity.SetCommunicationState(DeviceMessage devmsg)
         {
             FSM5000FSI.Interfaces.NodeSupervisionMessage nsvmsg = (FSM5000FSI.Interfaces.NodeSupervisionMessage)devmsg;
-            FSM5000FSI.Interfaces.NodeSupervisionMessage.NodeStatus nodestate = nsvmsg.NodeState;
 
             uint cfgchecksum = this.repository.GetConfigChecksum(nsvmsg.SourceNetGroup, nsvmsg.SourceNetNode);
             // A checksum of 0 is taken to mean the panel has no stored configuration, so no panel

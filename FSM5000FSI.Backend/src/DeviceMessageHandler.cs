@@ -104,7 +104,7 @@ namespace FSM5000FSI.Backend
             Item[] items = { Licence.Item };
             this.itTransfer.PassItem(items);
             this.licence.Start();
-            return 0; // ok
+            return IntResult.SUCCESS; // ok
         }
 
 
@@ -133,7 +133,7 @@ namespace FSM5000FSI.Backend
             if (sendMsg != null)
             {
                 this.sendMessage = sendMsg;
-                result = 0; // ok
+                result = IntResult.SUCCESS; // ok
             }
             return result;
         }
@@ -633,7 +633,7 @@ namespace FSM5000FSI.Backend
             items[0].Invalidate();
             this.itTransfer.PassItem(items);
 
-            return 0;
+            return IntResult.SUCCESS;
         }
 
 
@@ -734,7 +734,7 @@ namespace FSM5000FSI.Backend
             if (donenotify)
             {
                 this.devmsgQueue.Add(new InternalEventMessage(devmsg, PCEvent.PCE_CONFIGCOMPLETED));
-                intres = 0;
+                intres = IntResult.SUCCESS;
             }
             else
             {
@@ -837,7 +837,7 @@ namespace FSM5000FSI.Backend
             TimeSpan period2 = new TimeSpan(this.syncend.Ticks - this.syncbeg.Ticks);
             Trace.Tracer.TraceInfo("cfg error, cfg cycle, sync cycle (msec) = (" +
                 ((this.cfgerr) ? "X" : "-") + ", " + (long)period1.TotalMilliseconds + ", " + (long)period2.TotalMilliseconds + ")");
-            return 0;
+            return IntResult.SUCCESS;
         }
 
 
@@ -908,7 +908,7 @@ namespace FSM5000FSI.Backend
                 }
             }
 
-            return 0;
+            return IntResult.SUCCESS;
         }
 
 
@@ -923,7 +923,7 @@ namespace FSM5000FSI.Backend
             {
                 this.SetCommunicationState(nsvmsg.SourceNetGroup, nsvmsg.SourceNetNode, nsvmsg.NodeState);
             }
-            return 0;
+            return IntResult.SUCCESS;
         }
 
 
@@ -951,7 +951,7 @@ namespace FSM5000FSI.Backend
             if (this.devcomstatus.ItemStateControl != null)
                 this.devcomstatus.ItemStateControl[panelsid.ToString()] = false; // ignore in notification
 
-            return 0;
+            return IntResult.SUCCESS;
         }
 
 
@@ -961,14 +961,14 @@ namespace FSM5000FSI.Backend
             // resend it.
             this.mapDeviceCommunicationStatus[devmsg.DestPNA].DeviceMessage = devmsg;
             this.sendMessage(devmsg);
-            return 0;
+            return IntResult.SUCCESS;
         }
 
 
         IntResult Activity.TraceUnexpectedEvent(DeviceMessage devmsg)
         {
             Trace.Tracer.TraceDebug("Ignore unexpected event, no state transition");
-            return 0;
+            return IntResult.SUCCESS;
         }
 
         #endregion Activity Interface

@@ -520,11 +520,11 @@ namespace FSM5000FSI.Backend
                     {
                         // Timeouts are counted in timer ticks: 150 while pending and 60 while in
                         // progress. At a 100 ms tick that would be 15 s and 6 s.
-                        this.mapDeviceCommunicationStatus[pna].Timeout = 15 * 10;
+                        this.mapDeviceCommunicationStatus[pna].Timeout = (uint)(15 * SupervisorTimer.TimerTick);
                     }
                     else if (txres == FSM5000FSI.Interfaces.TransferResult.TRANSFERRING)
                     {
-                        this.mapDeviceCommunicationStatus[pna].Timeout = 6 * 10;
+                        this.mapDeviceCommunicationStatus[pna].Timeout = (uint)(6 * SupervisorTimer.TimerTick);
                     }
                 }
                 else

@@ -565,9 +565,9 @@ namespace FSM5000FSI.Backend
 
         private APPCIL.OperatorTypeEnum ManagedOperatorTypeToCILOperatorTypeMapping(PanelCommand panelCommand)
         {
-            OperatorType oType1 = panelCommand.OperatorType;
+            OperatorType operatorType = panelCommand.OperatorType;
             APPCIL.OperatorTypeEnum operatorTypeManToCILMapping;
-            switch (oType1)
+            switch (operatorType)
             {
                 case OperatorType.NotSpecified:
                 case OperatorType.FSI_GENERIC:
@@ -587,7 +587,7 @@ namespace FSM5000FSI.Backend
                     break;
                 default:
                     operatorTypeManToCILMapping = default(APPCIL.OperatorTypeEnum);
-                    Trace.Tracer.TraceError("Panel command " + panelCommand.Name + " with unexpected operator type: " + oType1);
+                    Trace.Tracer.TraceError("Panel command " + panelCommand.Name + " with unexpected operator type: " + operatorType);
                     break;
             }
 

@@ -823,20 +823,20 @@ namespace FSM5000FSI.Backend
             // it.
             this.devcomstatus.ItemStateControl = null;
 
-            TimeSpan period1;
+            TimeSpan cfgperiod;
             if (this.cfgbeg.Ticks == 0)
             {
-                period1 = new TimeSpan(); // beginning not measured, zero interval
+                cfgperiod = new TimeSpan(); // beginning not measured, zero interval
             }
             else
             {
                 // Configuration time runs from the start of the download to the start of sync;
                 // sync time runs from its start to its end.
-                period1 = new TimeSpan(this.syncbeg.Ticks - this.cfgbeg.Ticks);
+                cfgperiod = new TimeSpan(this.syncbeg.Ticks - this.cfgbeg.Ticks);
             }
-            TimeSpan period2 = new TimeSpan(this.syncend.Ticks - this.syncbeg.Ticks);
+            TimeSpan syncperiod = new TimeSpan(this.syncend.Ticks - this.syncbeg.Ticks);
             Trace.Tracer.TraceInfo("cfg error, cfg cycle, sync cycle (msec) = (" +
-                ((this.cfgerr) ? "X" : "-") + ", " + (long)period1.TotalMilliseconds + ", " + (long)period2.TotalMilliseconds + ")");
+                ((this.cfgerr) ? "X" : "-") + ", " + (long)cfgperiod.TotalMilliseconds + ", " + (long)syncperiod.TotalMilliseconds + ")");
             return IntResult.SUCCESS;
         }
 

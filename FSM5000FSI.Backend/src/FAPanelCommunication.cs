@@ -134,7 +134,7 @@ namespace FSM5000FSI.Backend
         /// </summary>
         public PCState ProcessEvent(PCState cst, PCEvent mev, DeviceMessage devmsg)
         {
-            string handleMessage = "";
+            string handlerName = "";
             int i;
 
             for (i = 0; i < stt.Length; i++)
@@ -148,17 +148,17 @@ namespace FSM5000FSI.Backend
                             // Trims the reflected method signature down to its bare name for the
                             // trace, e.g. "Void RequestAssignment(DeviceMessage)" becomes
                             // "RequestAssignment".
-                            handleMessage = stt[i].handleMessage.Method.ToString();
-                            handleMessage = handleMessage.Substring(0, handleMessage.IndexOf('('));
-                            handleMessage = handleMessage.Substring(handleMessage.LastIndexOf('.') + 1);
+                            handlerName = stt[i].handleMessage.Method.ToString();
+                            handlerName = handlerName.Substring(0, handlerName.IndexOf('('));
+                            handlerName = handlerName.Substring(handlerName.LastIndexOf('.') + 1);
                         }
                         else 
                         {
-                            handleMessage = "<NULL>";
+                            handlerName = "<NULL>";
                         }
                         // Traces mev, not the row's event, so a DEFAULT match still shows the real
                         // incoming event.
-                        Trace.Tracer.TraceDebug("State Transition: (" + stt[i].fromState.ToString() + ", " + mev.ToString() + ") --> (" + stt[i].toState.ToString() + ", " + handleMessage + ")");
+                        Trace.Tracer.TraceDebug("State Transition: (" + stt[i].fromState.ToString() + ", " + mev.ToString() + ") --> (" + stt[i].toState.ToString() + ", " + handlerName + ")");
 
                         if (stt[i].handleMessage != null)
                         {

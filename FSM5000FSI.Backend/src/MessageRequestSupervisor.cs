@@ -21,7 +21,7 @@ namespace FSM5000FSI.Backend
         /// Resend interval measured in supervisor timer ticks: 300 divided by the tick length, e.g.
         /// a tick of 100 gives 3 ticks.
         /// </summary>
-        private int resendintervall = 300/SupervisorTimer.TimerTick;
+        private int resendinterval = 300/SupervisorTimer.TimerTick;
 
         internal MessageRequestSupervisor()
         {
@@ -42,7 +42,7 @@ namespace FSM5000FSI.Backend
             {
                 MessageRequest mdreq    = new MessageRequest();
                 mdreq.DeviceMessageRequest    = devctrlmsg;
-                mdreq.StateCount        = resendintervall;
+                mdreq.StateCount        = resendinterval;
                 // One initial send plus three resends before the request is dropped.
                 mdreq.ResendCount       = 3;
                 mapRequests.Add(devctrlmsg.DestPNA, mdreq);
@@ -138,7 +138,7 @@ namespace FSM5000FSI.Backend
                             if (mreq.ResendCount > 0)
                             {
                                 sendMessage(mreq.DeviceMessageRequest);
-                                mreq.StateCount = resendintervall;
+                                mreq.StateCount = resendinterval;
                                 mreq.ResendCount--;
 
                                 Tracer.TraceDebug("Message resent (" + mreq.DeviceMessageRequest.DestPNA.ToString() + ", " + mreq.DeviceMessageRequest.DevControlCode.ToString() + ")");

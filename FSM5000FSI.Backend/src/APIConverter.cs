@@ -34,7 +34,7 @@ namespace FSM5000FSI.Backend
         internal static FSM5000FSIAPI.Version4.SIAdminState Convert(APPCIL.AdminState devitAdminState)
         {
             // Starts with no flags set, so an admin state with no true property maps to 0.
-            FSM5000FSIAPI.Version4.SIAdminState adminState = 0;
+            FSM5000FSIAPI.Version4.SIAdminState adminState = FSM5000FSIAPI.Version4.SIAdminState.None;
 
             // Each true property adds its own flag independently; several flags can be set at once
             // and order does not matter.

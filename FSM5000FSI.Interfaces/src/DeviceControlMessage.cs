@@ -60,7 +60,7 @@ namespace FSM5000FSI.Interfaces
         internal DeviceControlMessage(byte destPNA, OPCServerControlEnum devControlCode)
         {
             // Commands without an argument send zero as the control argument.
-            this.setMembers(destPNA, devControlCode, (byte)0);
+            this.setMembers(destPNA, devControlCode, 0);
         }
         /// <summary>
         /// Creates an instance of the DeviceControlMessage.

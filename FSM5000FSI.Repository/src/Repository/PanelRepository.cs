@@ -133,7 +133,7 @@ namespace FSM5000FSI.Repository
             foreach (APPCIL.OPCItemType objType in types)
             {
                 ItemType type = new ItemType(
-                    (FunctionType)(UInt32)objType.OPCTypeValue.Value,
+                    (FunctionType)objType.OPCTypeValue.Value,
                     objType.TypeDescription,
                     objType.Commands,
                     objType.VDSSymbol);
@@ -146,11 +146,11 @@ namespace FSM5000FSI.Repository
                 {
                     SIID siid = new SIID(objItem.SIIDValue.NetGroupNbr.Value,
                                         objItem.SIIDValue.NetNodeNbr.Value,
-                                        (SIType)(byte)objItem.SIIDValue.SIType.Value,
-                                        (UInt16)objItem.SIIDValue.SINumber,
-                                        (byte)objItem.SIIDValue.SISubNumber);
+                                        (SIType)objItem.SIIDValue.SIType.Value,
+                                        objItem.SIIDValue.SINumber,
+                                        objItem.SIIDValue.SISubNumber);
 
-                    FunctionType funcType = (FunctionType)(byte)(UInt32)objItem.OPCTypeValue.Value;
+                    FunctionType funcType = (FunctionType)objItem.OPCTypeValue.Value;
                     Item item = new Item(siid, funcType, objItem.Label);
                     this.itemList[siid.ToString()] = item;
                 }

@@ -20,10 +20,10 @@ namespace FSM5000FSI.Repository
         public override Type BindToType(string assemblyName, string typeName)
         {
             Type resultType = null;
-            string[] array = assemblyName.Split(new char[] { ',' });
-            string currentAssembly = array[0];
-            Assembly[] assemblys = AppDomain.CurrentDomain.GetAssemblies();
-            foreach (Assembly assembly in assemblys)
+            string[] assemblyNameParts = assemblyName.Split(new char[] { ',' });
+            string currentAssembly = assemblyNameParts[0];
+            Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            foreach (Assembly assembly in assemblies)
             {
                 if (currentAssembly == assembly.FullName.Split(new char[] { ',' })[0])
                 {

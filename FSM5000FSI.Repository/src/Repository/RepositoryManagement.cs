@@ -170,7 +170,7 @@ namespace FSM5000FSI.Repository
             List<ItemTypeCommand> commands = new List<ItemTypeCommand>();
             ItemTypeCommand itemTypeCommand;
             ItemTypeCommandParameter commandParameter;
-            char[] seperator = new char[] { '|' };
+            char[] separator = new char[] { '|' };
             int pos = 0;
 
             // Extract the command data from the string :
@@ -185,27 +185,27 @@ namespace FSM5000FSI.Repository
                 }
                 if (itemdescr != null)
                 {
-                    string[] temp = itemdescr[0].Split(seperator);
+                    string[] fields = itemdescr[0].Split(separator);
                     byte commandid;
-                    if (temp.Length == 4 && byte.TryParse(temp[0], out commandid))
+                    if (fields.Length == 4 && byte.TryParse(fields[0], out commandid))
                     {
                         bool response = (commandid == 18) || (commandid == 19);
-                        itemTypeCommand = new ItemTypeCommand(commandid, temp[1], temp[2], temp[3],response);
+                        itemTypeCommand = new ItemTypeCommand(commandid, fields[1], fields[2], fields[3],response);
                         commands.Add(itemTypeCommand);
                         for (int parampos = 1; parampos < itemdescr.Length; parampos++)
                         {
-                            temp = itemdescr[parampos].Split(seperator);
-                            if (temp.Length == 6)
+                            fields = itemdescr[parampos].Split(separator);
+                            if (fields.Length == 6)
                             {
                                 commandParameter = new ItemTypeCommandParameter(
-                                    temp[0], temp[5], temp[2], // id, description, datatype
-                                    temp[1], temp[3], temp[4]); // refsi, refparam, relation
+                                    fields[0], fields[5], fields[2], // id, description, datatype
+                                    fields[1], fields[3], fields[4]); // refsi, refparam, relation
                                 itemTypeCommand.AddCommandParameter(commandParameter);
                             }
                             else
                             {
                                 Tracer.TraceError("Invalid delimiter or wrong parameter count in command with id " +
-                                    commandid.ToString() + ": found=" + temp.Length.ToString() + ", expected=6");
+                                    commandid.ToString() + ": found=" + fields.Length.ToString() + ", expected=6");
                             }
                         }
                     }

@@ -223,17 +223,17 @@ namespace FSM5000FSI.Repository
         {
             string[] descr = null;
             char[] bracket = new char[] { '(', ')' };
-            uint i = 0;
+            uint depth = 0;
             for (int charidx = pos; charidx < commands.Length; charidx++)
             {
                 if (commands[charidx] == '(')
                 {
-                    i += 1;
+                    depth += 1;
                 }
                 else if (commands[charidx] == ')')
                 {
-                    i -= 1;
-                    if (i == 0)
+                    depth -= 1;
+                    if (depth == 0)
                     {
                         charidx += 1; // Include trailing ')'
                         descr = commands.Substring(pos, charidx - pos).Split(bracket, StringSplitOptions.RemoveEmptyEntries);

@@ -352,8 +352,8 @@ namespace MPNetCIL
         /// </summary>
         public unsafe ConnectionlessMessage(MPNETAPI.ConnectionlessMessageC* iMessage)
         {
-            ushort size = Module1.ads(iMessage);
-            byte* iData = Module1.adt(iMessage);
+            ushort size = Module1.GetDataSize(iMessage);
+            byte* iData = Module1.GetData(iMessage);
             // The array length is the reported size, so a size of 0 gives an empty, non-null array
             // and the loop below never runs.
             var oData = new byte[size];
@@ -381,15 +381,15 @@ namespace MPNetCIL
                 while (i < size);
             }
 
-            mDestination = Module1.adm(iMessage);
+            mDestination = Module1.GetDestination(iMessage);
             // These go through the converters, which cast by number rather than by table lookup.
             // The managed and native enums must keep equal numeric values for these fields to come
             // out right.
-            mTransmissionType = TransmissionTypeConverter.Convert(Module1.adn(iMessage));
-            mSource = Module1.ado(iMessage);
-            mPort = Module1.adp(iMessage);
-            mPriority = PriorityConverter.Convert(Module1.adq(iMessage));
-            mDataType = DataTypeConverter.Convert(Module1.adr(iMessage));
+            mTransmissionType = TransmissionTypeConverter.Convert(Module1.GetTransmissionType(iMessage));
+            mSource = Module1.GetSource(iMessage);
+            mPort = Module1.GetPort(iMessage);
+            mPriority = PriorityConverter.Convert(Module1.GetPriority(iMessage));
+            mDataType = DataTypeConverter.Convert(Module1.GetDataType(iMessage));
             // The array is assigned only after all the header fields are read. If an accessor
             // throws partway, no half-filled object is returned.
             mpData = oData;

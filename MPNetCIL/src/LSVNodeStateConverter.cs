@@ -45,11 +45,11 @@ namespace MPNetCIL
 		static LSVNodeStateConverter()
 		{
 			// Add one entry per enum member; a member left out makes the table lookups throw.
-			LSVNodeStateTable.Entry[] array = new LSVNodeStateTable.Entry[3];
-			array[0] = new LSVNodeStateTable.Entry(MPNETAPI.LSVNodeStateT.LSV_NODESTATE_UNDEFINED, LSVNodeState.LSV_NODESTATE_UNDEFINED);
-			array[1] = new LSVNodeStateTable.Entry(MPNETAPI.LSVNodeStateT.LSV_NODESTATE_OK, LSVNodeState.LSV_NODESTATE_OK);
-			array[2] = new LSVNodeStateTable.Entry(MPNETAPI.LSVNodeStateT.LSV_NODESTATE_MISSED, LSVNodeState.LSV_NODESTATE_MISSED);
-			mEntries = array;
+			LSVNodeStateTable.Entry[] entries = new LSVNodeStateTable.Entry[3];
+			entries[0] = new LSVNodeStateTable.Entry(MPNETAPI.LSVNodeStateT.LSV_NODESTATE_UNDEFINED, LSVNodeState.LSV_NODESTATE_UNDEFINED);
+			entries[1] = new LSVNodeStateTable.Entry(MPNETAPI.LSVNodeStateT.LSV_NODESTATE_OK, LSVNodeState.LSV_NODESTATE_OK);
+			entries[2] = new LSVNodeStateTable.Entry(MPNETAPI.LSVNodeStateT.LSV_NODESTATE_MISSED, LSVNodeState.LSV_NODESTATE_MISSED);
+			mEntries = entries;
 		}
 	}
 }

@@ -36,8 +36,8 @@ namespace MPNetCIL
 		{
 			// Round trip: managed value to native via the table, then back again. True only if
 			// both directions map to the same entry.
-			MPNETAPI.LSVNodeStateT value2 = ConvertWithTable(value, entries);
-			return value == ConvertWithTable(value2, entries);
+			MPNETAPI.LSVNodeStateT nativeValue = ConvertWithTable(value, entries);
+			return value == ConvertWithTable(nativeValue, entries);
 		}
 
 		[return: global::System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
@@ -53,8 +53,8 @@ namespace MPNetCIL
 		private static MPNETAPI.LSVNodeStateT ConvertWithTable(LSVNodeState value, Entry[] entries)
 		{
 			int i = 0;
-			int num = entries.Length;
-			while (i < num)
+			int count = entries.Length;
+			while (i < count)
 			{
 				if (entries[i].ManagedState == value)
 				{
@@ -68,8 +68,8 @@ namespace MPNetCIL
 		private static LSVNodeState ConvertWithTable(MPNETAPI.LSVNodeStateT value, Entry[] entries)
 		{
 			int i = 0;
-			int num = entries.Length;
-			while (i < num)
+			int count = entries.Length;
+			while (i < count)
 			{
 				if (entries[i].NativeState == value)
 				{

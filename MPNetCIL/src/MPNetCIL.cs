@@ -32,8 +32,8 @@ namespace MPNetCIL
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TestLoop(Priority value, Entry[] entries)
         {
-            PriorityT valueTmp = ConvertWithTable(value, entries);
-            return (value == ConvertWithTable(valueTmp, entries)) ? true : false;
+            PriorityT nativeValue = ConvertWithTable(value, entries);
+            return (value == ConvertWithTable(nativeValue, entries)) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -119,15 +119,15 @@ namespace MPNetCIL
         /// </summary>
         static PriorityConverter()
         {
-            PriorityTable.Entry[] tempLoc = new PriorityTable.Entry[5];
-            tempLoc[0] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_LIFE_SAFETY, Priority.MPNET_PRIO_LIFE_SAFETY);
-            tempLoc[1] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_URGENT, Priority.MPNET_PRIO_URGENT);
-            tempLoc[2] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_NORMAL, Priority.MPNET_PRIO_NORMAL);
-            tempLoc[3] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_BELOW_NORMAL, Priority.MPNET_PRIO_BELOW_NORMAL);
-            tempLoc[4] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_INVALID, Priority.MPNET_PRIO_INVALID);
+            PriorityTable.Entry[] entries = new PriorityTable.Entry[5];
+            entries[0] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_LIFE_SAFETY, Priority.MPNET_PRIO_LIFE_SAFETY);
+            entries[1] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_URGENT, Priority.MPNET_PRIO_URGENT);
+            entries[2] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_NORMAL, Priority.MPNET_PRIO_NORMAL);
+            entries[3] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_BELOW_NORMAL, Priority.MPNET_PRIO_BELOW_NORMAL);
+            entries[4] = new PriorityTable.Entry(MPNETAPI.PriorityT.MPNET_PRIO_INVALID, Priority.MPNET_PRIO_INVALID);
             // The table is fully filled in before it is published to mEntries, so no reader sees a
             // partly built array.
-            mEntries = tempLoc;
+            mEntries = entries;
         }
     }
     /// <summary>
@@ -152,8 +152,8 @@ namespace MPNetCIL
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TestLoop(TransmissionType value, Entry[] entries)
         {
-            TransmissionTypeT valueTmp = ConvertWithTable(value, entries);
-            return (value == ConvertWithTable(valueTmp, entries)) ? true : false;
+            TransmissionTypeT nativeValue = ConvertWithTable(value, entries);
+            return (value == ConvertWithTable(nativeValue, entries)) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -226,11 +226,11 @@ namespace MPNetCIL
         /// </summary>
         static TransmissionTypeConverter()
         {
-            TransmissionTypeTable.Entry[] tempLoc = new TransmissionTypeTable.Entry[3];
-            tempLoc[0] = new TransmissionTypeTable.Entry(MPNETAPI.TransmissionTypeT.MPNET_TT_UNICAST, TransmissionType.MPNET_TT_UNICAST);
-            tempLoc[1] = new TransmissionTypeTable.Entry(MPNETAPI.TransmissionTypeT.MPNET_TT_MULTICAST, TransmissionType.MPNET_TT_MULTICAST);
-            tempLoc[2] = new TransmissionTypeTable.Entry(MPNETAPI.TransmissionTypeT.MPNET_TT_INVALID, TransmissionType.MPNET_TT_INVALID);
-            mEntries = tempLoc;
+            TransmissionTypeTable.Entry[] entries = new TransmissionTypeTable.Entry[3];
+            entries[0] = new TransmissionTypeTable.Entry(MPNETAPI.TransmissionTypeT.MPNET_TT_UNICAST, TransmissionType.MPNET_TT_UNICAST);
+            entries[1] = new TransmissionTypeTable.Entry(MPNETAPI.TransmissionTypeT.MPNET_TT_MULTICAST, TransmissionType.MPNET_TT_MULTICAST);
+            entries[2] = new TransmissionTypeTable.Entry(MPNETAPI.TransmissionTypeT.MPNET_TT_INVALID, TransmissionType.MPNET_TT_INVALID);
+            mEntries = entries;
         }
     }
     /// <summary>
@@ -254,8 +254,8 @@ namespace MPNetCIL
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TestLoop(DataType value, Entry[] entries)
         {
-            DataTypeT valueTmp = ConvertWithTable(value, entries);
-            return (value == ConvertWithTable(valueTmp, entries)) ? true : false;
+            DataTypeT nativeValue = ConvertWithTable(value, entries);
+            return (value == ConvertWithTable(nativeValue, entries)) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -324,12 +324,12 @@ namespace MPNetCIL
         /// </summary>
         static DataTypeConverter()
         {
-            DataTypeTable.Entry[] tempLoc = new DataTypeTable.Entry[4];
-            tempLoc[0] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_TOBECOPIED, DataType.MPNET_DT_TOBECOPIED);
-            tempLoc[1] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_CONSTANT, DataType.MPNET_DT_CONSTANT);
-            tempLoc[2] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_BUFFER, DataType.MPNET_DT_BUFFER);
-            tempLoc[3] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_INVALID, DataType.MPNET_DT_INVALID);
-            mEntries = tempLoc;
+            DataTypeTable.Entry[] entries = new DataTypeTable.Entry[4];
+            entries[0] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_TOBECOPIED, DataType.MPNET_DT_TOBECOPIED);
+            entries[1] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_CONSTANT, DataType.MPNET_DT_CONSTANT);
+            entries[2] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_BUFFER, DataType.MPNET_DT_BUFFER);
+            entries[3] = new DataTypeTable.Entry(MPNETAPI.DataTypeT.MPNET_DT_INVALID, DataType.MPNET_DT_INVALID);
+            mEntries = entries;
         }
     }
     /// <summary>
@@ -483,8 +483,8 @@ namespace MPNetCIL
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TestLoop(SendResult value, Entry[] entries)
         {
-            SendResultT valueTmp = ConvertWithTable(value, entries);
-            return (value == ConvertWithTable(valueTmp, entries)) ? true : false;
+            SendResultT nativeValue = ConvertWithTable(value, entries);
+            return (value == ConvertWithTable(nativeValue, entries)) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -554,20 +554,20 @@ namespace MPNetCIL
         /// </summary>
         static SendResultConverter()
         {
-            SendResultTable.Entry[] tempLoc = new SendResultTable.Entry[12];
-            tempLoc[0] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_SUCCESS, SendResult.MPNET_SR_SUCCESS);
-            tempLoc[1] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_STACKISFULL, SendResult.MPNET_SR_STACKISFULL);
-            tempLoc[2] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_TIMEOUT, SendResult.MPNET_SR_TIMEOUT);
-            tempLoc[3] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_DISPLACED, SendResult.MPNET_SR_DISPLACED);
-            tempLoc[4] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_OUTOFMEMORY, SendResult.MPNET_SR_OUTOFMEMORY);
-            tempLoc[5] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_NO_ROUTE, SendResult.MPNET_SR_NO_ROUTE);
-            tempLoc[6] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_RCV_REJECT, SendResult.MPNET_SR_RCV_REJECT);
-            tempLoc[7] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_FAILED, SendResult.MPNET_SR_FAILED);
-            tempLoc[8] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_BADINTERFACE, SendResult.MPNET_SR_BADINTERFACE);
-            tempLoc[9] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_RESET, SendResult.MPNET_SR_RESET);
-            tempLoc[10] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_CLOSED, SendResult.MPNET_SR_CLOSED);
-            tempLoc[11] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_INVALID, SendResult.MPNET_SR_INVALID);
-            mEntries = tempLoc;
+            SendResultTable.Entry[] entries = new SendResultTable.Entry[12];
+            entries[0] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_SUCCESS, SendResult.MPNET_SR_SUCCESS);
+            entries[1] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_STACKISFULL, SendResult.MPNET_SR_STACKISFULL);
+            entries[2] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_TIMEOUT, SendResult.MPNET_SR_TIMEOUT);
+            entries[3] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_DISPLACED, SendResult.MPNET_SR_DISPLACED);
+            entries[4] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_OUTOFMEMORY, SendResult.MPNET_SR_OUTOFMEMORY);
+            entries[5] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_NO_ROUTE, SendResult.MPNET_SR_NO_ROUTE);
+            entries[6] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_RCV_REJECT, SendResult.MPNET_SR_RCV_REJECT);
+            entries[7] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_FAILED, SendResult.MPNET_SR_FAILED);
+            entries[8] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_BADINTERFACE, SendResult.MPNET_SR_BADINTERFACE);
+            entries[9] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_RESET, SendResult.MPNET_SR_RESET);
+            entries[10] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_CLOSED, SendResult.MPNET_SR_CLOSED);
+            entries[11] = new SendResultTable.Entry(MPNETAPI.SendResultT.MPNET_SR_INVALID, SendResult.MPNET_SR_INVALID);
+            mEntries = entries;
         }
     }
     /// <summary>
@@ -591,8 +591,8 @@ namespace MPNetCIL
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TestLoop(LogLevel value, Entry[] entries)
         {
-            LogLevelT valueTmp = ConvertWithTable(value, entries);
-            return (value == ConvertWithTable(valueTmp, entries)) ? true : false;
+            LogLevelT nativeValue = ConvertWithTable(value, entries);
+            return (value == ConvertWithTable(nativeValue, entries)) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -656,16 +656,16 @@ namespace MPNetCIL
         /// </summary>
         static LogLevelConverter()
         {
-            LogLevelTable.Entry[] tempLoc = new LogLevelTable.Entry[8];
-            tempLoc[0] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_NONE, LogLevel.LOGLEVEL_NONE);
-            tempLoc[1] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_FATAL, LogLevel.LOGLEVEL_FATAL);
-            tempLoc[2] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_ERROR, LogLevel.LOGLEVEL_ERROR);
-            tempLoc[3] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_WARN, LogLevel.LOGLEVEL_WARN);
-            tempLoc[4] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_INFO, LogLevel.LOGLEVEL_INFO);
-            tempLoc[5] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_DEBUG, LogLevel.LOGLEVEL_DEBUG);
-            tempLoc[6] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_TRACE, LogLevel.LOGLEVEL_TRACE);
-            tempLoc[7] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_ALL, LogLevel.LOGLEVEL_ALL);
-            mEntries = tempLoc;
+            LogLevelTable.Entry[] entries = new LogLevelTable.Entry[8];
+            entries[0] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_NONE, LogLevel.LOGLEVEL_NONE);
+            entries[1] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_FATAL, LogLevel.LOGLEVEL_FATAL);
+            entries[2] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_ERROR, LogLevel.LOGLEVEL_ERROR);
+            entries[3] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_WARN, LogLevel.LOGLEVEL_WARN);
+            entries[4] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_INFO, LogLevel.LOGLEVEL_INFO);
+            entries[5] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_DEBUG, LogLevel.LOGLEVEL_DEBUG);
+            entries[6] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_TRACE, LogLevel.LOGLEVEL_TRACE);
+            entries[7] = new LogLevelTable.Entry(LOG4MP.LogLevelT.LOGLEVEL_ALL, LogLevel.LOGLEVEL_ALL);
+            mEntries = entries;
         }
     }
     /// <summary>
@@ -689,8 +689,8 @@ namespace MPNetCIL
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TestLoop(NSVNodeState value, Entry[] entries)
         {
-            NSVNodeStateT valueTmp = ConvertWithTable(value, entries);
-            return (value == ConvertWithTable(valueTmp, entries)) ? true : false;
+            NSVNodeStateT nativeValue = ConvertWithTable(value, entries);
+            return (value == ConvertWithTable(nativeValue, entries)) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -762,12 +762,12 @@ namespace MPNetCIL
         /// </summary>
         static NSVNodeStateConverter()
         {
-            NsvNodeStateTable.Entry[] tempLoc = new NsvNodeStateTable.Entry[4];
-            tempLoc[0] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_UNDEFINED, NSVNodeState.NSV_STATE_UNDEFINED);
-            tempLoc[1] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_MISSED, NSVNodeState.NSV_STATE_MISSED);
-            tempLoc[2] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_DETECTED, NSVNodeState.NSV_STATE_DETECTED);
-            tempLoc[3] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_INVALID, NSVNodeState.NSV_STATE_INVALID);
-            mEntries = tempLoc;
+            NsvNodeStateTable.Entry[] entries = new NsvNodeStateTable.Entry[4];
+            entries[0] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_UNDEFINED, NSVNodeState.NSV_STATE_UNDEFINED);
+            entries[1] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_MISSED, NSVNodeState.NSV_STATE_MISSED);
+            entries[2] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_DETECTED, NSVNodeState.NSV_STATE_DETECTED);
+            entries[3] = new NsvNodeStateTable.Entry(MPNETAPI.NSVNodeStateT.NSV_STATE_INVALID, NSVNodeState.NSV_STATE_INVALID);
+            mEntries = entries;
         }
     }
     /// <summary>
@@ -842,8 +842,8 @@ namespace MPNetCIL
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool TestLoop(LSVState value, Entry[] entries)
         {
-            LSVStateT valueTmp = ConvertWithTable(value, entries);
-            return (value == ConvertWithTable(valueTmp, entries)) ? true : false;
+            LSVStateT nativeValue = ConvertWithTable(value, entries);
+            return (value == ConvertWithTable(nativeValue, entries)) ? true : false;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -915,12 +915,12 @@ namespace MPNetCIL
         /// </summary>
         static LSVStateConverter()
         {
-            LsvStateTable.Entry[] tempLoc = new LsvStateTable.Entry[4];
-            tempLoc[0] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_UNDEFINED, LSVState.LSV_STATE_UNDEFINED);
-            tempLoc[1] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_OK, LSVState.LSV_STATE_OK);
-            tempLoc[2] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_BROKEN, LSVState.LSV_STATE_BROKEN);
-            tempLoc[3] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_INVALID, LSVState.LSV_STATE_INVALID);
-            mEntries = tempLoc;
+            LsvStateTable.Entry[] entries = new LsvStateTable.Entry[4];
+            entries[0] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_UNDEFINED, LSVState.LSV_STATE_UNDEFINED);
+            entries[1] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_OK, LSVState.LSV_STATE_OK);
+            entries[2] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_BROKEN, LSVState.LSV_STATE_BROKEN);
+            entries[3] = new LsvStateTable.Entry(MPNETAPI.LSVStateT.LSV_STATE_INVALID, LSVState.LSV_STATE_INVALID);
+            mEntries = entries;
         }
     }
     /// <summary>

@@ -23,12 +23,12 @@ namespace MPNetCIL
 			// null-terminated ANSI text.
 			if (ipComponent != null && ipMessage != null)
 			{
-				IntPtr sptr = new IntPtr(ipComponent);
-				String stringAnsi = Marshal.PtrToStringAnsi(sptr);
-				LogLevel iLogLevel2 = LogLevelConverter.Convert(iLogLevel);
-				IntPtr sptr2 = new IntPtr(ipMessage);
-				string stringAnsi2 = Marshal.PtrToStringAnsi(sptr2);
-				mDestinationInterface.@Log(stringAnsi, iLogLevel2, stringAnsi2);
+				IntPtr componentPointer = new IntPtr(ipComponent);
+				String component = Marshal.PtrToStringAnsi(componentPointer);
+				LogLevel logLevel = LogLevelConverter.Convert(iLogLevel);
+				IntPtr messagePointer = new IntPtr(ipMessage);
+				string message = Marshal.PtrToStringAnsi(messagePointer);
+				mDestinationInterface.@Log(component, logLevel, message);
 			}
 		}
 	}

@@ -17,35 +17,35 @@ namespace MPNetCIL
 		public unsafe UARTConnection(ushort comPortNumber)
 		{
 			status = false;
-			UARTWin32DrvC* ptr;
+			UARTWin32DrvC* constructedDriver;
 			// Raw native allocation of the driver's size; the constructor below runs in place in
 			// this block.
-			UARTWin32DrvC* ptr2 = (UARTWin32DrvC*)Module1.@new(156u);
-			bool flag = false;
+			UARTWin32DrvC* memory = (UARTWin32DrvC*)Module1.@new(156u);
+			bool constructed = false;
 			try
 			{
-				if (ptr2 != null)
+				if (memory != null)
 				{
-					ptr = Module1.ConstructUARTWin32Drv(ptr2, (UARTDrvIF2C.BaudRate)115200, comPortNumber, true);
-					flag = true;
+					constructedDriver = Module1.ConstructUARTWin32Drv(memory, (UARTDrvIF2C.BaudRate)115200, comPortNumber, true);
+					constructed = true;
 				}
 				else
 				{
-					ptr = null;
-					flag = true;
+					constructedDriver = null;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				// flag is still false only if the constructor threw, so the block is freed only
+				// constructed is still false only if the constructor threw, so the block is freed only
 				// then.
-				if (!flag)
+				if (!constructed)
 				{
-					Module1.delete(ptr2);
+					Module1.delete(memory);
 				}
 			}
-			driver = ptr;
-			if (ptr != null && Module1.IsUARTWin32DrvStatusOk(ptr))
+			driver = constructedDriver;
+			if (constructedDriver != null && Module1.IsUARTWin32DrvStatusOk(constructedDriver))
 			{
 				status = true;
 			}

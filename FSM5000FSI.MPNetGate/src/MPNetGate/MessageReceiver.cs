@@ -3,7 +3,7 @@ using FSM5000FSI.Interfaces;
 using FSM5000FSI.Trace;
 using MPNetCIL;
 using APPCIL;
-using FPA5000FSI.MPNetGate.ConverterExtensions;
+using FSM5000FSI.MPNetGate.ConverterExtensions;
 using APPCIL.TELRELOR;
 
 namespace FSM5000FSI.MPNetGate

@@ -1,6 +1,6 @@
 using System.Linq;
 
-namespace FPA5000FSI.MPNetGate.ConverterExtensions
+namespace FSM5000FSI.MPNetGate.ConverterExtensions
 {
     /// <summary>
     /// Formatting helpers for trace output.

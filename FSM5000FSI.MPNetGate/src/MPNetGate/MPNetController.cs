@@ -170,7 +170,7 @@ namespace FSM5000FSI.MPNetGate
             if (passMsg != null)
             {
                 this.passMessage = passMsg;
-                this.netLibControl.NodeSupervision.AddNotificationListener(new NodeSupervisonReceiver(this.passMessage));
+                this.netLibControl.NodeSupervision.AddNotificationListener(new NodeSupervisionReceiver(this.passMessage));
                 MessageReceiver reciever = new MessageReceiver(versionInfo, passMsg, passMPNetTime);
                 // One receiver serves all listed ports; port 14 is the one on which Config-ID
                 // datagrams are ignored.

@@ -8,10 +8,10 @@ namespace FSM5000FSI.MPNetGate
     /// Receives node supervision state changes and forwards each as a NodeSupervisionMessage
     /// through the delegate given at construction.
     /// </summary>
-    class NodeSupervisonReceiver: INSVNotificationListener
+    class NodeSupervisionReceiver: INSVNotificationListener
     {
         private PassMessageFunction PassMessage;
-        internal NodeSupervisonReceiver(PassMessageFunction passMsg)
+        internal NodeSupervisionReceiver(PassMessageFunction passMsg)
         {
             PassMessage = passMsg;
         }
@@ -42,10 +42,10 @@ namespace FSM5000FSI.MPNetGate
         /// Any state other than INAUTHORIZED or TIMEDOUT, including values not listed, maps to
         /// CONNECTED.
         /// </summary>
-        private NodeSupervisionMessage.NodeStatus NodeStatus(NSVNodeState nvsNodeState)
+        private NodeSupervisionMessage.NodeStatus NodeStatus(NSVNodeState nsvNodeState)
         {
             NodeSupervisionMessage.NodeStatus status = NodeSupervisionMessage.NodeStatus.DETECTED;
-            switch (nvsNodeState)
+            switch (nsvNodeState)
             {
                 case NSVNodeState.NSV_STATE_DETECTED:
                     status = NodeSupervisionMessage.NodeStatus.DETECTED;

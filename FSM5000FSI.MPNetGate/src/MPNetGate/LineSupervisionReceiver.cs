@@ -8,11 +8,11 @@ namespace FSM5000FSI.MPNetGate
     /// Turns node up/down/busy changes from line supervision into LineSupervisionMessage objects
     /// for the backend.
     /// </summary>
-    internal class LineSupervisonReceiver : ILSVNotificationListener
+    internal class LineSupervisionReceiver : ILSVNotificationListener
     {
         private PassMessageFunction PassMessage;
 
-        internal LineSupervisonReceiver(PassMessageFunction passMsg)
+        internal LineSupervisionReceiver(PassMessageFunction passMsg)
         {
             this.PassMessage = passMsg;
         }
@@ -36,11 +36,11 @@ namespace FSM5000FSI.MPNetGate
             }
         }
 
-        private LineSupervisionMessage.LSVNodeStatus LSVNodeStatus(LSVNodeState lvsNodeState)
+        private LineSupervisionMessage.LSVNodeStatus LSVNodeStatus(LSVNodeState lsvNodeState)
         {
             // Any state not listed below is reported as detected.
             LineSupervisionMessage.LSVNodeStatus result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.DETECTED;
-            switch (lvsNodeState)
+            switch (lsvNodeState)
             {
                 case LSVNodeState.LSV_NODESTATE_OK:
                     result = global::FSM5000FSI.Interfaces.LineSupervisionMessage.LSVNodeStatus.DETECTED;

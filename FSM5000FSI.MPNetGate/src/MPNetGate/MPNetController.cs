@@ -171,15 +171,15 @@ namespace FSM5000FSI.MPNetGate
             {
                 this.passMessage = passMsg;
                 this.netLibControl.NodeSupervision.AddNotificationListener(new NodeSupervisionReceiver(this.passMessage));
-                MessageReceiver reciever = new MessageReceiver(versionInfo, passMsg, passMPNetTime);
+                MessageReceiver receiver = new MessageReceiver(versionInfo, passMsg, passMPNetTime);
                 // One receiver serves all listed ports; port 14 is the one on which Config-ID
                 // datagrams are ignored.
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)8, reciever);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)14, reciever);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)17, reciever);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)20, reciever);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)21, reciever);
-                this.netLibControl.NetCommunication.RegisterReceiveListener(VersionData.SWVersionPort, reciever);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)8, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)14, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)17, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)20, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)21, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener(VersionData.SWVersionPort, receiver);
                 Tracer.TraceDebug("Communication link successfully established.");
                 res = global::FSM5000FSI.Interfaces.IntResult.SUCCESS;
             }

@@ -18,10 +18,10 @@ namespace FSM5000FSI.MPNetGate
         private PassMessageFunction passMessage;
         VersionInfoMessage swVersionManager;
 
-        internal MessageReceiver(VersionInfoMessage swVersionManager, PassMessageFunction passMesssage, PassMPNetTimeFunction passMPNetTime)
+        internal MessageReceiver(VersionInfoMessage swVersionManager, PassMessageFunction passMessage, PassMPNetTimeFunction passMPNetTime)
         {
             this.swVersionManager = swVersionManager;
-            this.passMessage = passMesssage;
+            this.passMessage = passMessage;
             this.passMPNetTime = passMPNetTime;
         }
 

@@ -101,14 +101,14 @@ namespace FSM5000FSI.MPNetGate
 
                         if (config.IsMulticast())
                         {
-                            mplibConfiguration.AddIPMulticastInterface("WINUDP", (byte)16, sourceEndpoint, destEndpoint);
+                            mplibConfiguration.AddIPMulticastInterface(MPNetConfig.UDPInterfaceName, MPNetConfig.FirstUDPIFNumber, sourceEndpoint, destEndpoint);
                         }
                         else
                         {
-                            mplibConfiguration.AddUDPTunnel("WINUDP", (byte)16, sourceEndpoint, destEndpoint);
+                            mplibConfiguration.AddUDPTunnel(MPNetConfig.UDPInterfaceName, MPNetConfig.FirstUDPIFNumber, sourceEndpoint, destEndpoint);
                         }
 
-                        mplibConfiguration.SetInterfaceID((byte)16, (byte)3);
+                        mplibConfiguration.SetInterfaceID(MPNetConfig.FirstUDPIFNumber, MPNetConfig.EthernetIFNumber);
                         mplibConfiguration.PNA = config.PNA;
                         this.netLibControl.LogOutput = new LogOutput(config.NetstackTraceLevel);
 
@@ -174,11 +174,11 @@ namespace FSM5000FSI.MPNetGate
                 MessageReceiver receiver = new MessageReceiver(versionInfo, passMsg, passMPNetTime);
                 // One receiver serves all listed ports; port 14 is the one on which Config-ID
                 // datagrams are ignored.
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)8, receiver);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)14, receiver);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)17, receiver);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)20, receiver);
-                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)21, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)MPNetPort.EVH, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)MPNetPort.CFG, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)MPNetPort.TIM, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)MPNetPort.SSC, receiver);
+                this.netLibControl.NetCommunication.RegisterReceiveListener((byte)MPNetPort.OPC, receiver);
                 this.netLibControl.NetCommunication.RegisterReceiveListener(VersionData.SWVersionPort, receiver);
                 Tracer.TraceDebug("Communication link successfully established.");
                 res = global::FSM5000FSI.Interfaces.IntResult.SUCCESS;

@@ -1,4 +1,5 @@
 using System;
+using FSM5000FSI.Config;
 using FSM5000FSI.Interfaces;
 using FSM5000FSI.Trace;
 using MPNetCIL;
@@ -101,7 +102,7 @@ namespace FSM5000FSI.MPNetGate
                     tracestr += "Checksum datagram received.";
                     message = new ConfigChecksumMessage(dtg as OPCCfgChecksumDtg);
                 }
-                else if (dtg is NetworkConfigIDDtg && iMessage.Port == 14)
+                else if (dtg is NetworkConfigIDDtg && iMessage.Port == (byte)MPNetPort.CFG)
                 {
                     tracestr += "Config-ID datagram from configuration handler received. **IGNORED**";
                     // Nulling the trace string suppresses the trace line for this expected case.

@@ -29,7 +29,7 @@ namespace FSM5000FSI.MPNetGate
                 Tracer.TraceDebug("NSV: " + report.PNA.ToString() + " " + report.StateNew.ToString());
                 // Only reports with PNA 240 or below are forwarded; higher addresses are traced
                 // but dropped.
-                if (report.PNA <= 240)
+                if (report.PNA <= (byte)NSVNodeRange.NSV_NODE_USER_LAST)
                 {
                     NodeSupervisionMessage msg = new NodeSupervisionMessage(NodeStatus(report.StateNew));
                     msg.SourcePNA = report.PNA;

@@ -5,8 +5,8 @@ using MPNetCIL;
 namespace FSM5000FSI.MPNetGate
 {
     /// <summary>
-    /// Turns node up/down/busy changes from line supervision into LineSupervisionMessage objects
-    /// for the backend.
+    /// Turns node state changes from line supervision into LineSupervisionMessage objects for the
+    /// backend.
     /// </summary>
     internal class LineSupervisionReceiver : ILSVNotificationListener
     {

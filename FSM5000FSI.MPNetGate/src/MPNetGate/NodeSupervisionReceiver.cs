@@ -39,8 +39,8 @@ namespace FSM5000FSI.MPNetGate
         }
 
         /// <summary>
-        /// Any state other than INAUTHORIZED or TIMEDOUT, including values not listed, maps to
-        /// CONNECTED.
+        /// Any state other than INVALID or MISSED, including values not listed, maps to
+        /// DETECTED.
         /// </summary>
         private NodeSupervisionMessage.NodeStatus NodeStatus(NSVNodeState nsvNodeState)
         {

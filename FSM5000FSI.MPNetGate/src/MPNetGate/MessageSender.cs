@@ -125,11 +125,11 @@ namespace FSM5000FSI.MPNetGate
         {
             OPCControlDtg controldtg = new OPCControlDtg();
             Tracer.TraceDebug("SEND  pna=" + devControlMessage.DestPNA.ToString() + " svc=" + devControlMessage.Port.ToString() + " ctl=" + devControlMessage.DevControlCode.ToString() + " arg=" + devControlMessage.ControlArg.ToString() + " ...");
-            controldtg.Source = (ushort)devControlMessage.Port;
+            controldtg.Source = devControlMessage.Port;
             controldtg.LogicalNodeAddress = new global::APPCIL.LogicalNodeAddress(mpnetGroup, mpnetNode);
-            controldtg.Destination = (ushort)devControlMessage.Port;
+            controldtg.Destination = devControlMessage.Port;
 
-            OPCControl control = new OPCControl(devControlMessage.DevControlCode, (uint)devControlMessage.ControlArg);
+            OPCControl control = new OPCControl(devControlMessage.DevControlCode, devControlMessage.ControlArg);
             controldtg.AddOPCControl(control);
 
             byte[] data = DatagramSerializer.Serialize(controldtg);
@@ -163,9 +163,9 @@ namespace FSM5000FSI.MPNetGate
             SeedSequenceNumber seedNbr = commandMessage.SeedSequenceNumber;
         
             Tracer.TraceDebug("SEND  pna=" + commandMessage.DestPNA.ToString() + ", svc=" + commandMessage.Port.ToString() + ", cmd=" + commandMessage.Command.CommandID.ToString() + ", adr=" + commandMessage.Command.SIIDValue?.ToString() + ", opr=" + commandMessage.OperatorType.ToString() + ", seedSeqNbr=" + seedNbr.GetSeedValue().ToString() + ":" + seedNbr.GetSequenceValue().ToString());
-            commanddtg.Source = (ushort)commandMessage.Port;
+            commanddtg.Source = commandMessage.Port;
             commanddtg.LogicalNodeAddress = new global::APPCIL.LogicalNodeAddress(mpnetGroup, mpnetNode);
-            commanddtg.Destination = (ushort)commandMessage.Port;
+            commanddtg.Destination = commandMessage.Port;
             commanddtg.CommandValue = commandMessage.Command;
             byte[] data = DatagramSerializer.Serialize(commanddtg);
             msg = new

@@ -12,13 +12,11 @@ namespace APPCIL
     /// </summary>
     public static APP_ClassificationEnum Convert(ClassificationEnum value)
     {
-      ClassificationConversionTable converter = new ClassificationConversionTable();
       return ((APP_ClassificationEnum)value);
     }
 
     public static ClassificationEnum Convert(APP_ClassificationEnum value)
     {
-      ClassificationConversionTable converter = new ClassificationConversionTable();
       return ((ClassificationEnum)value);
     }
 
@@ -29,7 +27,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoop(ClassificationEnum value)
     {
-      ClassificationConversionTable converter = new ClassificationConversionTable();
       return ClassificationConversionTable.TestLoop(value, mEntries);
     }
 
@@ -39,7 +36,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoopNumber(ClassificationEnum value)
     {
-      ClassificationConversionTable converter = new ClassificationConversionTable();
       return ClassificationConversionTable.TestLoopNumber(value, mEntries);
     }
 

@@ -57,8 +57,6 @@ namespace APPCIL
         /// </summary>
         public static global::MP_CompoundStateEnum Convert(MP_CompoundStateEnum value)
         {
-	        // The mapper instance is not used; the called members are static.
-	        CompoundStateEnumMapper table = new CompoundStateEnumMapper();
 	        return (global::MP_CompoundStateEnum)value;
         }
 
@@ -67,7 +65,6 @@ namespace APPCIL
         /// </summary>
         public static MP_CompoundStateEnum Convert(global::MP_CompoundStateEnum value)
         {
-	        CompoundStateEnumMapper table = new CompoundStateEnumMapper();
 	        return (MP_CompoundStateEnum)value;
         }
 
@@ -77,7 +74,6 @@ namespace APPCIL
         /// </summary>
         public static bool TestLoop(MP_CompoundStateEnum value)
         {
-	        CompoundStateEnumMapper table = new CompoundStateEnumMapper();
 	        return CompoundStateEnumMapper.TestLoop(value, mEntries);
         }
 
@@ -87,7 +83,6 @@ namespace APPCIL
         /// </summary>
         public static bool TestLoopNumber(MP_CompoundStateEnum value)
         {
-	        CompoundStateEnumMapper table = new CompoundStateEnumMapper();
 	        return CompoundStateEnumMapper.TestLoopNumber(value, mEntries);
         }
     }

@@ -88,9 +88,6 @@ namespace APPCIL
         /// </summary>
         public static global::MP_SITypeEnum Convert(MP_SITypeEnum value)
         {
-	        // The mapper instance is never read; the static members are called directly.
-	        SiTypeEnumMapper table = new SiTypeEnumMapper();
-
 	        return (global::MP_SITypeEnum)value;
         }
 
@@ -100,8 +97,6 @@ namespace APPCIL
         /// </summary>
         public static MP_SITypeEnum Convert(global::MP_SITypeEnum value)
         {
-	        SiTypeEnumMapper table = new SiTypeEnumMapper();
-
 	        return (MP_SITypeEnum)value;
         }
 
@@ -112,8 +107,6 @@ namespace APPCIL
         /// </summary>
         public static bool TestLoop(MP_SITypeEnum value)
         {
-	        SiTypeEnumMapper table = new SiTypeEnumMapper();
-
 	        return SiTypeEnumMapper.TestLoop(value, mEntries);
         }
 
@@ -124,8 +117,6 @@ namespace APPCIL
         /// </summary>
         public static bool TestLoopNumber(MP_SITypeEnum value)
         {
-	        SiTypeEnumMapper table = new SiTypeEnumMapper();
-
 	        return SiTypeEnumMapper.TestLoopNumber(value, mEntries);
         }
     }

@@ -12,13 +12,11 @@ namespace APPCIL
     /// </summary>
     public static APP_OperatorTypeEnum Convert(OperatorTypeEnum value)
     {
-      OperatorTypeConverter converter = new OperatorTypeConverter();
       return ((APP_OperatorTypeEnum)value);
     }
 
     public static OperatorTypeEnum Convert(APP_OperatorTypeEnum value)
     {
-      OperatorTypeConverter converter = new OperatorTypeConverter();
       return ((OperatorTypeEnum)value);
     }
 
@@ -29,7 +27,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoop(OperatorTypeEnum value)
     {
-      OperatorTypeConverter converter = new OperatorTypeConverter();
       return OperatorTypeConverter.TestLoop(value, mEntries);
     }
 
@@ -40,7 +37,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoopNumber(OperatorTypeEnum value)
     {
-      OperatorTypeConverter converter = new OperatorTypeConverter();
       return OperatorTypeConverter.TestLoopNumber(value, mEntries);
     }
 

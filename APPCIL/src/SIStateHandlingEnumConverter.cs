@@ -11,13 +11,11 @@ namespace APPCIL
     /// </summary>
     public static APP_SIStateHandlingEnum Convert(SIStateHandlingEnum value)
     {
-      SIStateHandlingConversionTable converter = new SIStateHandlingConversionTable();
       return ((APP_SIStateHandlingEnum)value);
     }
 
     public static SIStateHandlingEnum Convert(APP_SIStateHandlingEnum value)
     {
-      SIStateHandlingConversionTable converter = new SIStateHandlingConversionTable();
       return ((SIStateHandlingEnum)value);
     }
 
@@ -28,7 +26,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoop(SIStateHandlingEnum value)
     {
-      SIStateHandlingConversionTable converter = new SIStateHandlingConversionTable();
       return SIStateHandlingConversionTable.TestLoop(value, mEntries);
     }
 
@@ -39,7 +36,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoopNumber(SIStateHandlingEnum value)
     {
-      SIStateHandlingConversionTable converter = new SIStateHandlingConversionTable();
       return SIStateHandlingConversionTable.TestLoopNumber(value, mEntries);
     }
 

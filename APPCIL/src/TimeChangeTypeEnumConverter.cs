@@ -12,13 +12,11 @@ namespace APPCIL
     /// </summary>
     public static TimeChangeC.TimeChangeTypeE Convert(TimeChangeType value)
     {
-      TimeChangeConversionTable converter = new TimeChangeConversionTable();
       return ((TimeChangeC.TimeChangeTypeE)value);
     }
 
     public static TimeChangeType Convert(TimeChangeC.TimeChangeTypeE value)
     {
-      TimeChangeConversionTable converter = new TimeChangeConversionTable();
       return ((TimeChangeType)value);
     }
 
@@ -29,7 +27,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoop(TimeChangeType value)
     {
-      TimeChangeConversionTable converter = new TimeChangeConversionTable();
       return TimeChangeConversionTable.TestLoop(value, mEntries);
     }
 
@@ -40,7 +37,6 @@ namespace APPCIL
     [return: MarshalAs(UnmanagedType.U1)]
     public static bool TestLoopNumber(TimeChangeType value)
     {
-      TimeChangeConversionTable converter = new TimeChangeConversionTable();
       return TimeChangeConversionTable.TestLoopNumber(value, mEntries);
     }
 

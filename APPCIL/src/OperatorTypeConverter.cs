@@ -25,40 +25,32 @@ namespace APPCIL
 		public static APP.APP_OperatorTypeEnum Convert(APPCIL.OperatorTypeEnum value)
 		{
 			// Cast by number, so both operator enums must keep the same values.
-			APP.APP_OperatorTypeEnum result =
-				(APP.APP_OperatorTypeEnum) value;
-
-			return result;
+			return (APP.APP_OperatorTypeEnum) value;
 		}
 
 
 		public static APPCIL.OperatorTypeEnum Convert(APP.APP_OperatorTypeEnum value)
 		{
-			APPCIL.OperatorTypeEnum result = (APPCIL.OperatorTypeEnum) value;
-			return result;
+			return (APPCIL.OperatorTypeEnum) value;
 		}
 
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool TestLoop(APPCIL.OperatorTypeEnum value, Entry[] entries)
 		{
-			APP_OperatorTypeEnum __temp1__ =
+			APP_OperatorTypeEnum externalValue =
 				ConvertWithTable(value, entries);
 
 			// True when the value maps to a native code and back to the same value.
-			bool result = (value == ConvertWithTable(__temp1__, entries));
-			return result;
+			return (value == ConvertWithTable(externalValue, entries));
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		public static bool TestLoopNumber(APPCIL.OperatorTypeEnum value, Entry[] entries)
 		{
-			int __temp1__ = (int) value;
+			int number = (int) value;
 
-			bool result =
-				(__temp1__ == ((int) ((uint) (ConvertWithTable(value, entries)))));
-
-			return result;
+			return (number == ((int) ((uint) (ConvertWithTable(value, entries)))));
 		}
 
 
@@ -67,19 +59,19 @@ namespace APPCIL
 		/// </summary>
 		private static APP_OperatorTypeEnum ConvertWithTable(APPCIL.OperatorTypeEnum value, Entry[] entries)
 		{
-			int __temp1__;
+			int length;
 			int i;
-			bool __temp2__;
+			bool inRange;
 			APP_OperatorTypeEnum result;
 
 			for (
-			  i = 0, __temp1__ = entries.Length, __temp2__ = ((i < __temp1__));
-			  __temp2__;
-			  i = i + 1, __temp2__ = ((i < __temp1__)))
+			  i = 0, length = entries.Length, inRange = ((i < length));
+			  inRange;
+			  i = i + 1, inRange = ((i < length)))
 			{
-				APPCIL.OperatorTypeEnum __temp3__ = entries[i].OperatorType;
+				APPCIL.OperatorTypeEnum operatorType = entries[i].OperatorType;
 
-				if ((__temp3__ == value))
+				if ((operatorType == value))
 				{
 					result = entries[i].AppOperatorType;
 					return result;
@@ -95,19 +87,19 @@ namespace APPCIL
 
 		private static APPCIL.OperatorTypeEnum ConvertWithTable(APP.APP_OperatorTypeEnum value, Entry[] entries)
 		{
-			int __temp1__;
+			int length;
 			int i;
-			bool __temp2__;
+			bool inRange;
 			APPCIL.OperatorTypeEnum result;
 
 			for (
-			  i = 0, __temp1__ = entries.Length, __temp2__ = ((i < __temp1__));
-			  __temp2__;
-			  i = i + 1, __temp2__ = ((i < __temp1__)))
+			  i = 0, length = entries.Length, inRange = ((i < length));
+			  inRange;
+			  i = i + 1, inRange = ((i < length)))
 			{
-				APP_OperatorTypeEnum __temp3__ = entries[i].AppOperatorType;
+				APP_OperatorTypeEnum operatorType = entries[i].AppOperatorType;
 
-				if ((__temp3__ == value))
+				if ((operatorType == value))
 				{
 					result = entries[i].OperatorType;
 					return result;

@@ -405,15 +405,15 @@ namespace APPCIL
 		/// </summary>
 		public override string ToString()
 		{
-			switch ( (int) value )
+			switch ( value )
 			{
-				case ((int) MP_ReportStateEnum.MP_RS_DELETED):               return "MP_RS_DELETED";
-				case ((int) MP_ReportStateEnum.MP_RS_NEW):                   return "MP_RS_NEW";
-				case ((int) MP_ReportStateEnum.MP_RS_ACKNOWLEDGED):          return "MP_RS_ACKNOWLEDGED";
-				case ((int) MP_ReportStateEnum.MP_RS_RESET):                 return "MP_RS_RESET";
-				case ((int) MP_ReportStateEnum.MP_RS_RESET_AND_ACKNOWLEDGED):return "MP_RS_RESET_AND_ACKNOWLEDGED";
-				case ((int) MP_ReportStateEnum.MP_RS_REMOVED):               return "MP_RS_REMOVED";
-				case ((int) MP_ReportStateEnum.MP_RS_LAST):                  return "MP_RS_LAST";
+				case MP_ReportStateEnum.MP_RS_DELETED:                       return "MP_RS_DELETED";
+				case MP_ReportStateEnum.MP_RS_NEW:                           return "MP_RS_NEW";
+				case MP_ReportStateEnum.MP_RS_ACKNOWLEDGED:                  return "MP_RS_ACKNOWLEDGED";
+				case MP_ReportStateEnum.MP_RS_RESET:                         return "MP_RS_RESET";
+				case MP_ReportStateEnum.MP_RS_RESET_AND_ACKNOWLEDGED:        return "MP_RS_RESET_AND_ACKNOWLEDGED";
+				case MP_ReportStateEnum.MP_RS_REMOVED:                       return "MP_RS_REMOVED";
+				case MP_ReportStateEnum.MP_RS_LAST:                          return "MP_RS_LAST";
 				default:                                                     return "INVALID";
 			}
 		}

@@ -160,7 +160,7 @@ using System.Runtime.CompilerServices;
                 return new APPCIL.NetworkConfigIDDtg();
             // Any type that no reader claims ends here. Callers get null rather than an exception,
             // so they must check the result.
-            return (APPCIL.Datagram) null;
+            return null;
         }
 
         internal static unsafe APP.APP_FSIItemStateDtgC* GetFsiItemStateDtg(std.FsiItemStateDtgHandle* self)
@@ -231,7 +231,7 @@ using System.Runtime.CompilerServices;
             if (ptr == null)
                 return;
             Module1.cng(ptr);
-            Module1.delete((void*) ptr, 72UL);
+            Module1.delete(ptr, 72UL);
         }
 
         internal static unsafe APP.OPCCommandDtgC* GetOpcCommandDtg(std.OpcCommandDtgHandle* self)
@@ -500,7 +500,7 @@ using System.Runtime.CompilerServices;
             if (_Ptr == null)
                 return;
             Module1.cng(_Ptr);
-            Module1.delete((void*) _Ptr, 72UL);
+            Module1.delete(_Ptr, 72UL);
         }
 
         internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgPairValue(std.ga* self)
@@ -767,7 +767,7 @@ using System.Runtime.CompilerServices;
         /// </summary>
         internal static unsafe ulong* MinUlongPtr(ulong* _Left, ulong* _Right)
         {
-            return (ulong) *_Left < (ulong) *_Right ? _Right : _Left;
+            return *_Left < *_Right ? _Right : _Left;
         }
 
         internal static unsafe APP.DatagramBaseC* GetDatagramBaseRef(std.DatagramBaseHandle* self)
@@ -803,9 +803,9 @@ using System.Runtime.CompilerServices;
         internal static unsafe void* DeleteOpcCommand(APP.OPCCommandC* command, uint flags)
         {
             Module1.cng(command);
-            if (((int) flags & 1) != 0)
-                Module1.delete((void*) command, 72UL);
-            return (void*) command;
+            if ((flags & 1) != 0)
+                Module1.delete(command, 72UL);
+            return command;
         }
 
         internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStateStorageValue(std.gv* self)
@@ -1049,7 +1049,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveRemoteReportDtgIntoHandle(std.DatagramBaseHandle* self, std.RemoteReportDtgHandle* _Right)
         {
             APP.RemoteReportDtgC* ptr = *(APP.RemoteReportDtgC**)_Right;
-            *(APP.RemoteReportDtgC**)_Right = (APP.RemoteReportDtgC*) null;
+            *(APP.RemoteReportDtgC**)_Right = null;
             *(APP.RemoteReportDtgC**)self = ptr;
             return self;
         }
@@ -1061,7 +1061,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveRemoteCounterDtgIntoHandle(std.DatagramBaseHandle* self, std.RemoteCounterDtgHandle* _Right)
         {
             APP.RemoteCounterDtgC* ptr = *(APP.RemoteCounterDtgC**)_Right;
-            *(APP.RemoteCounterDtgC**)_Right = (APP.RemoteCounterDtgC*) null;
+            *(APP.RemoteCounterDtgC**)_Right = null;
             *(APP.RemoteCounterDtgC**)self = ptr;
             return self;
         }
@@ -1073,7 +1073,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveOpcItemDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcItemDtgHandle* _Right)
         {
             APP.OPCItemDtgC* ptr = *(APP.OPCItemDtgC**)_Right;
-            *(APP.OPCItemDtgC**)_Right = (APP.OPCItemDtgC*) null;
+            *(APP.OPCItemDtgC**)_Right = null;
             *(APP.OPCItemDtgC**)self = ptr;
             return self;
         }
@@ -1084,7 +1084,7 @@ using System.Runtime.CompilerServices;
         /// </summary>
         internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right)
         {
-            return (ulong) *_Right < (ulong) *_Left ? _Right : _Left;
+            return *_Right < *_Left ? _Right : _Left;
         }
 
         /// <summary>
@@ -1093,7 +1093,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveOpcItemTypeDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcItemTypeDtgHandle* _Right)
         {
             APP.OPCItemTypeDtgC* ptr = *(APP.OPCItemTypeDtgC**)_Right;
-            *(APP.OPCItemTypeDtgC**)_Right = (APP.OPCItemTypeDtgC*) null;
+            *(APP.OPCItemTypeDtgC**)_Right = null;
             *(APP.OPCItemTypeDtgC**)self = ptr;
             return self;
         }
@@ -1104,7 +1104,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveOpcControlDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcControlDtgHandle* _Right)
         {
             APP.OPCControlDtgC* ptr = *(APP.OPCControlDtgC**)_Right;
-            *(APP.OPCControlDtgC**)_Right = (APP.OPCControlDtgC*) null;
+            *(APP.OPCControlDtgC**)_Right = null;
             *(APP.OPCControlDtgC**)self = ptr;
             return self;
         }
@@ -1115,7 +1115,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveOpcCfgChecksumDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcCfgChecksumHandle* _Right)
         {
             APP.OPCCfgChecksumDtgC* ptr = *(APP.OPCCfgChecksumDtgC**)_Right;
-            *(APP.OPCCfgChecksumDtgC**)_Right = (APP.OPCCfgChecksumDtgC*) null;
+            *(APP.OPCCfgChecksumDtgC**)_Right = null;
             *(APP.OPCCfgChecksumDtgC**)self = ptr;
             return self;
         }
@@ -1136,7 +1136,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveOpcCommandDtgIntoHandle(std.DatagramBaseHandle* self, std.OpcCommandDtgHandle* _Right)
         {
             APP.OPCCommandDtgC* ptr = *(APP.OPCCommandDtgC**)_Right;
-            *(APP.OPCCommandDtgC**)_Right = (APP.OPCCommandDtgC*) null;
+            *(APP.OPCCommandDtgC**)_Right = null;
             *(APP.OPCCommandDtgC**)self = ptr;
             return self;
         }
@@ -1147,7 +1147,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveTimeDtgIntoHandle(std.DatagramBaseHandle* self, std.TimeDtgHandle* _Right)
         {
             APP.TimeDtgC* ptr = *(APP.TimeDtgC**)_Right;
-            *(APP.TimeDtgC**)_Right = (APP.TimeDtgC*) null;
+            *(APP.TimeDtgC**)_Right = null;
             *(APP.TimeDtgC**)self = ptr;
             return self;
         }
@@ -1158,7 +1158,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveMonitoringDtgIntoHandle(std.DatagramBaseHandle* self, std.MonitoringDtgHandle* _Right)
         {
             APP.APP_MonitoringDtgC* ptr = *(APP.APP_MonitoringDtgC**)_Right;
-            *(APP.APP_MonitoringDtgC**)_Right = (APP.APP_MonitoringDtgC*) null;
+            *(APP.APP_MonitoringDtgC**)_Right = null;
             *(APP.APP_MonitoringDtgC**)self = ptr;
             return self;
         }
@@ -1169,7 +1169,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe std.DatagramBaseHandle* MoveFsiItemStateDtgIntoHandle(std.DatagramBaseHandle* self, std.FsiItemStateDtgHandle* _Right)
         {
             APP.APP_FSIItemStateDtgC* ptr = *(APP.APP_FSIItemStateDtgC**)_Right;
-            *(APP.APP_FSIItemStateDtgC**)_Right = (APP.APP_FSIItemStateDtgC*) null;
+            *(APP.APP_FSIItemStateDtgC**)_Right = null;
             *(APP.APP_FSIItemStateDtgC**)self = ptr;
             return self;
         }
@@ -1207,7 +1207,7 @@ using System.Runtime.CompilerServices;
                 return Module1.buu(_Bytes);
             }
 
-            return _Bytes != 0UL ? Module1.AllocateMemory(_Bytes) : (void*) null;
+            return _Bytes != 0UL ? Module1.AllocateMemory(_Bytes) : null;
         }
 
         /// <summary>
@@ -1217,7 +1217,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.APP_FSIItemStateDtgC* TakeFsiItemStateDtg(std.FsiItemStateDtgHandle* self)
         {
             APP.APP_FSIItemStateDtgC* ptr = *(APP.APP_FSIItemStateDtgC**)self;
-            *(APP.APP_FSIItemStateDtgC**)self = (APP.APP_FSIItemStateDtgC*) null;
+            *(APP.APP_FSIItemStateDtgC**)self = null;
             return ptr;
         }
 
@@ -1227,7 +1227,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.APP_MonitoringDtgC* TakeMonitoringDtg(std.MonitoringDtgHandle* self)
         {
             APP.APP_MonitoringDtgC* ptr = *(APP.APP_MonitoringDtgC**)self;
-            *(APP.APP_MonitoringDtgC**)self = (APP.APP_MonitoringDtgC*) null;
+            *(APP.APP_MonitoringDtgC**)self = null;
             return ptr;
         }
 
@@ -1237,7 +1237,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.TimeDtgC* TakeTimeDtg(std.TimeDtgHandle* self)
         {
             APP.TimeDtgC* ptr = *(APP.TimeDtgC**)self;
-            *(APP.TimeDtgC**)self = (APP.TimeDtgC*) null;
+            *(APP.TimeDtgC**)self = null;
             return ptr;
         }
 
@@ -1247,7 +1247,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.OPCCommandDtgC* TakeOpcCommandDtg(std.OpcCommandDtgHandle* self)
         {
             APP.OPCCommandDtgC* ptr = *(APP.OPCCommandDtgC**)self;
-            *(APP.OPCCommandDtgC**)self = (APP.OPCCommandDtgC*) null;
+            *(APP.OPCCommandDtgC**)self = null;
             return ptr;
         }
 
@@ -1257,7 +1257,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.OPCCfgChecksumDtgC* TakeOpcCfgChecksumDtg(std.OpcCfgChecksumHandle* self)
         {
             APP.OPCCfgChecksumDtgC* ptr = *(APP.OPCCfgChecksumDtgC**)self;
-            *(APP.OPCCfgChecksumDtgC**)self = (APP.OPCCfgChecksumDtgC*) null;
+            *(APP.OPCCfgChecksumDtgC**)self = null;
             return ptr;
         }
 
@@ -1267,7 +1267,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.OPCControlDtgC* TakeOpcControlDtg(std.OpcControlDtgHandle* self)
         {
             APP.OPCControlDtgC* ptr = *(APP.OPCControlDtgC**)self;
-            *(APP.OPCControlDtgC**)self = (APP.OPCControlDtgC*) null;
+            *(APP.OPCControlDtgC**)self = null;
             return ptr;
         }
 
@@ -1277,7 +1277,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.OPCItemTypeDtgC* TakeOpcItemTypeDtg(std.OpcItemTypeDtgHandle* self)
         {
             APP.OPCItemTypeDtgC* ptr = *(APP.OPCItemTypeDtgC**)self;
-            *(APP.OPCItemTypeDtgC**)self = (APP.OPCItemTypeDtgC*) null;
+            *(APP.OPCItemTypeDtgC**)self = null;
             return ptr;
         }
 
@@ -1287,7 +1287,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.OPCItemDtgC* TakeOpcItemDtg(std.OpcItemDtgHandle* self)
         {
             APP.OPCItemDtgC* ptr = *(APP.OPCItemDtgC**)self;
-            *(APP.OPCItemDtgC**)self = (APP.OPCItemDtgC*) null;
+            *(APP.OPCItemDtgC**)self = null;
             return ptr;
         }
 
@@ -1297,7 +1297,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.RemoteCounterDtgC* TakeRemoteCounterDtg(std.RemoteCounterDtgHandle* self)
         {
             APP.RemoteCounterDtgC* ptr = *(APP.RemoteCounterDtgC**)self;
-            *(APP.RemoteCounterDtgC**)self = (APP.RemoteCounterDtgC*) null;
+            *(APP.RemoteCounterDtgC**)self = null;
             return ptr;
         }
 
@@ -1307,7 +1307,7 @@ using System.Runtime.CompilerServices;
         internal static unsafe APP.RemoteReportDtgC* TakeRemoteReportDtg(std.RemoteReportDtgHandle* self)
         {
             APP.RemoteReportDtgC* ptr = *(APP.RemoteReportDtgC**)self;
-            *(APP.RemoteReportDtgC**)self = (APP.RemoteReportDtgC*) null;
+            *(APP.RemoteReportDtgC**)self = null;
             return ptr;
         }
 

@@ -687,7 +687,7 @@ internal partial class Module1
     internal static unsafe void* DeleteVersionInfoVector(APP.TELRELOR.Builder.VersionInfoVectorC* self, uint flags)
     {
         cah((std.ku*)self);
-        if (((uint)(flags & 1U)) != 0)
+        if ((flags & 1U) != 0)
         {
             // The 24 passed to delete is the size of the vector object itself. It must match that
             // object's allocation size.
@@ -891,7 +891,7 @@ internal partial class Module1
         // larger count would wrap the product, so the size is forced to ulong.MaxValue instead.
         // That makes the allocation fail rather than return a buffer that is too small. Example: 2
         // elements need 64 bytes.
-        ulong num = (ulong)(_Count * 32UL);
+        ulong num = _Count * 32UL;
         if (576460752303423487UL < _Count)
         {
             num = ulong.MaxValue;
@@ -1026,7 +1026,7 @@ internal partial class Module1
         // The element size here is 3 bytes, and 6148914691236517205 is ulong.MaxValue / 3. Counts
         // above it are clamped to ulong.MaxValue, so the product cannot wrap. Example: 4 version
         // numbers take 12 bytes.
-        ulong num = (ulong)(_Count * 3UL);
+        ulong num = _Count * 3UL;
         if (6148914691236517205UL < _Count)
         {
             num = ulong.MaxValue;
@@ -1263,7 +1263,7 @@ internal partial class Module1
     {
         // This mirrors the 32-byte size computation in Allocate. Counts above ulong.MaxValue / 32
         // give ulong.MaxValue instead of a wrapped product. Example: a count of 3 gives 96.
-        ulong result = (ulong)(_Count * 32UL);
+        ulong result = _Count * 32UL;
         ulong num;
         if (576460752303423487UL >= _Count)
         {
@@ -1289,7 +1289,7 @@ internal partial class Module1
     {
         // This mirrors the 3-byte size computation in Allocate. Counts above ulong.MaxValue / 3
         // give ulong.MaxValue. Example: a count of 5 gives 15.
-        ulong result = (ulong)(_Count * 3UL);
+        ulong result = _Count * 3UL;
         ulong num;
         if (6148914691236517205UL >= _Count)
         {

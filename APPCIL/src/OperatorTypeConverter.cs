@@ -50,7 +50,7 @@ namespace APPCIL
 		{
 			int number = (int) value;
 
-			return (number == ((int) ((uint) (ConvertWithTable(value, entries)))));
+			return (number == ((int) (ConvertWithTable(value, entries))));
 		}
 
 

@@ -539,16 +539,11 @@ namespace APPCIL
 		/// </summary>
 		public ReportData(ReportData umgReport)
 		{
-			TimeStamp   timeStamp     = umgReport.mTimeStamp;
-			mTimeStamp     = new TimeStamp( timeStamp );
-			SIID        siid          = umgReport.mSIID;
-			mSIID          = new SIID( siid );
-			CompoundState logicalData = umgReport.mCompoundState;
-			mCompoundState = new CompoundState( logicalData );
-			ReportState state         = umgReport.mReportState;
-			mReportState   = new ReportState( state );
-			LORLAFEN.SeedSequenceNumber   sequenceNumber = umgReport.mSequenceNumber;
-			mSequenceNumber= new LORLAFEN.SeedSequenceNumber( sequenceNumber );
+			mTimeStamp     = new TimeStamp( umgReport.mTimeStamp );
+			mSIID          = new SIID( umgReport.mSIID );
+			mCompoundState = new CompoundState( umgReport.mCompoundState );
+			mReportState   = new ReportState( umgReport.mReportState );
+			mSequenceNumber= new LORLAFEN.SeedSequenceNumber( umgReport.mSequenceNumber );
 			mPrimaryLineFlag = umgReport.mPrimaryLineFlag;
 		}
 

@@ -42,9 +42,8 @@ namespace APPCIL
 		{
 			mCounterValue	= mgdCounter.mCounterValue;
 			mCounterIndex	= mgdCounter.mCounterIndex;
-			SeedSequenceNumber source	= mgdCounter.mSequenceNumber;
 			// Copies the sequence number so the two instances do not share one mutable object.
-			mSequenceNumber	=new SeedSequenceNumber (source);
+			mSequenceNumber	=new SeedSequenceNumber (mgdCounter.mSequenceNumber);
 		}
 
 		//##ModelId=3BEED97901E5
@@ -123,23 +122,11 @@ namespace APPCIL
 		//##ModelId=3A7E01E103AD
 		public StateData (StateData mngState)
 		{
-			{
-				SIID source	= mngState.mSIID;
-				// Each part is copied so the new state shares no mutable object with the source.
-				mSIID	=new SIID (source);
-			}
-			{
-				SeedSequenceNumber source	= mngState.mSequenceNumber;
-				mSequenceNumber	=new SeedSequenceNumber (source);
-			}
-			{
-				LogicalType source	= mngState.mLogicalType;
-				mLogicalType	=new LogicalType (source);
-			}
-			{
-				AdminState source	= mngState.mAdminState;
-				mAdminState	=new AdminState (source);
-			}
+			// Each part is copied so the new state shares no mutable object with the source.
+			mSIID	=new SIID (mngState.mSIID);
+			mSequenceNumber	=new SeedSequenceNumber (mngState.mSequenceNumber);
+			mLogicalType	=new LogicalType (mngState.mLogicalType);
+			mAdminState	=new AdminState (mngState.mAdminState);
 		}
 		//##ModelId=3A7E0475030D
 		 public AdminState AdminStateValue	{ get { return mAdminState; }}

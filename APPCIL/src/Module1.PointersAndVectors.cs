@@ -656,8 +656,7 @@ internal partial class Module1
 
     internal static APPCIL.TELRELOR.NodeType ToManaged(APP.TELRELOR.NodeTypeC native)
     {
-        APPCIL.TELRELOR.NodeType nodeType = new APPCIL.TELRELOR.NodeType(native);
-        return nodeType;
+        return new APPCIL.TELRELOR.NodeType(native);
     }
 
     internal static unsafe APPCIL.TELRELOR.VersionRange ToManaged(APP.TELRELOR.VersionRangeC* native)
@@ -1264,17 +1263,16 @@ internal partial class Module1
         // This mirrors the 32-byte size computation in Allocate. Counts above ulong.MaxValue / 32
         // give ulong.MaxValue instead of a wrapped product. Example: a count of 3 gives 96.
         ulong result = _Count * 32UL;
-        ulong num;
+        ulong clamped;
         if (576460752303423487UL >= _Count)
         {
-            num = result;
+            clamped = result;
         }
         else
         {
-            num = ulong.MaxValue;
+            clamped = ulong.MaxValue;
         }
-        result = num;
-        return result;
+        return clamped;
     }
 
     internal static unsafe void DestroyRange(byte* _First, byte* _Last, std.kx* _Al)
@@ -1290,16 +1288,15 @@ internal partial class Module1
         // This mirrors the 3-byte size computation in Allocate. Counts above ulong.MaxValue / 3
         // give ulong.MaxValue. Example: a count of 5 gives 15.
         ulong result = _Count * 3UL;
-        ulong num;
+        ulong clamped;
         if (6148914691236517205UL >= _Count)
         {
-            num = result;
+            clamped = result;
         }
         else
         {
-            num = ulong.MaxValue;
+            clamped = ulong.MaxValue;
         }
-        result = num;
-        return result;
+        return clamped;
     }
 }

@@ -45,16 +45,10 @@ namespace APPCIL
 		//##ModelId=3A9877530363
 		public OPCItem (OPCItem newItem)
 		{
-            {
-                SIID source = newItem.mSIID;
-                // SIID and OPCType are copied, while label and ISO type are taken over as they
-                // are.
-                mSIID = new SIID(source);
-            }
-			{
-				OPCType source	= newItem.mOPCType;
-				mOPCType	=new OPCType (source);
-			}
+            // SIID and OPCType are copied, while label and ISO type are taken over as they
+            // are.
+            mSIID = new SIID(newItem.mSIID);
+			mOPCType	=new OPCType (newItem.mOPCType);
 			mLabel		= newItem.mLabel;
             mISOType = newItem.mISOType;
 		}

@@ -95,12 +95,11 @@ namespace APPCIL
         {
 	        if ((object)p1 != null && (object)p2 != null)
 	        {
-		        bool eql = ((p1.netGroup == p2.netGroup) &&
+		        return ((p1.netGroup == p2.netGroup) &&
 				            (p1.netNode == p2.netNode) &&
 				            (p1.siType == p2.siType) &&
 				            (p1.siNumber == p2.siNumber) &&
 				            (p1.siSubNumber == p2.siSubNumber));
-		        return eql;
 	        }
 
 	        return false;

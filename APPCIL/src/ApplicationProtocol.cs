@@ -535,16 +535,16 @@ namespace APPCIL
 		
 		/// <summary>
 		/// Builds a new instance of each member through its copy constructor, so this report shares
-		/// no member objects with umgReport. umgReport and its members must not be null.
+		/// no member objects with the copied one. That report and its members must not be null.
 		/// </summary>
-		public ReportData(ReportData umgReport)
+		public ReportData(ReportData copy)
 		{
-			mTimeStamp     = new TimeStamp( umgReport.mTimeStamp );
-			mSIID          = new SIID( umgReport.mSIID );
-			mCompoundState = new CompoundState( umgReport.mCompoundState );
-			mReportState   = new ReportState( umgReport.mReportState );
-			mSequenceNumber= new LORLAFEN.SeedSequenceNumber( umgReport.mSequenceNumber );
-			mPrimaryLineFlag = umgReport.mPrimaryLineFlag;
+			mTimeStamp     = new TimeStamp( copy.mTimeStamp );
+			mSIID          = new SIID( copy.mSIID );
+			mCompoundState = new CompoundState( copy.mCompoundState );
+			mReportState   = new ReportState( copy.mReportState );
+			mSequenceNumber= new LORLAFEN.SeedSequenceNumber( copy.mSequenceNumber );
+			mPrimaryLineFlag = copy.mPrimaryLineFlag;
 		}
 
 		/// <summary>

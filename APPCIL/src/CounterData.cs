@@ -38,12 +38,12 @@ namespace APPCIL
 		}
 
 		//##ModelId=3A7E01C8001B
-		public CounterData (CounterData mgdCounter)
+		public CounterData (CounterData copy)
 		{
-			mCounterValue	= mgdCounter.mCounterValue;
-			mCounterIndex	= mgdCounter.mCounterIndex;
+			mCounterValue	= copy.mCounterValue;
+			mCounterIndex	= copy.mCounterIndex;
 			// Copies the sequence number so the two instances do not share one mutable object.
-			mSequenceNumber	=new SeedSequenceNumber (mgdCounter.mSequenceNumber);
+			mSequenceNumber	=new SeedSequenceNumber (copy.mSequenceNumber);
 		}
 
 		//##ModelId=3BEED97901E5
@@ -120,13 +120,13 @@ namespace APPCIL
 			mSIID = aSIID;
 		}
 		//##ModelId=3A7E01E103AD
-		public StateData (StateData mngState)
+		public StateData (StateData copy)
 		{
 			// Each part is copied so the new state shares no mutable object with the source.
-			mSIID	=new SIID (mngState.mSIID);
-			mSequenceNumber	=new SeedSequenceNumber (mngState.mSequenceNumber);
-			mLogicalType	=new LogicalType (mngState.mLogicalType);
-			mAdminState	=new AdminState (mngState.mAdminState);
+			mSIID	=new SIID (copy.mSIID);
+			mSequenceNumber	=new SeedSequenceNumber (copy.mSequenceNumber);
+			mLogicalType	=new LogicalType (copy.mLogicalType);
+			mAdminState	=new AdminState (copy.mAdminState);
 		}
 		//##ModelId=3A7E0475030D
 		 public AdminState AdminStateValue	{ get { return mAdminState; }}

@@ -12,16 +12,16 @@ namespace APPCIL
     /// constructor fails.
     /// </summary>
     public FSIItemState(
-        FSIItemState newItem
+        FSIItemState copy
         )
     {
-      m_SequenceNumber = new SeedSequenceNumber(newItem.m_SequenceNumber);
-      m_SIID = new SIID(newItem.m_SIID);
-      m_AdminState = new AdminState(newItem.m_AdminState);
-      m_LogicalType = new LogicalType(newItem.m_LogicalType);
-      m_SIStateHandling = new SIStateHandling(newItem.m_SIStateHandling);
-      m_Classification = new Classification(newItem.m_Classification);
-      m_TimeStamp = new TimeStamp(newItem.m_TimeStamp);
+      m_SequenceNumber = new SeedSequenceNumber(copy.m_SequenceNumber);
+      m_SIID = new SIID(copy.m_SIID);
+      m_AdminState = new AdminState(copy.m_AdminState);
+      m_LogicalType = new LogicalType(copy.m_LogicalType);
+      m_SIStateHandling = new SIStateHandling(copy.m_SIStateHandling);
+      m_Classification = new Classification(copy.m_Classification);
+      m_TimeStamp = new TimeStamp(copy.m_TimeStamp);
     }
 
     /// <summary>

@@ -43,14 +43,14 @@ namespace APPCIL
             mISOType = ISOType.ISO_UNKNOWN;
 		}
 		//##ModelId=3A9877530363
-		public OPCItem (OPCItem newItem)
+		public OPCItem (OPCItem copy)
 		{
             // SIID and OPCType are copied, while label and ISO type are taken over as they
             // are.
-            mSIID = new SIID(newItem.mSIID);
-			mOPCType	=new OPCType (newItem.mOPCType);
-			mLabel		= newItem.mLabel;
-            mISOType = newItem.mISOType;
+            mSIID = new SIID(copy.mSIID);
+			mOPCType	=new OPCType (copy.mOPCType);
+			mLabel		= copy.mLabel;
+            mISOType = copy.mISOType;
 		}
 
 		//##ModelId=3A9877A10150

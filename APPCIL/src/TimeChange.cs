@@ -17,7 +17,7 @@ public class TimeChange
   { 
     // Seconds times 10,000,000 ticks; for example 86,400 seconds gives one day after 1 January
     // 1970.
-    TimeSpan timespan = new TimeSpan(timsec * 10000000L);
+    TimeSpan timespan = new TimeSpan((long)(timsec * secTickFactor));
     DateTime start    = new DateTime(yearOffSet, 1, 1);
     return start.Add(timespan); 
   } 

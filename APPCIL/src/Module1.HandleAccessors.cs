@@ -127,9 +127,9 @@ using System.Runtime.CompilerServices;
             APPCIL.Datagram dtg = Module1.bry(buffer, type);
             if (dtg != null)
                 return dtg;
-            APPCIL.Datagram oPCConfigItemDtg = Module1.brz(buffer, type);
-            if (oPCConfigItemDtg != null)
-                return oPCConfigItemDtg;
+            APPCIL.Datagram opcConfigItemDtg = Module1.brz(buffer, type);
+            if (opcConfigItemDtg != null)
+                return opcConfigItemDtg;
             APPCIL.Datagram configCheckSumDtg = Module1.bsa(buffer, type);
             if (configCheckSumDtg != null)
                 return configCheckSumDtg;
@@ -176,7 +176,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Returns true when the two stored 8-byte values differ and false when they match.
         /// </summary>
-        internal static unsafe bool IsFsiItemStateCollectionEqual(std.FsiItemStateCollection* self, std.FsiItemStateCollection* _Right)
+        internal static unsafe bool FsiItemStateCollectionDiffers(std.FsiItemStateCollection* self, std.FsiItemStateCollection* _Right)
         {
             return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
         }
@@ -765,7 +765,7 @@ using System.Runtime.CompilerServices;
         /// returns _Left. Callers receive a pointer, not a copy, so later writes through it change
         /// the original.
         /// </summary>
-        internal static unsafe ulong* MinUlongPtr(ulong* _Left, ulong* _Right)
+        internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right)
         {
             return *_Left < *_Right ? _Right : _Left;
         }
@@ -1082,7 +1082,7 @@ using System.Runtime.CompilerServices;
         /// Returns the pointer to the smaller of the two values. When both values are equal it
         /// returns _Left.
         /// </summary>
-        internal static unsafe ulong* MaxUlongPtr(ulong* _Left, ulong* _Right)
+        internal static unsafe ulong* MinUlongPtr(ulong* _Left, ulong* _Right)
         {
             return *_Right < *_Left ? _Right : _Left;
         }
@@ -1425,7 +1425,7 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe std.go* ReturnRemoteReportData(std.go* _Arg)
+        internal static unsafe std.go* Forward(std.go* _Arg)
         {
             return _Arg;
         }
@@ -1448,7 +1448,7 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe std.gm* ReturnRemoteCounterData(std.gm* _Arg)
+        internal static unsafe std.gm* Forward(std.gm* _Arg)
         {
             return _Arg;
         }
@@ -1471,7 +1471,7 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe std.gk* ReturnOpcItemData(std.gk* _Arg)
+        internal static unsafe std.gk* Forward(std.gk* _Arg)
         {
             return _Arg;
         }

@@ -890,22 +890,22 @@ internal partial class Module1
         // larger count would wrap the product, so the size is forced to ulong.MaxValue instead.
         // That makes the allocation fail rather than return a buffer that is too small. Example: 2
         // elements need 64 bytes.
-        ulong num = _Count * 32UL;
+        ulong size = _Count * 32UL;
         if (576460752303423487UL < _Count)
         {
-            num = ulong.MaxValue;
+            size = ulong.MaxValue;
         }
         void* ptr;
         // Requests of 4096 bytes or more go through buu, and smaller nonzero requests go through
         // AllocateMemory. Each block must be released on the same path that allocated it, so
         // release code has to repeat this 4096 threshold.
-        if (num >= 4096UL)
+        if (size >= 4096UL)
         {
-            ptr = buu(num);
+            ptr = buu(size);
         }
-        else if (num != 0UL)
+        else if (size != 0UL)
         {
-            ptr = AllocateMemory(num);
+            ptr = AllocateMemory(size);
         }
         else
         {
@@ -1025,21 +1025,21 @@ internal partial class Module1
         // The element size here is 3 bytes, and 6148914691236517205 is ulong.MaxValue / 3. Counts
         // above it are clamped to ulong.MaxValue, so the product cannot wrap. Example: 4 version
         // numbers take 12 bytes.
-        ulong num = _Count * 3UL;
+        ulong size = _Count * 3UL;
         if (6148914691236517205UL < _Count)
         {
-            num = ulong.MaxValue;
+            size = ulong.MaxValue;
         }
         void* ptr;
         // This uses the same 4096-byte split between buu and AllocateMemory as the 32-byte
         // allocator, and the release path must match it.
-        if (num >= 4096UL)
+        if (size >= 4096UL)
         {
-            ptr = buu(num);
+            ptr = buu(size);
         }
-        else if (num != 0UL)
+        else if (size != 0UL)
         {
-            ptr = AllocateMemory(num);
+            ptr = AllocateMemory(size);
         }
         else
         {
@@ -1055,30 +1055,30 @@ internal partial class Module1
     /// </summary>
     internal static int TranslateMode(int _Mode)
     {
-        int num = 0;
-        int num2;
+        int translated = 0;
+        int firstBits;
         if ((_Mode & 1) != 0)
         {
-            num2 = num;
+            firstBits = translated;
         }
         else
         {
-            num2 = 4;
+            firstBits = 4;
         }
-        num = num2;
+        translated = firstBits;
         if ((_Mode & 2) == 0)
         {
-            num |= 2;
+            translated |= 2;
         }
         if ((_Mode & 8) != 0)
         {
-            num |= 8;
+            translated |= 8;
         }
         if ((_Mode & 4) != 0)
         {
-            num |= 16;
+            translated |= 16;
         }
-        return num;
+        return translated;
     }
 
     internal static unsafe std.gs* Self(std.gs* self)

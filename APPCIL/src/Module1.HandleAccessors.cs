@@ -421,14 +421,14 @@ using System.Runtime.CompilerServices;
             return (APP.DatagramHeaderC*) self;
         }
 
-        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStatePairValue(std.fs* self)
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStatePairValue(std.FsiItemStateDtgPair* self)
         {
             return (APP.APP_FSIItemStateDtgC**) self;
         }
 
-        internal static unsafe std.ft* GetFsiItemStatePairDeleter(std.fs* self)
+        internal static unsafe std.FsiItemStateDtgDeleter* GetFsiItemStatePairDeleter(std.FsiItemStateDtgPair* self)
         {
-            return (std.ft*) self;
+            return (std.FsiItemStateDtgDeleter*) self;
         }
 
         /// <summary>
@@ -461,29 +461,29 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringPairValue(std.fu* self)
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringPairValue(std.MonitoringDtgPair* self)
         {
             return (APP.APP_MonitoringDtgC**) self;
         }
 
-        internal static unsafe std.fv* GetMonitoringPairDeleter(std.fu* self)
+        internal static unsafe std.MonitoringDtgDeleter* GetMonitoringPairDeleter(std.MonitoringDtgPair* self)
         {
-            return (std.fv*) self;
+            return (std.MonitoringDtgDeleter*) self;
         }
 
-        internal static unsafe APP.TimeDtgC** GetTimePairValue(std.fw* self)
+        internal static unsafe APP.TimeDtgC** GetTimePairValue(std.TimeDtgPair* self)
         {
             return (APP.TimeDtgC**) self;
         }
 
-        internal static unsafe std.fx* GetTimePairDeleter(std.fw* self)
+        internal static unsafe std.TimeDtgDeleter* GetTimePairDeleter(std.TimeDtgPair* self)
         {
-            return (std.fx*) self;
+            return (std.TimeDtgDeleter*) self;
         }
 
-        internal static unsafe std.fz* GetOpcCommandPairDeleter(std.fy* self)
+        internal static unsafe std.OpcCommandDeleter* GetOpcCommandPairDeleter(std.OpcCommandPair* self)
         {
-            return (std.fz*) self;
+            return (std.OpcCommandDeleter*) self;
         }
 
         internal static unsafe APP.OPCCommandC* GetOpcCommandRef(std.OpcCommandHandle* self)
@@ -495,7 +495,7 @@ using System.Runtime.CompilerServices;
         /// Applies the same teardown as ReleaseOpcCommandHandle to a raw pointer. A null pointer is
         /// ignored.
         /// </summary>
-        internal static unsafe void DeleteOpcCommandPointer(std.fz* self, APP.OPCCommandC* _Ptr)
+        internal static unsafe void DeleteOpcCommandPointer(std.OpcCommandDeleter* self, APP.OPCCommandC* _Ptr)
         {
             if (_Ptr == null)
                 return;
@@ -503,44 +503,44 @@ using System.Runtime.CompilerServices;
             Module1.delete(_Ptr, 72UL);
         }
 
-        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgPairValue(std.ga* self)
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgPairValue(std.OpcCommandDtgPair* self)
         {
             return (APP.OPCCommandDtgC**) self;
         }
 
-        internal static unsafe std.gb* GetOpcCommandDtgPairDeleter(std.ga* self)
+        internal static unsafe std.OpcCommandDtgDeleter* GetOpcCommandDtgPairDeleter(std.OpcCommandDtgPair* self)
         {
-            return (std.gb*) self;
+            return (std.OpcCommandDtgDeleter*) self;
         }
 
-        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumPairValue(std.gc* self)
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumPairValue(std.OpcCfgChecksumPair* self)
         {
             return (APP.OPCCfgChecksumDtgC**) self;
         }
 
-        internal static unsafe std.gd* GetOpcCfgChecksumPairDeleter(std.gc* self)
+        internal static unsafe std.OpcCfgChecksumDeleter* GetOpcCfgChecksumPairDeleter(std.OpcCfgChecksumPair* self)
         {
-            return (std.gd*) self;
+            return (std.OpcCfgChecksumDeleter*) self;
         }
 
-        internal static unsafe APP.OPCControlDtgC** GetOpcControlPairValue(std.ge* self)
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlPairValue(std.OpcControlDtgPair* self)
         {
             return (APP.OPCControlDtgC**) self;
         }
 
-        internal static unsafe std.gf* GetOpcControlPairDeleter(std.ge* self)
+        internal static unsafe std.OpcControlDtgDeleter* GetOpcControlPairDeleter(std.OpcControlDtgPair* self)
         {
-            return (std.gf*) self;
+            return (std.OpcControlDtgDeleter*) self;
         }
 
-        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypePairValue(std.gg* self)
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypePairValue(std.OpcItemTypeDtgPair* self)
         {
             return (APP.OPCItemTypeDtgC**) self;
         }
 
-        internal static unsafe std.gh* GetOpcItemTypePairDeleter(std.gg* self)
+        internal static unsafe std.OpcItemTypeDtgDeleter* GetOpcItemTypePairDeleter(std.OpcItemTypeDtgPair* self)
         {
-            return (std.gh*) self;
+            return (std.OpcItemTypeDtgDeleter*) self;
         }
 
         /// <summary>
@@ -571,14 +571,14 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.OPCItemDtgC** GetOpcItemPairValue(std.gj* self)
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemPairValue(std.OpcItemDtgPair* self)
         {
             return (APP.OPCItemDtgC**) self;
         }
 
-        internal static unsafe std.gk* GetOpcItemPairDeleter(std.gj* self)
+        internal static unsafe std.OpcItemDtgDeleter* GetOpcItemPairDeleter(std.OpcItemDtgPair* self)
         {
-            return (std.gk*) self;
+            return (std.OpcItemDtgDeleter*) self;
         }
 
         /// <summary>
@@ -609,14 +609,14 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterPairValue(std.gl* self)
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterPairValue(std.RemoteCounterDtgPair* self)
         {
             return (APP.RemoteCounterDtgC**) self;
         }
 
-        internal static unsafe std.gm* GetRemoteCounterPairDeleter(std.gl* self)
+        internal static unsafe std.RemoteCounterDtgDeleter* GetRemoteCounterPairDeleter(std.RemoteCounterDtgPair* self)
         {
-            return (std.gm*) self;
+            return (std.RemoteCounterDtgDeleter*) self;
         }
 
         /// <summary>
@@ -675,19 +675,19 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportPairValue(std.gn* self)
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportPairValue(std.RemoteReportDtgPair* self)
         {
             return (APP.RemoteReportDtgC**) self;
         }
 
-        internal static unsafe std.go* GetRemoteReportPairDeleter(std.gn* self)
+        internal static unsafe std.RemoteReportDtgDeleter* GetRemoteReportPairDeleter(std.RemoteReportDtgPair* self)
         {
-            return (std.go*) self;
+            return (std.RemoteReportDtgDeleter*) self;
         }
 
-        internal static unsafe std.gq* GetDatagramBasePairDeleter(std.gp* self)
+        internal static unsafe std.DatagramBaseDeleter* GetDatagramBasePairDeleter(std.DatagramBasePair* self)
         {
-            return (std.gq*) self;
+            return (std.DatagramBaseDeleter*) self;
         }
 
         /// <summary>
@@ -808,14 +808,14 @@ using System.Runtime.CompilerServices;
             return command;
         }
 
-        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStateStorageValue(std.gv* self)
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStateStorageValue(std.FsiItemStateDtgStorage* self)
         {
             return (APP.APP_FSIItemStateDtgC**) self;
         }
 
-        internal static unsafe std.ft* GetFsiItemStateStorageDeleter(std.gv* self)
+        internal static unsafe std.FsiItemStateDtgDeleter* GetFsiItemStateStorageDeleter(std.FsiItemStateDtgStorage* self)
         {
-            return (std.ft*) self;
+            return (std.FsiItemStateDtgDeleter*) self;
         }
 
         internal static unsafe void CheckFsiItemStateCollectionCompat(std.FsiItemStateCollection* self, std.FsiItemStateCollection* _Right)
@@ -831,74 +831,74 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringStorageValue(std.gw* self)
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringStorageValue(std.MonitoringDtgStorage* self)
         {
             return (APP.APP_MonitoringDtgC**) self;
         }
 
-        internal static unsafe std.fv* GetMonitoringStorageDeleter(std.gw* self)
+        internal static unsafe std.MonitoringDtgDeleter* GetMonitoringStorageDeleter(std.MonitoringDtgStorage* self)
         {
-            return (std.fv*) self;
+            return (std.MonitoringDtgDeleter*) self;
         }
 
-        internal static unsafe APP.TimeDtgC** GetTimeStorageValue(std.gx* self)
+        internal static unsafe APP.TimeDtgC** GetTimeStorageValue(std.TimeDtgStorage* self)
         {
             return (APP.TimeDtgC**) self;
         }
 
-        internal static unsafe std.fx* GetTimeStorageDeleter(std.gx* self)
+        internal static unsafe std.TimeDtgDeleter* GetTimeStorageDeleter(std.TimeDtgStorage* self)
         {
-            return (std.fx*) self;
+            return (std.TimeDtgDeleter*) self;
         }
 
-        internal static unsafe std.fz* GetOpcCommandStorageDeleter(std.gy* self)
+        internal static unsafe std.OpcCommandDeleter* GetOpcCommandStorageDeleter(std.OpcCommandStorage* self)
         {
-            return (std.fz*) self;
+            return (std.OpcCommandDeleter*) self;
         }
 
-        internal static unsafe APP.OPCCommandC** GetOpcCommandPairValue(std.fy* self)
+        internal static unsafe APP.OPCCommandC** GetOpcCommandPairValue(std.OpcCommandPair* self)
         {
             return (APP.OPCCommandC**) self;
         }
 
-        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgStorageValue(std.gz* self)
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgStorageValue(std.OpcCommandDtgStorage* self)
         {
             return (APP.OPCCommandDtgC**) self;
         }
 
-        internal static unsafe std.gb* GetOpcCommandDtgStorageDeleter(std.gz* self)
+        internal static unsafe std.OpcCommandDtgDeleter* GetOpcCommandDtgStorageDeleter(std.OpcCommandDtgStorage* self)
         {
-            return (std.gb*) self;
+            return (std.OpcCommandDtgDeleter*) self;
         }
 
-        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumStorageValue(std.ha* self)
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumStorageValue(std.OpcCfgChecksumStorage* self)
         {
             return (APP.OPCCfgChecksumDtgC**) self;
         }
 
-        internal static unsafe std.gd* GetOpcCfgChecksumStorageDeleter(std.ha* self)
+        internal static unsafe std.OpcCfgChecksumDeleter* GetOpcCfgChecksumStorageDeleter(std.OpcCfgChecksumStorage* self)
         {
-            return (std.gd*) self;
+            return (std.OpcCfgChecksumDeleter*) self;
         }
 
-        internal static unsafe APP.OPCControlDtgC** GetOpcControlStorageValue(std.hb* self)
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlStorageValue(std.OpcControlDtgStorage* self)
         {
             return (APP.OPCControlDtgC**) self;
         }
 
-        internal static unsafe std.gf* GetOpcControlStorageDeleter(std.hb* self)
+        internal static unsafe std.OpcControlDtgDeleter* GetOpcControlStorageDeleter(std.OpcControlDtgStorage* self)
         {
-            return (std.gf*) self;
+            return (std.OpcControlDtgDeleter*) self;
         }
 
-        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypeStorageValue(std.hc* self)
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypeStorageValue(std.OpcItemTypeDtgStorage* self)
         {
             return (APP.OPCItemTypeDtgC**) self;
         }
 
-        internal static unsafe std.gh* GetOpcItemTypeStorageDeleter(std.hc* self)
+        internal static unsafe std.OpcItemTypeDtgDeleter* GetOpcItemTypeStorageDeleter(std.OpcItemTypeDtgStorage* self)
         {
-            return (std.gh*) self;
+            return (std.OpcItemTypeDtgDeleter*) self;
         }
 
         internal static unsafe void CheckOpcItemTypeCollectionCompat(std.eg* self, std.eg* _Right)
@@ -914,14 +914,14 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.OPCItemDtgC** GetOpcItemStorageValue(std.hg* self)
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemStorageValue(std.OpcItemDtgStorage* self)
         {
             return (APP.OPCItemDtgC**) self;
         }
 
-        internal static unsafe std.gk* GetOpcItemStorageDeleter(std.hg* self)
+        internal static unsafe std.OpcItemDtgDeleter* GetOpcItemStorageDeleter(std.OpcItemDtgStorage* self)
         {
-            return (std.gk*) self;
+            return (std.OpcItemDtgDeleter*) self;
         }
 
         internal static unsafe void CheckOpcItemCollectionCompat(std.ej* self, std.ej* _Right)
@@ -937,14 +937,14 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterStorageValue(std.hh* self)
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterStorageValue(std.RemoteCounterDtgStorage* self)
         {
             return (APP.RemoteCounterDtgC**) self;
         }
 
-        internal static unsafe std.gm* GetRemoteCounterStorageDeleter(std.hh* self)
+        internal static unsafe std.RemoteCounterDtgDeleter* GetRemoteCounterStorageDeleter(std.RemoteCounterDtgStorage* self)
         {
-            return (std.gm*) self;
+            return (std.RemoteCounterDtgDeleter*) self;
         }
 
         internal static unsafe void CheckStateDataCollectionCompat(std.em* self, std.em* _Right)
@@ -973,22 +973,22 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportStorageValue(std.hi* self)
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportStorageValue(std.RemoteReportDtgStorage* self)
         {
             return (APP.RemoteReportDtgC**) self;
         }
 
-        internal static unsafe std.go* GetRemoteReportStorageDeleter(std.hi* self)
+        internal static unsafe std.RemoteReportDtgDeleter* GetRemoteReportStorageDeleter(std.RemoteReportDtgStorage* self)
         {
-            return (std.go*) self;
+            return (std.RemoteReportDtgDeleter*) self;
         }
 
-        internal static unsafe std.gq* GetDatagramBaseStorageDeleter(std.hj* self)
+        internal static unsafe std.DatagramBaseDeleter* GetDatagramBaseStorageDeleter(std.DatagramBaseStorage* self)
         {
-            return (std.gq*) self;
+            return (std.DatagramBaseDeleter*) self;
         }
 
-        internal static unsafe APP.DatagramBaseC** GetDatagramBasePairValue(std.gp* self)
+        internal static unsafe APP.DatagramBaseC** GetDatagramBasePairValue(std.DatagramBasePair* self)
         {
             return (APP.DatagramBaseC**) self;
         }
@@ -1031,12 +1031,12 @@ using System.Runtime.CompilerServices;
             return ulong.MaxValue;
         }
 
-        internal static unsafe APP.OPCCommandC** GetOpcCommandStorageValue(std.gy* self)
+        internal static unsafe APP.OPCCommandC** GetOpcCommandStorageValue(std.OpcCommandStorage* self)
         {
             return (APP.OPCCommandC**) self;
         }
 
-        internal static unsafe APP.DatagramBaseC** GetDatagramBaseStorageValue(std.hj* self)
+        internal static unsafe APP.DatagramBaseC** GetDatagramBaseStorageValue(std.DatagramBaseStorage* self)
         {
             return (APP.DatagramBaseC**) self;
         }
@@ -1311,52 +1311,52 @@ using System.Runtime.CompilerServices;
             return ptr;
         }
 
-        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStatePairValueConst(std.fs* self)
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStatePairValueConst(std.FsiItemStateDtgPair* self)
         {
             return (APP.APP_FSIItemStateDtgC**) self;
         }
 
-        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringPairValueConst(std.fu* self)
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringPairValueConst(std.MonitoringDtgPair* self)
         {
             return (APP.APP_MonitoringDtgC**) self;
         }
 
-        internal static unsafe APP.TimeDtgC** GetTimePairValueConst(std.fw* self)
+        internal static unsafe APP.TimeDtgC** GetTimePairValueConst(std.TimeDtgPair* self)
         {
             return (APP.TimeDtgC**) self;
         }
 
-        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgPairValueConst(std.ga* self)
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgPairValueConst(std.OpcCommandDtgPair* self)
         {
             return (APP.OPCCommandDtgC**) self;
         }
 
-        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumPairValueConst(std.gc* self)
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumPairValueConst(std.OpcCfgChecksumPair* self)
         {
             return (APP.OPCCfgChecksumDtgC**) self;
         }
 
-        internal static unsafe APP.OPCControlDtgC** GetOpcControlPairValueConst(std.ge* self)
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlPairValueConst(std.OpcControlDtgPair* self)
         {
             return (APP.OPCControlDtgC**) self;
         }
 
-        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypePairValueConst(std.gg* self)
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypePairValueConst(std.OpcItemTypeDtgPair* self)
         {
             return (APP.OPCItemTypeDtgC**) self;
         }
 
-        internal static unsafe APP.OPCItemDtgC** GetOpcItemPairValueConst(std.gj* self)
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemPairValueConst(std.OpcItemDtgPair* self)
         {
             return (APP.OPCItemDtgC**) self;
         }
 
-        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterPairValueConst(std.gl* self)
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterPairValueConst(std.RemoteCounterDtgPair* self)
         {
             return (APP.RemoteCounterDtgC**) self;
         }
 
-        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportPairValueConst(std.gn* self)
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportPairValueConst(std.RemoteReportDtgPair* self)
         {
             return (APP.RemoteReportDtgC**) self;
         }
@@ -1366,52 +1366,52 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStateStorageValueConst(std.gv* self)
+        internal static unsafe APP.APP_FSIItemStateDtgC** GetFsiItemStateStorageValueConst(std.FsiItemStateDtgStorage* self)
         {
             return (APP.APP_FSIItemStateDtgC**) self;
         }
 
-        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringStorageValueConst(std.gw* self)
+        internal static unsafe APP.APP_MonitoringDtgC** GetMonitoringStorageValueConst(std.MonitoringDtgStorage* self)
         {
             return (APP.APP_MonitoringDtgC**) self;
         }
 
-        internal static unsafe APP.TimeDtgC** GetTimeStorageValueConst(std.gx* self)
+        internal static unsafe APP.TimeDtgC** GetTimeStorageValueConst(std.TimeDtgStorage* self)
         {
             return (APP.TimeDtgC**) self;
         }
 
-        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgStorageValueConst(std.gz* self)
+        internal static unsafe APP.OPCCommandDtgC** GetOpcCommandDtgStorageValueConst(std.OpcCommandDtgStorage* self)
         {
             return (APP.OPCCommandDtgC**) self;
         }
 
-        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumStorageValueConst(std.ha* self)
+        internal static unsafe APP.OPCCfgChecksumDtgC** GetOpcCfgChecksumStorageValueConst(std.OpcCfgChecksumStorage* self)
         {
             return (APP.OPCCfgChecksumDtgC**) self;
         }
 
-        internal static unsafe APP.OPCControlDtgC** GetOpcControlStorageValueConst(std.hb* self)
+        internal static unsafe APP.OPCControlDtgC** GetOpcControlStorageValueConst(std.OpcControlDtgStorage* self)
         {
             return (APP.OPCControlDtgC**) self;
         }
 
-        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypeStorageValueConst(std.hc* self)
+        internal static unsafe APP.OPCItemTypeDtgC** GetOpcItemTypeStorageValueConst(std.OpcItemTypeDtgStorage* self)
         {
             return (APP.OPCItemTypeDtgC**) self;
         }
 
-        internal static unsafe APP.OPCItemDtgC** GetOpcItemStorageValueConst(std.hg* self)
+        internal static unsafe APP.OPCItemDtgC** GetOpcItemStorageValueConst(std.OpcItemDtgStorage* self)
         {
             return (APP.OPCItemDtgC**) self;
         }
 
-        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterStorageValueConst(std.hh* self)
+        internal static unsafe APP.RemoteCounterDtgC** GetRemoteCounterStorageValueConst(std.RemoteCounterDtgStorage* self)
         {
             return (APP.RemoteCounterDtgC**) self;
         }
 
-        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportStorageValueConst(std.hi* self)
+        internal static unsafe APP.RemoteReportDtgC** GetRemoteReportStorageValueConst(std.RemoteReportDtgStorage* self)
         {
             return (APP.RemoteReportDtgC**) self;
         }
@@ -1425,7 +1425,7 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe std.go* Forward(std.go* _Arg)
+        internal static unsafe std.RemoteReportDtgDeleter* Forward(std.RemoteReportDtgDeleter* _Arg)
         {
             return _Arg;
         }
@@ -1433,7 +1433,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Stores only the pointer; the deleter argument _Dt is not read.
         /// </summary>
-        internal static unsafe std.gp* InitDatagramBaseFromRemoteReport(std.gp* self, APP.RemoteReportDtgC* _Ptr, std.go* _Dt)
+        internal static unsafe std.DatagramBasePair* InitDatagramBaseFromRemoteReport(std.DatagramBasePair* self, APP.RemoteReportDtgC* _Ptr, std.RemoteReportDtgDeleter* _Dt)
         {
             *(APP.RemoteReportDtgC**)self = _Ptr;
             return self;
@@ -1448,7 +1448,7 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe std.gm* Forward(std.gm* _Arg)
+        internal static unsafe std.RemoteCounterDtgDeleter* Forward(std.RemoteCounterDtgDeleter* _Arg)
         {
             return _Arg;
         }
@@ -1456,7 +1456,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Stores only the pointer; the deleter argument _Dt is not read.
         /// </summary>
-        internal static unsafe std.gp* InitDatagramBaseFromRemoteCounter(std.gp* self, APP.RemoteCounterDtgC* _Ptr, std.gm* _Dt)
+        internal static unsafe std.DatagramBasePair* InitDatagramBaseFromRemoteCounter(std.DatagramBasePair* self, APP.RemoteCounterDtgC* _Ptr, std.RemoteCounterDtgDeleter* _Dt)
         {
             *(APP.RemoteCounterDtgC**)self = _Ptr;
             return self;
@@ -1471,7 +1471,7 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe std.gk* Forward(std.gk* _Arg)
+        internal static unsafe std.OpcItemDtgDeleter* Forward(std.OpcItemDtgDeleter* _Arg)
         {
             return _Arg;
         }

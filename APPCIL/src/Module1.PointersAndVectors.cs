@@ -7,7 +7,7 @@ internal partial class Module1
     /// The handle's first 8 bytes hold the raw datagram pointer. The deleter _Dt adds no state, so
     /// nothing beyond that slot is written.
     /// </summary>
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.OPCItemDtgC* _Ptr, std.gk* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.OPCItemDtgC* _Ptr, std.OpcItemDtgDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -22,12 +22,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.gh* Forward(std.gh* _Arg)
+    internal static unsafe std.OpcItemTypeDtgDeleter* Forward(std.OpcItemTypeDtgDeleter* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.OPCItemTypeDtgC* _Ptr, std.gh* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.OPCItemTypeDtgC* _Ptr, std.OpcItemTypeDtgDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -39,12 +39,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.gf* Forward(std.gf* _Arg)
+    internal static unsafe std.OpcControlDtgDeleter* Forward(std.OpcControlDtgDeleter* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.OPCControlDtgC* _Ptr, std.gf* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.OPCControlDtgC* _Ptr, std.OpcControlDtgDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -56,12 +56,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.gd* Forward(std.gd* _Arg)
+    internal static unsafe std.OpcCfgChecksumDeleter* Forward(std.OpcCfgChecksumDeleter* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.OPCCfgChecksumDtgC* _Ptr, std.gd* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.OPCCfgChecksumDtgC* _Ptr, std.OpcCfgChecksumDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -73,18 +73,18 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.fy* InitUniquePointer(std.fy* self, APP.OPCCommandC* _Ptr)
+    internal static unsafe std.OpcCommandPair* InitUniquePointer(std.OpcCommandPair* self, APP.OPCCommandC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.gb* Forward(std.gb* _Arg)
+    internal static unsafe std.OpcCommandDtgDeleter* Forward(std.OpcCommandDtgDeleter* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.OPCCommandDtgC* _Ptr, std.gb* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.OPCCommandDtgC* _Ptr, std.OpcCommandDtgDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -96,12 +96,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.fx* Forward(std.fx* _Arg)
+    internal static unsafe std.TimeDtgDeleter* Forward(std.TimeDtgDeleter* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.TimeDtgC* _Ptr, std.fx* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.TimeDtgC* _Ptr, std.TimeDtgDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -113,12 +113,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.fv* Forward(std.fv* _Arg)
+    internal static unsafe std.MonitoringDtgDeleter* Forward(std.MonitoringDtgDeleter* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.APP_MonitoringDtgC* _Ptr, std.fv* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.APP_MonitoringDtgC* _Ptr, std.MonitoringDtgDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -130,12 +130,12 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe std.ft* Forward(std.ft* _Arg)
+    internal static unsafe std.FsiItemStateDtgDeleter* Forward(std.FsiItemStateDtgDeleter* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.gp* InitDatagramPointer(std.gp* self, APP.APP_FSIItemStateDtgC* _Ptr, std.ft* _Dt)
+    internal static unsafe std.DatagramBasePair* InitDatagramPointer(std.DatagramBasePair* self, APP.APP_FSIItemStateDtgC* _Ptr, std.FsiItemStateDtgDeleter* _Dt)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -214,7 +214,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.gn* InitUniquePointer(std.gn* self, APP.RemoteReportDtgC* _Ptr)
+    internal static unsafe std.RemoteReportDtgPair* InitUniquePointer(std.RemoteReportDtgPair* self, APP.RemoteReportDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
@@ -224,121 +224,121 @@ internal partial class Module1
     /// Only the raw pointer is copied into the handle. The deleter argument _Val1 is never read,
     /// which presumes a deleter with no state.
     /// </summary>
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.go* _Val1, APP.RemoteReportDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.RemoteReportDtgDeleter* _Val1, APP.RemoteReportDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.gl* InitUniquePointer(std.gl* self, APP.RemoteCounterDtgC* _Ptr)
+    internal static unsafe std.RemoteCounterDtgPair* InitUniquePointer(std.RemoteCounterDtgPair* self, APP.RemoteCounterDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.gm* _Val1, APP.RemoteCounterDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.RemoteCounterDtgDeleter* _Val1, APP.RemoteCounterDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.gj* InitUniquePointer(std.gj* self, APP.OPCItemDtgC* _Ptr)
+    internal static unsafe std.OpcItemDtgPair* InitUniquePointer(std.OpcItemDtgPair* self, APP.OPCItemDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.gk* _Val1, APP.OPCItemDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.OpcItemDtgDeleter* _Val1, APP.OPCItemDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.gg* InitUniquePointer(std.gg* self, APP.OPCItemTypeDtgC* _Ptr)
+    internal static unsafe std.OpcItemTypeDtgPair* InitUniquePointer(std.OpcItemTypeDtgPair* self, APP.OPCItemTypeDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.gh* _Val1, APP.OPCItemTypeDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.OpcItemTypeDtgDeleter* _Val1, APP.OPCItemTypeDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.ge* InitUniquePointer(std.ge* self, APP.OPCControlDtgC* _Ptr)
+    internal static unsafe std.OpcControlDtgPair* InitUniquePointer(std.OpcControlDtgPair* self, APP.OPCControlDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.gf* _Val1, APP.OPCControlDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.OpcControlDtgDeleter* _Val1, APP.OPCControlDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.gc* InitUniquePointer(std.gc* self, APP.OPCCfgChecksumDtgC* _Ptr)
+    internal static unsafe std.OpcCfgChecksumPair* InitUniquePointer(std.OpcCfgChecksumPair* self, APP.OPCCfgChecksumDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.gd* _Val1, APP.OPCCfgChecksumDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.OpcCfgChecksumDeleter* _Val1, APP.OPCCfgChecksumDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.ga* InitUniquePointer(std.ga* self, APP.OPCCommandDtgC* _Ptr)
+    internal static unsafe std.OpcCommandDtgPair* InitUniquePointer(std.OpcCommandDtgPair* self, APP.OPCCommandDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.gy* InitCompressedPair(std.gy* self, std._Zero_then_variadic_args_t tag, APP.OPCCommandC** pointer)
+    internal static unsafe std.OpcCommandStorage* InitCompressedPair(std.OpcCommandStorage* self, std._Zero_then_variadic_args_t tag, APP.OPCCommandC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.gb* _Val1, APP.OPCCommandDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.OpcCommandDtgDeleter* _Val1, APP.OPCCommandDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.fw* InitUniquePointer(std.fw* self, APP.TimeDtgC* _Ptr)
+    internal static unsafe std.TimeDtgPair* InitUniquePointer(std.TimeDtgPair* self, APP.TimeDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.fx* _Val1, APP.TimeDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.TimeDtgDeleter* _Val1, APP.TimeDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.fu* InitUniquePointer(std.fu* self, APP.APP_MonitoringDtgC* _Ptr)
+    internal static unsafe std.MonitoringDtgPair* InitUniquePointer(std.MonitoringDtgPair* self, APP.APP_MonitoringDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.fv* _Val1, APP.APP_MonitoringDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.MonitoringDtgDeleter* _Val1, APP.APP_MonitoringDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
     }
 
-    internal static unsafe std.fs* InitUniquePointer(std.fs* self, APP.APP_FSIItemStateDtgC* _Ptr)
+    internal static unsafe std.FsiItemStateDtgPair* InitUniquePointer(std.FsiItemStateDtgPair* self, APP.APP_FSIItemStateDtgC* _Ptr)
     {
         *(long*)self = (long)_Ptr;
         return self;
     }
 
-    internal static unsafe std.hj* InitCompressedPair(std.hj* self, std._One_then_variadic_args_t tag, std.ft* _Val1, APP.APP_FSIItemStateDtgC** pointer)
+    internal static unsafe std.DatagramBaseStorage* InitCompressedPair(std.DatagramBaseStorage* self, std._One_then_variadic_args_t tag, std.FsiItemStateDtgDeleter* _Val1, APP.APP_FSIItemStateDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -347,57 +347,57 @@ internal partial class Module1
     /// <summary>
     /// The deleters carry no state, so converting one from another deleter kind copies nothing.
     /// </summary>
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.go* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.RemoteReportDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.gm* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.RemoteCounterDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.gk* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.OpcItemDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.gh* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.OpcItemTypeDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.gf* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.OpcControlDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.gd* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.OpcCfgChecksumDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.gb* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.OpcCommandDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.fx* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.TimeDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.fv* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.MonitoringDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.gq* InitDeleter(std.gq* self, std.ft* other)
+    internal static unsafe std.DatagramBaseDeleter* InitDeleter(std.DatagramBaseDeleter* self, std.FsiItemStateDtgDeleter* other)
     {
         return self;
     }
 
-    internal static unsafe std.hi* InitCompressedPair(std.hi* self, std._Zero_then_variadic_args_t tag, APP.RemoteReportDtgC** pointer)
+    internal static unsafe std.RemoteReportDtgStorage* InitCompressedPair(std.RemoteReportDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.RemoteReportDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -408,7 +408,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.hh* InitCompressedPair(std.hh* self, std._Zero_then_variadic_args_t tag, APP.RemoteCounterDtgC** pointer)
+    internal static unsafe std.RemoteCounterDtgStorage* InitCompressedPair(std.RemoteCounterDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.RemoteCounterDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -419,7 +419,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.hg* InitCompressedPair(std.hg* self, std._Zero_then_variadic_args_t tag, APP.OPCItemDtgC** pointer)
+    internal static unsafe std.OpcItemDtgStorage* InitCompressedPair(std.OpcItemDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.OPCItemDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -430,7 +430,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.hc* InitCompressedPair(std.hc* self, std._Zero_then_variadic_args_t tag, APP.OPCItemTypeDtgC** pointer)
+    internal static unsafe std.OpcItemTypeDtgStorage* InitCompressedPair(std.OpcItemTypeDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.OPCItemTypeDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -441,7 +441,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.hb* InitCompressedPair(std.hb* self, std._Zero_then_variadic_args_t tag, APP.OPCControlDtgC** pointer)
+    internal static unsafe std.OpcControlDtgStorage* InitCompressedPair(std.OpcControlDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.OPCControlDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -452,7 +452,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.ha* InitCompressedPair(std.ha* self, std._Zero_then_variadic_args_t tag, APP.OPCCfgChecksumDtgC** pointer)
+    internal static unsafe std.OpcCfgChecksumStorage* InitCompressedPair(std.OpcCfgChecksumStorage* self, std._Zero_then_variadic_args_t tag, APP.OPCCfgChecksumDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -463,7 +463,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.gz* InitCompressedPair(std.gz* self, std._Zero_then_variadic_args_t tag, APP.OPCCommandDtgC** pointer)
+    internal static unsafe std.OpcCommandDtgStorage* InitCompressedPair(std.OpcCommandDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.OPCCommandDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -479,7 +479,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.gx* InitCompressedPair(std.gx* self, std._Zero_then_variadic_args_t tag, APP.TimeDtgC** pointer)
+    internal static unsafe std.TimeDtgStorage* InitCompressedPair(std.TimeDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.TimeDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -490,7 +490,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.gw* InitCompressedPair(std.gw* self, std._Zero_then_variadic_args_t tag, APP.APP_MonitoringDtgC** pointer)
+    internal static unsafe std.MonitoringDtgStorage* InitCompressedPair(std.MonitoringDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.APP_MonitoringDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;
@@ -501,7 +501,7 @@ internal partial class Module1
         return _Arg;
     }
 
-    internal static unsafe std.gv* InitCompressedPair(std.gv* self, std._Zero_then_variadic_args_t tag, APP.APP_FSIItemStateDtgC** pointer)
+    internal static unsafe std.FsiItemStateDtgStorage* InitCompressedPair(std.FsiItemStateDtgStorage* self, std._Zero_then_variadic_args_t tag, APP.APP_FSIItemStateDtgC** pointer)
     {
         *(long*)self = *(long*)pointer;
         return self;

@@ -277,17 +277,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Returns true when the stored 8-byte values differ.
         /// </summary>
-        internal static unsafe bool OpcItemTypeCollectionDiffers(std.eg* self, std.eg* _Right)
+        internal static unsafe bool OpcItemTypeCollectionDiffers(std.OpcItemTypeCollection* self, std.OpcItemTypeCollection* _Right)
         {
             return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
         }
 
-        internal static unsafe APP.OPCItemTypeC** GetOpcItemTypeList(std.eh* self)
+        internal static unsafe APP.OPCItemTypeC** GetOpcItemTypeList(std.OpcItemTypeListHandle* self)
         {
             return *(APP.OPCItemTypeC***)self;
         }
 
-        internal static unsafe std.eh* ResetOpcItemTypeList(std.eh* self)
+        internal static unsafe std.OpcItemTypeListHandle* ResetOpcItemTypeList(std.OpcItemTypeListHandle* self)
         {
             *(long*)self = 0L;
             return self;
@@ -306,17 +306,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Returns true when the stored 8-byte values differ.
         /// </summary>
-        internal static unsafe bool OpcItemCollectionDiffers(std.ej* self, std.ej* _Right)
+        internal static unsafe bool OpcItemCollectionDiffers(std.OpcItemCollection* self, std.OpcItemCollection* _Right)
         {
             return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
         }
 
-        internal static unsafe APP.OPCItemC** GetOpcItemList(std.ek* self)
+        internal static unsafe APP.OPCItemC** GetOpcItemList(std.OpcItemListHandle* self)
         {
             return *(APP.OPCItemC***)self;
         }
 
-        internal static unsafe std.ek* ResetOpcItemList(std.ek* self)
+        internal static unsafe std.OpcItemListHandle* ResetOpcItemList(std.OpcItemListHandle* self)
         {
             *(long*)self = 0L;
             return self;
@@ -335,17 +335,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Returns true when the stored 8-byte values differ.
         /// </summary>
-        internal static unsafe bool StateDataCollectionDiffers(std.em* self, std.em* _Right)
+        internal static unsafe bool StateDataCollectionDiffers(std.StateDataCollection* self, std.StateDataCollection* _Right)
         {
             return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
         }
 
-        internal static unsafe APP.StateDataC** GetStateDataList(std.en* self)
+        internal static unsafe APP.StateDataC** GetStateDataList(std.StateDataListHandle* self)
         {
             return *(APP.StateDataC***)self;
         }
 
-        internal static unsafe std.en* ResetStateDataList(std.en* self)
+        internal static unsafe std.StateDataListHandle* ResetStateDataList(std.StateDataListHandle* self)
         {
             *(long*)self = 0L;
             return self;
@@ -354,17 +354,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Returns true when the stored 8-byte values differ.
         /// </summary>
-        internal static unsafe bool CounterDataCollectionDiffers(std.eo* self, std.eo* _Right)
+        internal static unsafe bool CounterDataCollectionDiffers(std.CounterDataCollection* self, std.CounterDataCollection* _Right)
         {
             return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
         }
 
-        internal static unsafe APP.CounterDataC** GetCounterDataList(std.ep* self)
+        internal static unsafe APP.CounterDataC** GetCounterDataList(std.CounterDataListHandle* self)
         {
             return *(APP.CounterDataC***)self;
         }
 
-        internal static unsafe std.ep* ResetCounterDataList(std.ep* self)
+        internal static unsafe std.CounterDataListHandle* ResetCounterDataList(std.CounterDataListHandle* self)
         {
             *(long*)self = 0L;
             return self;
@@ -383,17 +383,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Returns true when the stored 8-byte values differ.
         /// </summary>
-        internal static unsafe bool ReportDataCollectionDiffers(std.er* self, std.er* _Right)
+        internal static unsafe bool ReportDataCollectionDiffers(std.ReportDataCollection* self, std.ReportDataCollection* _Right)
         {
             return (int) (*(long*)self == *(long*)_Right ? (byte) 1 : (byte) 0) == 0;
         }
 
-        internal static unsafe APP.ReportDataC** GetReportDataList(std.es* self)
+        internal static unsafe APP.ReportDataC** GetReportDataList(std.ReportDataListHandle* self)
         {
             return *(APP.ReportDataC***)self;
         }
 
-        internal static unsafe std.es* ResetReportDataList(std.es* self)
+        internal static unsafe std.ReportDataListHandle* ResetReportDataList(std.ReportDataListHandle* self)
         {
             *(long*)self = 0L;
             return self;
@@ -546,17 +546,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Compares only the stored pointers, not the elements.
         /// </summary>
-        internal static unsafe bool OpcItemTypeCollectionEquals(std.eg* self, std.eg* _Right)
+        internal static unsafe bool OpcItemTypeCollectionEquals(std.OpcItemTypeCollection* self, std.OpcItemTypeCollection* _Right)
         {
             return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
         }
 
-        internal static unsafe APP.OPCItemTypeC** GetOpcItemTypeCollectionPointer(std.eg* self)
+        internal static unsafe APP.OPCItemTypeC** GetOpcItemTypeCollectionPointer(std.OpcItemTypeCollection* self)
         {
             return *(APP.OPCItemTypeC***)self;
         }
 
-        internal static unsafe std.eg* ResetOpcItemTypeCollection(std.eg* self)
+        internal static unsafe std.OpcItemTypeCollection* ResetOpcItemTypeCollection(std.OpcItemTypeCollection* self)
         {
             *(long*)self = 0L;
             return self;
@@ -565,7 +565,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.eh* AdvanceOpcItemTypeList(std.eh* self)
+        internal static unsafe std.OpcItemTypeListHandle* AdvanceOpcItemTypeList(std.OpcItemTypeListHandle* self)
         {
             *(long*)self += 8L;
             return self;
@@ -584,17 +584,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Compares only the stored pointers, not the elements.
         /// </summary>
-        internal static unsafe bool OpcItemCollectionEquals(std.ej* self, std.ej* _Right)
+        internal static unsafe bool OpcItemCollectionEquals(std.OpcItemCollection* self, std.OpcItemCollection* _Right)
         {
             return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
         }
 
-        internal static unsafe APP.OPCItemC** GetOpcItemCollectionPointer(std.ej* self)
+        internal static unsafe APP.OPCItemC** GetOpcItemCollectionPointer(std.OpcItemCollection* self)
         {
             return *(APP.OPCItemC***)self;
         }
 
-        internal static unsafe std.ej* ResetOpcItemCollection(std.ej* self)
+        internal static unsafe std.OpcItemCollection* ResetOpcItemCollection(std.OpcItemCollection* self)
         {
             *(long*)self = 0L;
             return self;
@@ -603,7 +603,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.ek* AdvanceOpcItemList(std.ek* self)
+        internal static unsafe std.OpcItemListHandle* AdvanceOpcItemList(std.OpcItemListHandle* self)
         {
             *(long*)self += 8L;
             return self;
@@ -622,17 +622,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Compares only the stored pointers, not the elements.
         /// </summary>
-        internal static unsafe bool StateDataCollectionEquals(std.em* self, std.em* _Right)
+        internal static unsafe bool StateDataCollectionEquals(std.StateDataCollection* self, std.StateDataCollection* _Right)
         {
             return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
         }
 
-        internal static unsafe APP.StateDataC** GetStateDataCollectionPointer(std.em* self)
+        internal static unsafe APP.StateDataC** GetStateDataCollectionPointer(std.StateDataCollection* self)
         {
             return *(APP.StateDataC***)self;
         }
 
-        internal static unsafe std.em* ResetStateDataCollection(std.em* self)
+        internal static unsafe std.StateDataCollection* ResetStateDataCollection(std.StateDataCollection* self)
         {
             *(long*)self = 0L;
             return self;
@@ -641,7 +641,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.en* AdvanceStateDataList(std.en* self)
+        internal static unsafe std.StateDataListHandle* AdvanceStateDataList(std.StateDataListHandle* self)
         {
             *(long*)self += 8L;
             return self;
@@ -650,17 +650,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Compares only the stored pointers, not the elements.
         /// </summary>
-        internal static unsafe bool CounterDataCollectionEquals(std.eo* self, std.eo* _Right)
+        internal static unsafe bool CounterDataCollectionEquals(std.CounterDataCollection* self, std.CounterDataCollection* _Right)
         {
             return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
         }
 
-        internal static unsafe APP.CounterDataC** GetCounterDataCollectionPointer(std.eo* self)
+        internal static unsafe APP.CounterDataC** GetCounterDataCollectionPointer(std.CounterDataCollection* self)
         {
             return *(APP.CounterDataC***)self;
         }
 
-        internal static unsafe std.eo* ResetCounterDataCollection(std.eo* self)
+        internal static unsafe std.CounterDataCollection* ResetCounterDataCollection(std.CounterDataCollection* self)
         {
             *(long*)self = 0L;
             return self;
@@ -669,7 +669,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.ep* AdvanceCounterDataList(std.ep* self)
+        internal static unsafe std.CounterDataListHandle* AdvanceCounterDataList(std.CounterDataListHandle* self)
         {
             *(long*)self += 8L;
             return self;
@@ -693,17 +693,17 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Compares only the stored pointers, not the elements.
         /// </summary>
-        internal static unsafe bool ReportDataCollectionEquals(std.er* self, std.er* _Right)
+        internal static unsafe bool ReportDataCollectionEquals(std.ReportDataCollection* self, std.ReportDataCollection* _Right)
         {
             return *(long*)self == *(long*)_Right ? (byte) 1 != 0 : (byte) 0 != 0;
         }
 
-        internal static unsafe APP.ReportDataC** GetReportDataCollectionPointer(std.er* self)
+        internal static unsafe APP.ReportDataC** GetReportDataCollectionPointer(std.ReportDataCollection* self)
         {
             return *(APP.ReportDataC***)self;
         }
 
-        internal static unsafe std.er* ResetReportDataCollection(std.er* self)
+        internal static unsafe std.ReportDataCollection* ResetReportDataCollection(std.ReportDataCollection* self)
         {
             *(long*)self = 0L;
             return self;
@@ -712,7 +712,7 @@ using System.Runtime.CompilerServices;
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.es* AdvanceReportDataList(std.es* self)
+        internal static unsafe std.ReportDataListHandle* AdvanceReportDataList(std.ReportDataListHandle* self)
         {
             *(long*)self += 8L;
             return self;
@@ -901,14 +901,14 @@ using System.Runtime.CompilerServices;
             return (std.OpcItemTypeDtgDeleter*) self;
         }
 
-        internal static unsafe void CheckOpcItemTypeCollectionCompat(std.eg* self, std.eg* _Right)
+        internal static unsafe void CheckOpcItemTypeCollectionCompat(std.OpcItemTypeCollection* self, std.OpcItemTypeCollection* _Right)
         {
         }
 
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.eg* AdvanceOpcItemTypeCollection(std.eg* self)
+        internal static unsafe std.OpcItemTypeCollection* AdvanceOpcItemTypeCollection(std.OpcItemTypeCollection* self)
         {
             *(long*)self += 8L;
             return self;
@@ -924,14 +924,14 @@ using System.Runtime.CompilerServices;
             return (std.OpcItemDtgDeleter*) self;
         }
 
-        internal static unsafe void CheckOpcItemCollectionCompat(std.ej* self, std.ej* _Right)
+        internal static unsafe void CheckOpcItemCollectionCompat(std.OpcItemCollection* self, std.OpcItemCollection* _Right)
         {
         }
 
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.ej* AdvanceOpcItemCollection(std.ej* self)
+        internal static unsafe std.OpcItemCollection* AdvanceOpcItemCollection(std.OpcItemCollection* self)
         {
             *(long*)self += 8L;
             return self;
@@ -947,27 +947,27 @@ using System.Runtime.CompilerServices;
             return (std.RemoteCounterDtgDeleter*) self;
         }
 
-        internal static unsafe void CheckStateDataCollectionCompat(std.em* self, std.em* _Right)
+        internal static unsafe void CheckStateDataCollectionCompat(std.StateDataCollection* self, std.StateDataCollection* _Right)
         {
         }
 
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.em* AdvanceStateDataCollection(std.em* self)
+        internal static unsafe std.StateDataCollection* AdvanceStateDataCollection(std.StateDataCollection* self)
         {
             *(long*)self += 8L;
             return self;
         }
 
-        internal static unsafe void CheckCounterDataCollectionCompat(std.eo* self, std.eo* _Right)
+        internal static unsafe void CheckCounterDataCollectionCompat(std.CounterDataCollection* self, std.CounterDataCollection* _Right)
         {
         }
 
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.eo* AdvanceCounterDataCollection(std.eo* self)
+        internal static unsafe std.CounterDataCollection* AdvanceCounterDataCollection(std.CounterDataCollection* self)
         {
             *(long*)self += 8L;
             return self;
@@ -993,14 +993,14 @@ using System.Runtime.CompilerServices;
             return (APP.DatagramBaseC**) self;
         }
 
-        internal static unsafe void CheckReportDataCollectionCompat(std.er* self, std.er* _Right)
+        internal static unsafe void CheckReportDataCollectionCompat(std.ReportDataCollection* self, std.ReportDataCollection* _Right)
         {
         }
 
         /// <summary>
         /// Moves one 8-byte slot forward with no bounds check.
         /// </summary>
-        internal static unsafe std.er* AdvanceReportDataCollection(std.er* self)
+        internal static unsafe std.ReportDataCollection* AdvanceReportDataCollection(std.ReportDataCollection* self)
         {
             *(long*)self += 8L;
             return self;

@@ -412,7 +412,7 @@ using System.Runtime.CompilerServices;
         {
         }
 
-        internal static unsafe void DisposeStringValue(std.fq* self)
+        internal static unsafe void DisposeStringValue(std.StringValue* self)
         {
         }
 
@@ -718,33 +718,33 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe void DisposeStringBuffer(std.fq._Bxty* self)
+        internal static unsafe void DisposeStringBuffer(std.StringValue._Bxty* self)
         {
         }
 
-        internal static unsafe std.gs* CopyCharAllocator(std.gs* self, std.gs* _Al)
+        internal static unsafe std.CharAllocator* CopyCharAllocator(std.CharAllocator* self, std.CharAllocator* _Al)
         {
             return self;
         }
 
-        internal static unsafe std.fq* GetStringValue(std.fi* self)
+        internal static unsafe std.StringValue* GetStringValue(std.fi* self)
         {
-            return (std.fq*) self;
+            return (std.StringValue*) self;
         }
 
-        internal static unsafe std.fq* GetStringValueConst(std.fi* self)
+        internal static unsafe std.StringValue* GetStringValueConst(std.fi* self)
         {
-            return (std.fq*) self;
+            return (std.StringValue*) self;
         }
 
-        internal static unsafe std.gs* GetStringAllocator(std.fi* self)
+        internal static unsafe std.CharAllocator* GetStringAllocator(std.fi* self)
         {
-            return (std.gs*) self;
+            return (std.CharAllocator*) self;
         }
 
-        internal static unsafe std.gs* GetStringAllocatorConst(std.fi* self)
+        internal static unsafe std.CharAllocator* GetStringAllocatorConst(std.fi* self)
         {
-            return (std.gs*) self;
+            return (std.CharAllocator*) self;
         }
 
         internal static unsafe void FreeStringProxy(std.fi* self)
@@ -780,7 +780,7 @@ using System.Runtime.CompilerServices;
         /// count of zero allocates nothing and returns null, so callers must not dereference the
         /// result for an empty request.
         /// </summary>
-        internal static unsafe sbyte* AllocateCharBuffer(std.gs* self, ulong _Count)
+        internal static unsafe sbyte* AllocateCharBuffer(std.CharAllocator* self, ulong _Count)
         {
             if (_Count >= 4096UL)
             {
@@ -1006,27 +1006,27 @@ using System.Runtime.CompilerServices;
             return self;
         }
 
-        internal static unsafe std.fq* GetSecondStringValue(std.fm* self)
+        internal static unsafe std.StringValue* GetSecondStringValue(std.fm* self)
         {
-            return (std.fq*) self;
+            return (std.StringValue*) self;
         }
 
-        internal static unsafe std.fq* GetSecondStringValueConst(std.fm* self)
+        internal static unsafe std.StringValue* GetSecondStringValueConst(std.fm* self)
         {
-            return (std.fq*) self;
+            return (std.StringValue*) self;
         }
 
-        internal static unsafe std.gs* GetSecondStringAllocator(std.fm* self)
+        internal static unsafe std.CharAllocator* GetSecondStringAllocator(std.fm* self)
         {
-            return (std.gs*) self;
+            return (std.CharAllocator*) self;
         }
 
-        internal static unsafe std.gs* GetSecondStringAllocatorConst(std.fm* self)
+        internal static unsafe std.CharAllocator* GetSecondStringAllocatorConst(std.fm* self)
         {
-            return (std.gs*) self;
+            return (std.CharAllocator*) self;
         }
 
-        internal static unsafe ulong GetMaxAllocCount(std.gs* allocator)
+        internal static unsafe ulong GetMaxAllocCount(std.CharAllocator* allocator)
         {
             return ulong.MaxValue;
         }
@@ -1184,14 +1184,14 @@ using System.Runtime.CompilerServices;
             return _Val;
         }
 
-        internal static unsafe void DestroyCharPointer(std.gs* allocator, sbyte** _Ptr)
+        internal static unsafe void DestroyCharPointer(std.CharAllocator* allocator, sbyte** _Ptr)
         {
         }
 
         /// <summary>
         /// Copies the pointer value only, never the characters it points to.
         /// </summary>
-        internal static unsafe void ConstructCharPointer(std.gs* allocator, sbyte** _Ptr, sbyte** value)
+        internal static unsafe void ConstructCharPointer(std.CharAllocator* allocator, sbyte** _Ptr, sbyte** value)
         {
             *_Ptr = *value;
         }
@@ -1361,7 +1361,7 @@ using System.Runtime.CompilerServices;
             return (APP.RemoteReportDtgC**) self;
         }
 
-        internal static unsafe std.fq._Bxty* GetStringBuffer(std.fq._Bxty* self)
+        internal static unsafe std.StringValue._Bxty* GetStringBuffer(std.StringValue._Bxty* self)
         {
             return self;
         }

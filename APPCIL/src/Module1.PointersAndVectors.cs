@@ -204,7 +204,7 @@ internal partial class Module1
         return DatagramType.OPC_CFG_CHECKSUM_BULK_DG_TYPE == type ? 1 != 0 : 0 != 0;
     }
 
-    internal static unsafe std.gs* Forward(std.gs* _Arg)
+    internal static unsafe std.CharAllocator* Forward(std.CharAllocator* _Arg)
     {
         return _Arg;
     }
@@ -669,12 +669,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyVersionInfoVector(APP.TELRELOR.Builder.VersionInfoVectorC* self)
     {
-        cah((std.ku*)self);
+        cah((std.ByteVector*)self);
     }
 
     internal static unsafe APP.TELRELOR.Builder.VersionInfoVectorC* CopyVersionInfoVector(APP.TELRELOR.Builder.VersionInfoVectorC* self, APP.TELRELOR.Builder.VersionInfoVectorC* other)
     {
-        dme((std.ku*)self, (std.ku*)other);
+        dme((std.ByteVector*)self, (std.ByteVector*)other);
         return self;
     }
 
@@ -685,7 +685,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteVersionInfoVector(APP.TELRELOR.Builder.VersionInfoVectorC* self, uint flags)
     {
-        cah((std.ku*)self);
+        cah((std.ByteVector*)self);
         if ((flags & 1U) != 0)
         {
             // The 24 passed to delete is the size of the vector object itself. It must match that
@@ -705,12 +705,12 @@ internal partial class Module1
         return (APP.TELRELOR.VersionNumberAddressC*)self;
     }
 
-    internal static unsafe void PushBack(std.kw* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _Val)
+    internal static unsafe void PushBack(std.VersionRecordBuilderVector* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _Val)
     {
         bye(self, _Val);
     }
 
-    internal static unsafe void DestroyVector(std.kw* self)
+    internal static unsafe void DestroyVector(std.VersionRecordBuilderVector* self)
     {
         bzt(self);
     }
@@ -719,32 +719,32 @@ internal partial class Module1
     /// A vector's first 8 bytes are its data pointer. The const and non-const forms therefore
     /// return the same address.
     /// </summary>
-    internal static unsafe byte* GetData(std.ku* self)
+    internal static unsafe byte* GetData(std.ByteVector* self)
     {
         return (byte*)*(long*)self;
     }
 
-    internal static unsafe byte* GetDataConst(std.ku* self)
+    internal static unsafe byte* GetDataConst(std.ByteVector* self)
     {
         return (byte*)*(long*)self;
     }
 
-    internal static unsafe void DestroyVector(std.ku* self)
+    internal static unsafe void DestroyVector(std.ByteVector* self)
     {
         cah(self);
     }
 
-    internal static unsafe std.kx* GetAllocator(std.kx* self)
+    internal static unsafe std.ByteAllocator* GetAllocator(std.ByteAllocator* self)
     {
         return self;
     }
 
-    internal static unsafe void PushBack(std.kv* self, APP.TELRELOR.VersionNumberC* _Val)
+    internal static unsafe void PushBack(std.VersionNumberVector* self, APP.TELRELOR.VersionNumberC* _Val)
     {
         byo(self, _Val);
     }
 
-    internal static unsafe void DestroyVector(std.kv* self)
+    internal static unsafe void DestroyVector(std.VersionNumberVector* self)
     {
         cam(self);
     }
@@ -754,7 +754,7 @@ internal partial class Module1
         return (APP.TELRELOR.VersionInfoAddressC*)self;
     }
 
-    internal static unsafe std.lc* CopyAllocator(std.lc* self, std.lc* _Al)
+    internal static unsafe std.VersionRecordBuilderAllocator* CopyAllocator(std.VersionRecordBuilderAllocator* self, std.VersionRecordBuilderAllocator* _Al)
     {
         return self;
     }
@@ -769,21 +769,21 @@ internal partial class Module1
         return (APP.TELRELOR.Builder.VersionRecordBuilderC**)self;
     }
 
-    internal static unsafe std.lc* GetAllocator(std.ld* self)
+    internal static unsafe std.VersionRecordBuilderAllocator* GetAllocator(std.ld* self)
     {
-        return (std.lc*)self;
+        return (std.VersionRecordBuilderAllocator*)self;
     }
 
-    internal static unsafe std.lc* GetAllocatorConst(std.ld* self)
+    internal static unsafe std.VersionRecordBuilderAllocator* GetAllocatorConst(std.ld* self)
     {
-        return (std.lc*)self;
+        return (std.VersionRecordBuilderAllocator*)self;
     }
 
-    internal static unsafe void OrphanRange(std.kw* self, APP.TELRELOR.Builder.VersionRecordBuilderC* first, APP.TELRELOR.Builder.VersionRecordBuilderC* last)
+    internal static unsafe void OrphanRange(std.VersionRecordBuilderVector* self, APP.TELRELOR.Builder.VersionRecordBuilderC* first, APP.TELRELOR.Builder.VersionRecordBuilderC* last)
     {
     }
 
-    internal static unsafe std.kx* CopyAllocator(std.kx* self, std.kx* _Al)
+    internal static unsafe std.ByteAllocator* CopyAllocator(std.ByteAllocator* self, std.ByteAllocator* _Al)
     {
         return self;
     }
@@ -798,17 +798,17 @@ internal partial class Module1
         return (byte**)self;
     }
 
-    internal static unsafe std.kx* GetAllocator(std.lf* self)
+    internal static unsafe std.ByteAllocator* GetAllocator(std.lf* self)
     {
-        return (std.kx*)self;
+        return (std.ByteAllocator*)self;
     }
 
-    internal static unsafe std.kx* GetAllocatorConst(std.lf* self)
+    internal static unsafe std.ByteAllocator* GetAllocatorConst(std.lf* self)
     {
-        return (std.kx*)self;
+        return (std.ByteAllocator*)self;
     }
 
-    internal static unsafe std.lh* CopyAllocator(std.lh* self, std.lh* _Al)
+    internal static unsafe std.VersionNumberAllocator* CopyAllocator(std.VersionNumberAllocator* self, std.VersionNumberAllocator* _Al)
     {
         return self;
     }
@@ -823,17 +823,17 @@ internal partial class Module1
         return (APP.TELRELOR.VersionNumberC**)self;
     }
 
-    internal static unsafe std.lh* GetAllocator(std.li* self)
+    internal static unsafe std.VersionNumberAllocator* GetAllocator(std.li* self)
     {
-        return (std.lh*)self;
+        return (std.VersionNumberAllocator*)self;
     }
 
-    internal static unsafe std.lh* GetAllocatorConst(std.li* self)
+    internal static unsafe std.VersionNumberAllocator* GetAllocatorConst(std.li* self)
     {
-        return (std.lh*)self;
+        return (std.VersionNumberAllocator*)self;
     }
 
-    internal static unsafe void OrphanRange(std.kv* self, APP.TELRELOR.VersionNumberC* first, APP.TELRELOR.VersionNumberC* last)
+    internal static unsafe void OrphanRange(std.VersionNumberVector* self, APP.TELRELOR.VersionNumberC* first, APP.TELRELOR.VersionNumberC* last)
     {
     }
 
@@ -842,14 +842,14 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.lc* GetAllocator(std.lk* self)
+    internal static unsafe std.VersionRecordBuilderAllocator* GetAllocator(std.lk* self)
     {
-        return (std.lc*)self;
+        return (std.VersionRecordBuilderAllocator*)self;
     }
 
-    internal static unsafe std.lc* GetAllocatorConst(std.lk* self)
+    internal static unsafe std.VersionRecordBuilderAllocator* GetAllocatorConst(std.lk* self)
     {
-        return (std.lc*)self;
+        return (std.VersionRecordBuilderAllocator*)self;
     }
 
     internal static unsafe std.ll* GetVectorValue(std.ld* self)
@@ -870,21 +870,21 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRange(std.kw* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _First, APP.TELRELOR.Builder.VersionRecordBuilderC* _Last)
+    internal static unsafe void DestroyRange(std.VersionRecordBuilderVector* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _First, APP.TELRELOR.Builder.VersionRecordBuilderC* _Last)
     {
-        cef(_First, _Last, (std.lc*)self);
+        cef(_First, _Last, (std.VersionRecordBuilderAllocator*)self);
     }
 
     /// <summary>
     /// This is the element limit for 32-byte records (ulong.MaxValue / 32). It must stay in step
     /// with the clamp in Allocate and SizeOfVersionRecordArray.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.kw* self)
+    internal static unsafe ulong MaxSize(std.VersionRecordBuilderVector* self)
     {
         return 576460752303423487UL;
     }
 
-    internal static unsafe APP.TELRELOR.Builder.VersionRecordBuilderC* Allocate(std.lc* self, ulong _Count)
+    internal static unsafe APP.TELRELOR.Builder.VersionRecordBuilderC* Allocate(std.VersionRecordBuilderAllocator* self, ulong _Count)
     {
         // The element size here is 32 bytes, and 576460752303423487 is ulong.MaxValue / 32. A
         // larger count would wrap the product, so the size is forced to ulong.MaxValue instead.
@@ -916,14 +916,14 @@ internal partial class Module1
         return (APP.TELRELOR.Builder.VersionRecordBuilderC*)ptr;
     }
 
-    internal static unsafe std.kx* GetAllocator(std.lm* self)
+    internal static unsafe std.ByteAllocator* GetAllocator(std.lm* self)
     {
-        return (std.kx*)self;
+        return (std.ByteAllocator*)self;
     }
 
-    internal static unsafe std.kx* GetAllocatorConst(std.lm* self)
+    internal static unsafe std.ByteAllocator* GetAllocatorConst(std.lm* self)
     {
-        return (std.kx*)self;
+        return (std.ByteAllocator*)self;
     }
 
     internal static unsafe std.ln* GetVectorValue(std.lf* self)
@@ -944,14 +944,14 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe std.lh* GetAllocator(std.lo* self)
+    internal static unsafe std.VersionNumberAllocator* GetAllocator(std.lo* self)
     {
-        return (std.lh*)self;
+        return (std.VersionNumberAllocator*)self;
     }
 
-    internal static unsafe std.lh* GetAllocatorConst(std.lo* self)
+    internal static unsafe std.VersionNumberAllocator* GetAllocatorConst(std.lo* self)
     {
-        return (std.lh*)self;
+        return (std.VersionNumberAllocator*)self;
     }
 
     internal static unsafe std.lp* GetVectorValue(std.li* self)
@@ -972,7 +972,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void DestroyRange(std.ku* self, byte* _First, byte* _Last)
+    internal static unsafe void DestroyRange(std.ByteVector* self, byte* _First, byte* _Last)
     {
     }
 
@@ -980,7 +980,7 @@ internal partial class Module1
     /// The byte vector's limit is long.MaxValue, which is lower than the allocator limit of
     /// ulong.MaxValue. A difference between two pointers must still fit in a signed 64-bit value.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.ku* self)
+    internal static unsafe ulong MaxSize(std.ByteVector* self)
     {
         return 9223372036854775807UL;
     }
@@ -989,7 +989,7 @@ internal partial class Module1
     /// The elements here are single bytes, so the count is the byte size and no overflow clamp is
     /// needed. The size limit for this allocator is therefore ulong.MaxValue.
     /// </summary>
-    internal static unsafe byte* Allocate(std.kx* self, ulong _Count)
+    internal static unsafe byte* Allocate(std.ByteAllocator* self, ulong _Count)
     {
         void* ptr;
         if (_Count >= 4096UL)
@@ -1007,7 +1007,7 @@ internal partial class Module1
         return (byte*)ptr;
     }
 
-    internal static unsafe void DestroyRange(std.kv* self, APP.TELRELOR.VersionNumberC* _First, APP.TELRELOR.VersionNumberC* _Last)
+    internal static unsafe void DestroyRange(std.VersionNumberVector* self, APP.TELRELOR.VersionNumberC* _First, APP.TELRELOR.VersionNumberC* _Last)
     {
     }
 
@@ -1015,12 +1015,12 @@ internal partial class Module1
     /// This is the element limit for 3-byte version numbers (ulong.MaxValue / 3). It must stay in
     /// step with the clamp in Allocate and SizeOfVersionNumberArray.
     /// </summary>
-    internal static unsafe ulong MaxSize(std.kv* self)
+    internal static unsafe ulong MaxSize(std.VersionNumberVector* self)
     {
         return 6148914691236517205UL;
     }
 
-    internal static unsafe APP.TELRELOR.VersionNumberC* Allocate(std.lh* self, ulong _Count)
+    internal static unsafe APP.TELRELOR.VersionNumberC* Allocate(std.VersionNumberAllocator* self, ulong _Count)
     {
         // The element size here is 3 bytes, and 6148914691236517205 is ulong.MaxValue / 3. Counts
         // above it are clamped to ulong.MaxValue, so the product cannot wrap. Example: 4 version
@@ -1081,7 +1081,7 @@ internal partial class Module1
         return translated;
     }
 
-    internal static unsafe std.gs* Self(std.gs* self)
+    internal static unsafe std.CharAllocator* Self(std.CharAllocator* self)
     {
         return self;
     }
@@ -1096,7 +1096,7 @@ internal partial class Module1
         return (std.ll*)self;
     }
 
-    internal static unsafe ulong MaxSize(std.lc* allocator)
+    internal static unsafe ulong MaxSize(std.VersionRecordBuilderAllocator* allocator)
     {
         return 576460752303423487UL;
     }
@@ -1111,7 +1111,7 @@ internal partial class Module1
         return (std.ln*)self;
     }
 
-    internal static unsafe ulong MaxSize(std.kx* allocator)
+    internal static unsafe ulong MaxSize(std.ByteAllocator* allocator)
     {
         return ulong.MaxValue;
     }
@@ -1126,12 +1126,12 @@ internal partial class Module1
         return (std.lp*)self;
     }
 
-    internal static unsafe ulong MaxSize(std.lh* allocator)
+    internal static unsafe ulong MaxSize(std.VersionNumberAllocator* allocator)
     {
         return 6148914691236517205UL;
     }
 
-    internal static unsafe std.ku* Forward(std.ku* _Arg)
+    internal static unsafe std.ByteVector* Forward(std.ByteVector* _Arg)
     {
         return _Arg;
     }
@@ -1156,12 +1156,12 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe std.lc* Forward(std.lc* _Arg)
+    internal static unsafe std.VersionRecordBuilderAllocator* Forward(std.VersionRecordBuilderAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.kw* Forward(std.kw* _Arg)
+    internal static unsafe std.VersionRecordBuilderVector* Forward(std.VersionRecordBuilderVector* _Arg)
     {
         return _Arg;
     }
@@ -1170,9 +1170,9 @@ internal partial class Module1
     /// This moves elements from [_First, _Last) into uninitialized storage at _Dest, using the
     /// vector's allocator. It returns whatever cfe returns.
     /// </summary>
-    internal static unsafe APP.TELRELOR.Builder.VersionRecordBuilderC* UninitializedMove(std.kw* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _First, APP.TELRELOR.Builder.VersionRecordBuilderC* _Last, APP.TELRELOR.Builder.VersionRecordBuilderC* _Dest)
+    internal static unsafe APP.TELRELOR.Builder.VersionRecordBuilderC* UninitializedMove(std.VersionRecordBuilderVector* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _First, APP.TELRELOR.Builder.VersionRecordBuilderC* _Last, APP.TELRELOR.Builder.VersionRecordBuilderC* _Dest)
     {
-        return cfe(_First, _Last, _Dest, (std.lc*)self);
+        return cfe(_First, _Last, _Dest, (std.VersionRecordBuilderAllocator*)self);
     }
 
     internal static unsafe byte* Unfancy(byte* _Ptr)
@@ -1180,14 +1180,14 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe std.kx* Forward(std.kx* _Arg)
+    internal static unsafe std.ByteAllocator* Forward(std.ByteAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe byte* UninitializedMove(std.ku* self, byte* _First, byte* _Last, byte* _Dest)
+    internal static unsafe byte* UninitializedMove(std.ByteVector* self, byte* _First, byte* _Last, byte* _Dest)
     {
-        return cfi(_First, _Last, _Dest, (std.kx*)self);
+        return cfi(_First, _Last, _Dest, (std.ByteAllocator*)self);
     }
 
     internal static unsafe APP.TELRELOR.VersionNumberC* Forward(APP.TELRELOR.VersionNumberC* _Arg)
@@ -1205,22 +1205,22 @@ internal partial class Module1
         return _Ptr;
     }
 
-    internal static unsafe std.lh* Forward(std.lh* _Arg)
+    internal static unsafe std.VersionNumberAllocator* Forward(std.VersionNumberAllocator* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe std.kv* Forward(std.kv* _Arg)
+    internal static unsafe std.VersionNumberVector* Forward(std.VersionNumberVector* _Arg)
     {
         return _Arg;
     }
 
-    internal static unsafe APP.TELRELOR.VersionNumberC* UninitializedMove(std.kv* self, APP.TELRELOR.VersionNumberC* _First, APP.TELRELOR.VersionNumberC* _Last, APP.TELRELOR.VersionNumberC* _Dest)
+    internal static unsafe APP.TELRELOR.VersionNumberC* UninitializedMove(std.VersionNumberVector* self, APP.TELRELOR.VersionNumberC* _First, APP.TELRELOR.VersionNumberC* _Last, APP.TELRELOR.VersionNumberC* _Dest)
     {
-        return cfo(_First, _Last, _Dest, (std.lh*)self);
+        return cfo(_First, _Last, _Dest, (std.VersionNumberAllocator*)self);
     }
 
-    internal static unsafe std.gs* Move(std.gs* _Arg)
+    internal static unsafe std.CharAllocator* Move(std.CharAllocator* _Arg)
     {
         return _Arg;
     }
@@ -1253,7 +1253,7 @@ internal partial class Module1
         return _Val;
     }
 
-    internal static unsafe std.fq* Forward(std.fq* _Val)
+    internal static unsafe std.StringValue* Forward(std.StringValue* _Val)
     {
         return _Val;
     }
@@ -1275,11 +1275,11 @@ internal partial class Module1
         return clamped;
     }
 
-    internal static unsafe void DestroyRange(byte* _First, byte* _Last, std.kx* _Al)
+    internal static unsafe void DestroyRange(byte* _First, byte* _Last, std.ByteAllocator* _Al)
     {
     }
 
-    internal static unsafe void DestroyRange(APP.TELRELOR.VersionNumberC* _First, APP.TELRELOR.VersionNumberC* _Last, std.lh* _Al)
+    internal static unsafe void DestroyRange(APP.TELRELOR.VersionNumberC* _First, APP.TELRELOR.VersionNumberC* _Last, std.VersionNumberAllocator* _Al)
     {
     }
 

@@ -222,15 +222,16 @@ using System.Runtime.CompilerServices;
         }
 
         /// <summary>
-        /// A null handle is a no-op. Otherwise the command is torn down with cng and then its 72
-        /// bytes are freed. The handle itself is not cleared, so it must not be released twice.
+        /// A null handle is a no-op. Otherwise the command is torn down with DestroyOpcCommand and
+        /// then its 72 bytes are freed. The handle itself is not cleared, so it must not be
+        /// released twice.
         /// </summary>
         internal static unsafe void ReleaseOpcCommandHandle(std.OpcCommandHandle* self)
         {
             APP.OPCCommandC* ptr = *(APP.OPCCommandC**)self;
             if (ptr == null)
                 return;
-            Module1.cng(ptr);
+            Module1.DestroyOpcCommand(ptr);
             Module1.delete(ptr, 72UL);
         }
 
@@ -499,7 +500,7 @@ using System.Runtime.CompilerServices;
         {
             if (_Ptr == null)
                 return;
-            Module1.cng(_Ptr);
+            Module1.DestroyOpcCommand(_Ptr);
             Module1.delete(_Ptr, 72UL);
         }
 
@@ -776,15 +777,15 @@ using System.Runtime.CompilerServices;
         }
 
         /// <summary>
-        /// Requests of 4096 bytes or more go through buu. Smaller requests go to AllocateMemory. A
-        /// count of zero allocates nothing and returns null, so callers must not dereference the
-        /// result for an empty request.
+        /// Requests of 4096 bytes or more go through AllocateLargeBlock. Smaller requests go to
+        /// AllocateMemory. A count of zero allocates nothing and returns null, so callers must not
+        /// dereference the result for an empty request.
         /// </summary>
         internal static unsafe sbyte* AllocateCharBuffer(std.CharAllocator* self, ulong _Count)
         {
             if (_Count >= 4096UL)
             {
-                return (sbyte*) Module1.buu(_Count);
+                return (sbyte*) Module1.AllocateLargeBlock(_Count);
             }
 
             if (_Count != 0UL)
@@ -796,13 +797,13 @@ using System.Runtime.CompilerServices;
         }
 
         /// <summary>
-        /// Always runs cng on the command. Bit 0 of flags decides whether the 72-byte block is also
-        /// freed. With flags 0 the object is only torn down, so its storage can be reused or freed
-        /// by its owner. With flags 1 the pointer must not be used after return.
+        /// Always runs DestroyOpcCommand on the command. Bit 0 of flags decides whether the 72-byte
+        /// block is also freed. With flags 0 the object is only torn down, so its storage can be
+        /// reused or freed by its owner. With flags 1 the pointer must not be used after return.
         /// </summary>
         internal static unsafe void* DeleteOpcCommand(APP.OPCCommandC* command, uint flags)
         {
-            Module1.cng(command);
+            Module1.DestroyOpcCommand(command);
             if ((flags & 1) != 0)
                 Module1.delete(command, 72UL);
             return command;
@@ -1204,7 +1205,7 @@ using System.Runtime.CompilerServices;
         {
             if (_Bytes >= 4096UL)
             {
-                return Module1.buu(_Bytes);
+                return Module1.AllocateLargeBlock(_Bytes);
             }
 
             return _Bytes != 0UL ? Module1.AllocateMemory(_Bytes) : null;

@@ -514,49 +514,49 @@ internal partial class Module1
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType0(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 0);
+        InitNodeType(self, 0);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType1(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 1);
+        InitNodeType(self, 1);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType2(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 2);
+        InitNodeType(self, 2);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType3(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 3);
+        InitNodeType(self, 3);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType4(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 4);
+        InitNodeType(self, 4);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType5(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 5);
+        InitNodeType(self, 5);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType6(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 6);
+        InitNodeType(self, 6);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* InitNodeType7(APP.TELRELOR.NodeTypeC* self)
     {
-        cun(self, 7);
+        InitNodeType(self, 7);
         return self;
     }
 
@@ -639,18 +639,18 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Major, minor and patch are passed to cup in that order to fill the native version number in
-    /// place.
+    /// Major, minor and patch are passed to InitVersionNumber in that order to fill the native
+    /// version number in place.
     /// </summary>
     internal static unsafe APP.TELRELOR.VersionNumberC* ToNative(APP.TELRELOR.VersionNumberC* self, APPCIL.TELRELOR.VersionNumber managed)
     {
-        cup(self, managed.Major, managed.Minor, managed.Patch);
+        InitVersionNumber(self, managed.Major, managed.Minor, managed.Patch);
         return self;
     }
 
     internal static unsafe APP.TELRELOR.NodeTypeC* ToNative(APP.TELRELOR.NodeTypeC* self, APPCIL.TELRELOR.NodeType managed)
     {
-        cun(self, managed.Value);
+        InitNodeType(self, managed.Value);
         return self;
     }
 
@@ -661,20 +661,20 @@ internal partial class Module1
 
     internal static unsafe APPCIL.TELRELOR.VersionRange ToManaged(APP.TELRELOR.VersionRangeC* native)
     {
-        // The two native version numbers from the range, fetched by cuu and cuv, are each
-        // converted by bxq. They become the first and second arguments of the managed
-        // VersionRange.
-        return new APPCIL.TELRELOR.VersionRange(bxq(*cuu(native)), bxq(*cuv(native)));
+        // The two native version numbers from the range, fetched by GetFirstVersion and
+        // GetLastVersion, are each converted by ToManaged. They become the first and second
+        // arguments of the managed VersionRange.
+        return new APPCIL.TELRELOR.VersionRange(ToManaged(*GetFirstVersion(native)), ToManaged(*GetLastVersion(native)));
     }
 
     internal static unsafe void DestroyVersionInfoVector(APP.TELRELOR.Builder.VersionInfoVectorC* self)
     {
-        cah((std.ByteVector*)self);
+        TidyByteVector((std.ByteVector*)self);
     }
 
     internal static unsafe APP.TELRELOR.Builder.VersionInfoVectorC* CopyVersionInfoVector(APP.TELRELOR.Builder.VersionInfoVectorC* self, APP.TELRELOR.Builder.VersionInfoVectorC* other)
     {
-        dme((std.ByteVector*)self, (std.ByteVector*)other);
+        CopyByteVector((std.ByteVector*)self, (std.ByteVector*)other);
         return self;
     }
 
@@ -685,7 +685,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* DeleteVersionInfoVector(APP.TELRELOR.Builder.VersionInfoVectorC* self, uint flags)
     {
-        cah((std.ByteVector*)self);
+        TidyByteVector((std.ByteVector*)self);
         if ((flags & 1U) != 0)
         {
             // The 24 passed to delete is the size of the vector object itself. It must match that
@@ -707,12 +707,12 @@ internal partial class Module1
 
     internal static unsafe void PushBack(std.VersionRecordBuilderVector* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _Val)
     {
-        bye(self, _Val);
+        PushBackVersionRecordBuilder(self, _Val);
     }
 
     internal static unsafe void DestroyVector(std.VersionRecordBuilderVector* self)
     {
-        bzt(self);
+        TidyVersionRecordBuilderVector(self);
     }
 
     /// <summary>
@@ -731,7 +731,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyVector(std.ByteVector* self)
     {
-        cah(self);
+        TidyByteVector(self);
     }
 
     internal static unsafe std.ByteAllocator* GetAllocator(std.ByteAllocator* self)
@@ -741,12 +741,12 @@ internal partial class Module1
 
     internal static unsafe void PushBack(std.VersionNumberVector* self, APP.TELRELOR.VersionNumberC* _Val)
     {
-        byo(self, _Val);
+        PushBackVersionNumber(self, _Val);
     }
 
     internal static unsafe void DestroyVector(std.VersionNumberVector* self)
     {
-        cam(self);
+        TidyVersionNumberVector(self);
     }
 
     internal static unsafe APP.TELRELOR.VersionInfoAddressC* ToVersionInfoAddress(std.la* self)
@@ -872,7 +872,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyRange(std.VersionRecordBuilderVector* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _First, APP.TELRELOR.Builder.VersionRecordBuilderC* _Last)
     {
-        cef(_First, _Last, (std.VersionRecordBuilderAllocator*)self);
+        DestroyVersionRecordBuilderRange(_First, _Last, (std.VersionRecordBuilderAllocator*)self);
     }
 
     /// <summary>
@@ -896,12 +896,12 @@ internal partial class Module1
             size = ulong.MaxValue;
         }
         void* ptr;
-        // Requests of 4096 bytes or more go through buu, and smaller nonzero requests go through
-        // AllocateMemory. Each block must be released on the same path that allocated it, so
-        // release code has to repeat this 4096 threshold.
+        // Requests of 4096 bytes or more go through AllocateLargeBlock, and smaller nonzero
+        // requests go through AllocateMemory. Each block must be released on the same path that
+        // allocated it, so release code has to repeat this 4096 threshold.
         if (size >= 4096UL)
         {
-            ptr = buu(size);
+            ptr = AllocateLargeBlock(size);
         }
         else if (size != 0UL)
         {
@@ -994,7 +994,7 @@ internal partial class Module1
         void* ptr;
         if (_Count >= 4096UL)
         {
-            ptr = buu(_Count);
+            ptr = AllocateLargeBlock(_Count);
         }
         else if (_Count != 0UL)
         {
@@ -1031,11 +1031,11 @@ internal partial class Module1
             size = ulong.MaxValue;
         }
         void* ptr;
-        // This uses the same 4096-byte split between buu and AllocateMemory as the 32-byte
-        // allocator, and the release path must match it.
+        // This uses the same 4096-byte split between AllocateLargeBlock and AllocateMemory as the
+        // 32-byte allocator, and the release path must match it.
         if (size >= 4096UL)
         {
-            ptr = buu(size);
+            ptr = AllocateLargeBlock(size);
         }
         else if (size != 0UL)
         {
@@ -1168,11 +1168,11 @@ internal partial class Module1
 
     /// <summary>
     /// This moves elements from [_First, _Last) into uninitialized storage at _Dest, using the
-    /// vector's allocator. It returns whatever cfe returns.
+    /// vector's allocator. It returns whatever UninitializedMoveVersionRecordBuilders returns.
     /// </summary>
     internal static unsafe APP.TELRELOR.Builder.VersionRecordBuilderC* UninitializedMove(std.VersionRecordBuilderVector* self, APP.TELRELOR.Builder.VersionRecordBuilderC* _First, APP.TELRELOR.Builder.VersionRecordBuilderC* _Last, APP.TELRELOR.Builder.VersionRecordBuilderC* _Dest)
     {
-        return cfe(_First, _Last, _Dest, (std.VersionRecordBuilderAllocator*)self);
+        return UninitializedMoveVersionRecordBuilders(_First, _Last, _Dest, (std.VersionRecordBuilderAllocator*)self);
     }
 
     internal static unsafe byte* Unfancy(byte* _Ptr)
@@ -1187,7 +1187,7 @@ internal partial class Module1
 
     internal static unsafe byte* UninitializedMove(std.ByteVector* self, byte* _First, byte* _Last, byte* _Dest)
     {
-        return cfi(_First, _Last, _Dest, (std.ByteAllocator*)self);
+        return UninitializedMoveBytes(_First, _Last, _Dest, (std.ByteAllocator*)self);
     }
 
     internal static unsafe APP.TELRELOR.VersionNumberC* Forward(APP.TELRELOR.VersionNumberC* _Arg)
@@ -1217,7 +1217,7 @@ internal partial class Module1
 
     internal static unsafe APP.TELRELOR.VersionNumberC* UninitializedMove(std.VersionNumberVector* self, APP.TELRELOR.VersionNumberC* _First, APP.TELRELOR.VersionNumberC* _Last, APP.TELRELOR.VersionNumberC* _Dest)
     {
-        return cfo(_First, _Last, _Dest, (std.VersionNumberAllocator*)self);
+        return UninitializedMoveVersionNumbers(_First, _Last, _Dest, (std.VersionNumberAllocator*)self);
     }
 
     internal static unsafe std.CharAllocator* Move(std.CharAllocator* _Arg)

@@ -101,9 +101,9 @@ namespace Tests
             Assert.Equal(6ul, itemState.SequenceNumberValue.GetSequenceValue());
 
             var netTime = new DateTime(2026, 3, 1, 12, 0, 0, DateTimeKind.Utc);
-            var time = new TimeDtg { Data = new TimeChange(netTime, netTime.AddMinutes(-1)) { ChangeType = TimeChangeType.TCHNMT } };
+            var time = new TimeDtg { Data = new TimeChange(netTime, netTime.AddMinutes(-1)) { ChangeType = TimeChangeType.TCT_NET_TIME_CHANGE } };
             TimeDtg timeCopy = RoundTrip(time);
-            Assert.Equal(TimeChangeType.TCHNMT, timeCopy.Data.ChangeType);
+            Assert.Equal(TimeChangeType.TCT_NET_TIME_CHANGE, timeCopy.Data.ChangeType);
             Assert.Equal(netTime, timeCopy.Data.NewTime);
         }
 

@@ -229,7 +229,7 @@ namespace Tests
             try
             {
                 DateTime netTime = new DateTime(2026, 12, 14, 8, 0, 0);
-                TimeDtg time = new TimeDtg { Data = new TimeChange(netTime, netTime.AddSeconds(-5)) { ChangeType = TimeChangeType.TCHNMT } };
+                TimeDtg time = new TimeDtg { Data = new TimeChange(netTime, netTime.AddSeconds(-5)) { ChangeType = TimeChangeType.TCT_NET_TIME_CHANGE } };
                 peer.Control.NetCommunication.SendConnectionless(MPNetTests.Message(FsiTests.FsiPna, 30, 17, DatagramSerializer.Serialize(time)), peer);
                 Assert.Equal(netTime, listener.WaitFor<DateTime>(t => true));
 

@@ -239,8 +239,8 @@ namespace APPCIL
 	}
 
 	/// <summary>
-	/// TCHIRMT is the time change information of the net's master time, TCHNMT the change of the
-	/// net time itself.
+	/// TCT_TIME_CHANGE_INFO_NET is the time change information of the net's master time,
+	/// TCT_NET_TIME_CHANGE the change of the net time itself.
 	/// </summary>
 	[Serializable]
 	public enum TimeChangeType : byte
@@ -249,8 +249,8 @@ namespace APPCIL
 		TCT_LOCAL_TIME_CHANGE,
 		TCT_TIMEZONE_CHANGE,
 		TCT_DST_CHANGE,
-		TCHIRMT,
-		TCHNMT
+		TCT_TIME_CHANGE_INFO_NET,
+		TCT_NET_TIME_CHANGE
 	}
 
 	/// <summary>

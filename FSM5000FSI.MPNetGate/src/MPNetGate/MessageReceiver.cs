@@ -68,7 +68,7 @@ namespace FSM5000FSI.MPNetGate
                     TimeDtg timeDtg = dtg as TimeDtg;
                     // Only these two change types update the gateway's net time and reach the
                     // backend; other time datagrams are traced only.
-                    if (timeDtg.Data.ChangeType == global::APPCIL.TimeChangeType.TCHIRMT || timeDtg.Data.ChangeType == global::APPCIL.TimeChangeType.TCHNMT)
+                    if (timeDtg.Data.ChangeType == global::APPCIL.TimeChangeType.TCT_TIME_CHANGE_INFO_NET || timeDtg.Data.ChangeType == global::APPCIL.TimeChangeType.TCT_NET_TIME_CHANGE)
                     {
                         this.passMPNetTime(timeDtg.Data.NewTime);
                         tracestr += "Net-Time datagram received and forwarded";

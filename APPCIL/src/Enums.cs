@@ -222,7 +222,7 @@ namespace APPCIL
 		Handling,
 		HandlingNotificationRequested,
 		Handled,
-		Transfered,
+		Transferred,
 		NotHandled,
 		Remainder
 	}

@@ -149,9 +149,9 @@ namespace FSM5000FSI.Backend
 
                 // Handled
                 case APPCIL.SIStateHandlingEnum.Handled:
-                // Transfered, NotHandled and Remainder all count as finished, so they map to
+                // Transferred, NotHandled and Remainder all count as finished, so they map to
                 // Handled.
-                case APPCIL.SIStateHandlingEnum.Transfered:
+                case APPCIL.SIStateHandlingEnum.Transferred:
                 case APPCIL.SIStateHandlingEnum.NotHandled:
                 case APPCIL.SIStateHandlingEnum.Remainder:
                     retVal = FSM5000FSIAPI.Version4.StateOfHandling.Handled;

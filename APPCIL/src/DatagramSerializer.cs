@@ -1,11 +1,10 @@
 namespace APPCIL
 {
     /// <summary>
-    /// Turns datagrams into the bytes that cross the panel network and back. The panels' native
-    /// protocol library, which defined the byte layout, cannot be had, so the layout is this
-    /// project's own: one byte for the datagram type, then the header (source and destination
-    /// port, net group and node) and the body, little-endian, at most 2039 bytes in all. Strings
-    /// are UTF-8 behind their length. Deserialize gives null for data it does not know.
+    /// Turns datagrams into the bytes that cross the panel network and back. The layout is one
+    /// byte for the datagram type, then the header (source and destination port, net group and
+    /// node) and the body, little-endian, at most 2039 bytes in all. Strings are UTF-8 behind
+    /// their length. Deserialize gives null for data it does not know.
     /// </summary>
     public static class DatagramSerializer
     {
